@@ -1,0 +1,1036 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// The handle slot is the first 8 bytes of the block. The old pointer is overwritten without
+    /// being released, so the caller must release it first if it owns a reference.
+    /// </summary>
+    internal static unsafe Rendering2.Core.NativeBlock8_63* SetTileHandle(Rendering2.Core.NativeBlock8_63* self, Rendering2.neuraylib.ITile* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Native.UwHandle* InitCanvasIterator(Native.UwHandle* self, Render_target.Canvas_info* canvas, Native._Container_base0* container) {
+        *(long*)self = (long)canvas;
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNullUu(Rendering2.Core.HandleUu* self) {
+        return *(long*)self != 0L;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsEqualIterator(Native.UtIterator* self, Native.UtIterator* _Right) {
+        // Compares only the stored addresses, so iterators over different containers compare equal
+        // when they point at the same record.
+        return *(long*)self == *(long*)_Right;
+    }
+
+    /// <summary>
+    /// Steps the cursor forward by one canvas record, so each record is taken to be exactly 48
+    /// bytes. This must stay in step with the 48 used in AllocateCanvases and FreeCanvasBlock.
+    /// </summary>
+    internal static unsafe Native.UtIterator* AdvanceIterator48(Native.UtIterator* self) {
+        *(long*)self += 48L;
+        return self;
+    }
+
+    internal static unsafe Render_target.Canvas_info* GetIteratorCanvas(Native.UtIterator* self) {
+        return *(Render_target.Canvas_info**)self;
+    }
+
+    internal static unsafe Native.UtIterator* SetIteratorCanvas(Native.UtIterator* self, Render_target.Canvas_info* _Parg, Native._Container_base0* _Pvector) {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe Native.UzRange* CastToRangeUz(Native.NativeCursor* self) {
+        return (Native.UzRange*)self;
+    }
+
+    /// <summary>
+    /// Performs no work, so the records are left untouched.
+    /// </summary>
+    internal static unsafe void NoOpRangeFill(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last) {}
+
+    internal static unsafe void SwapUyHandles(Rendering2.Core.HandleUy* self, Rendering2.Core.HandleUy* other) {
+        // Exchanges only the stored pointers, so no reference count changes and each slot keeps
+        // exactly one owner.
+        Canvas* temp = *(Canvas**)self;
+        *(Canvas**)self = *(Canvas**)other;
+        *(Canvas**)other = temp;
+    }
+
+    internal static unsafe void SwapRcHandles(Rendering2.Core.NativeBlock8_01* self, Rendering2.Core.NativeBlock8_01* other) {
+        // Pointer-only exchange, as in SwapUyHandles.
+        Rendering2.neuraylib.ICanvas_parameters* temp = *(Rendering2.neuraylib.ICanvas_parameters**)self;
+        *(Rendering2.neuraylib.ICanvas_parameters**)self = *(Rendering2.neuraylib.ICanvas_parameters**)other;
+        *(Rendering2.neuraylib.ICanvas_parameters**)other = temp;
+    }
+
+    internal static unsafe void NoOpIteratorAssign(Native.UtIterator* self, Native.UtIterator* _Right) {}
+
+    internal static unsafe Native.UzRange* CastToRangeUzFromVa(Native.VaRange* self) {
+        return (Native.UzRange*)self;
+    }
+
+    internal static unsafe Native.VbHandle* ReturnVbPointer(Native.VbHandle* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe Render_target.Canvas_info* ReturnCanvasPointer(Render_target.Canvas_info* _Ptr) {
+        return _Ptr;
+    }
+
+    /// <summary>
+    /// Runs the record's cleanup through ict without releasing its memory. The block itself is
+    /// freed separately.
+    /// </summary>
+    internal static unsafe void DestroyCanvasAt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr) {
+        ict(_Ptr);
+    }
+
+    internal static unsafe Render_target.Canvas_info* ReturnCanvasArg(Render_target.Canvas_info* _Arg) {
+        return _Arg;
+    }
+
+    internal static unsafe Render_target.Canvas_info* ReturnCanvasArgAlt(Render_target.Canvas_info* _Arg) {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Handles the records from _Ptr up to last through kxu. The allocator argument is not used.
+    /// </summary>
+    internal static unsafe void MoveCanvasRange(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+        kxu(_Ptr, last);
+    }
+
+    /// <summary>
+    /// Destroys the canvas record in place and frees its 48 bytes only when bit 0 of flags is set.
+    /// With that bit clear the memory stays owned by the caller, which is how a record inside a
+    /// larger block is handled.
+    /// </summary>
+    internal static unsafe void* FreeCanvasBlock(Render_target.Canvas_info* canvas, uint flags) {
+        ict(canvas);
+        if ((flags & 1U) != 0U) {
+            delete(canvas, 48UL);
+        }
+        // The pointer is returned even after the memory has been freed. It may only be compared,
+        // never dereferenced.
+        return canvas;
+    }
+
+    /// <summary>
+    /// Copy-constructs [_First, _Last) into uninitialized storage starting at _Dest. The
+    /// destination must hold at least _Last - _First records.
+    /// </summary>
+    internal static unsafe void UninitCopyCanvasRange(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
+        ihc(_First, _Last, _Dest, (Native.UzRange*)self);
+    }
+
+    /// <summary>
+    /// Same copy as UninitCopyCanvasRange but through igz, returning the end of the written
+    /// destination range.
+    /// </summary>
+    internal static unsafe Render_target.Canvas_info* UninitCopyCanvasRangeResult(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
+        return igz(_First, _Last, _Dest, (Native.UzRange*)self);
+    }
+
+    /// <summary>
+    /// Largest canvas count whose byte size at 48 bytes per record still fits in an unsigned 64-bit
+    /// value. It matches the limit checked in AllocateCanvases.
+    /// </summary>
+    internal static unsafe ulong MaxCanvasCount(Native.NativeCursor* self) {
+        return 384307168202282325UL;
+    }
+
+    /// <summary>
+    /// Allocates raw storage for _Count canvas records of 48 bytes each and constructs nothing in
+    /// it. A count of zero returns null without allocating, so callers must accept a null block for
+    /// an empty range.
+    /// </summary>
+    internal static unsafe Render_target.Canvas_info* AllocateCanvases(Native.UzRange* self, ulong _Count) {
+        // This guard runs before the multiply, so num below cannot wrap: 384307168202282325 * 48 =
+        // 18446744073709551600, which still fits in an unsigned 64-bit value.
+        if (_Count > 384307168202282325UL) {
+            ghc();
+        }
+        // Byte size of the block, for example 3 canvases * 48 = 144 bytes and 100 canvases * 48 =
+        // 4800 bytes.
+        ulong num = _Count * 48UL;
+        void* result;
+        // Blocks of 4096 bytes or more go through ghd and smaller ones through new. Memory from
+        // each path has to be released through the matching routine.
+        if (num >= 4096UL) {
+            result = ghd(num);
+        } else if (num != 0UL) {
+            result = @new(num);
+        } else {
+            result = null;
+        }
+        return (Render_target.Canvas_info*)result;
+    }
+
+    internal static unsafe Native.UzRange* ReturnUz(Native.UzRange* self) {
+        return self;
+    }
+
+    internal static unsafe Canvas* GetCanvasFromUy(Rendering2.Core.HandleUy* self) {
+        return *(Canvas**)self;
+    }
+
+    internal static unsafe Native.UzRange* CastToRangeUzAlt(Native.NativeCursor* self) {
+        return (Native.UzRange*)self;
+    }
+
+    /// <summary>
+    /// The allocator tag only selects this overload. The copy itself is the same as
+    /// UninitCopyCanvasRange.
+    /// </summary>
+    internal static unsafe void UninitCopyCanvasRangeAlloc(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, Native.CxAllocTag tag) {
+        ihc(_First, _Last, _Dest, (Native.UzRange*)self);
+    }
+
+    /// <summary>
+    /// Same ceiling as MaxCanvasCount, reached through the range object instead of the cursor.
+    /// </summary>
+    internal static unsafe ulong MaxCanvasCountUz(Native.UzRange* range) {
+        return 384307168202282325UL;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNullUy(Rendering2.Core.HandleUy* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Native.UzRange* CastToRangeUzFromVaAlt(Native.VaRange* self) {
+        return (Native.UzRange*)self;
+    }
+
+    internal static unsafe Render_target.Canvas_info* GetCanvasAtIterator(Render_target.Canvas_info** _It) {
+        return *_It;
+    }
+
+    /// <summary>
+    /// Returns the byte size for _Count canvas records. It uses the same ceiling as
+    /// AllocateCanvases, so a count accepted here gives the same size there.
+    /// </summary>
+    internal static ulong CanvasByteSize(ulong _Count) {
+        // Checked before multiplying so that _Count * 48 cannot overflow 64 bits.
+        if (_Count > 384307168202282325UL) {
+            ghc();
+        }
+        return _Count * 48UL;
+    }
+
+    internal static unsafe Render_target.Canvas_info* ReturnCanvasArgPtr(Render_target.Canvas_info* _Arg) {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Same range shape as MoveCanvasRange but goes through igj.
+    /// </summary>
+    internal static unsafe void MoveCanvasRangeAlt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+        igj(_Ptr, last);
+    }
+
+    /// <summary>
+    /// Placement form: no memory is obtained, and the caller's buffer is returned for construction
+    /// in place.
+    /// </summary>
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, ae.__clr_placement_new_t placement) {
+        return _Where;
+    }
+
+    internal static unsafe void DestroyExceptionPtr(Native.exception_ptr* self) {
+        // Releases self's hold on the stored exception. Afterwards self must not be used until it
+        // is assigned again.
+        __ExceptionPtrDestroy(self);
+    }
+
+    [SpecialName]
+    internal static unsafe Native.exception_ptr* AssignExceptionPtr(Native.exception_ptr* self, Native.exception_ptr* _Rhs) {
+        // Copies the stored exception through the runtime helper so that both pointers share one
+        // exception object. self must already be constructed.
+        __ExceptionPtrCopy(self, _Rhs);
+        return self;
+    }
+
+    /// <summary>
+    /// The iterator copies the first 8 bytes of its parent container rather than the parent's
+    /// address. A null parent leaves the iterator detached with 0.
+    /// </summary>
+    internal static unsafe void SetIteratorParent(Native._Iterator_base12* self, Native._Container_base12* _Parent) {
+        if (_Parent != null) {
+            *(long*)self = *(long*)_Parent;
+            return;
+        }
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe void DeallocateBlock(Rendering2.Core.Default_allocator* self, void* memory) {
+        jmx(memory);
+    }
+
+    internal static unsafe Rendering2.neuraylib.Tag* ResetTag(Rendering2.neuraylib.Tag* self) {
+        *(int*)self = 0;
+        return self;
+    }
+
+    /// <summary>
+    /// Forwards to iio with the block treated as an engine interface. The block must begin with an
+    /// interface layout for this cast to hold.
+    /// </summary>
+    internal static unsafe Rendering2.Core.IInterface* QueryInterfaceWa(Rendering2.Core.NativeBlock8_118* self, Rendering2.Core.InterfaceId* interface_id) {
+        return iio((Rendering2.Core.IInterface*)self, interface_id);
+    }
+
+    /// <summary>
+    /// Same query as QueryInterfaceWa but through kxw. The two are not interchangeable unless kxw
+    /// and iio behave alike.
+    /// </summary>
+    internal static unsafe Rendering2.Core.IInterface* QueryInterfaceWaAlt(Rendering2.Core.NativeBlock8_118* self, Rendering2.Core.InterfaceId* interface_id) {
+        return kxw((Rendering2.Core.IInterface*)self, interface_id);
+    }
+
+    /// <summary>
+    /// Always reports a count of 1 and changes nothing, so the object's lifetime is not governed by
+    /// reference counting here.
+    /// </summary>
+    internal static unsafe uint AddRefWa(Rendering2.Core.NativeBlock8_118* self) {
+        return 1U;
+    }
+
+    /// <summary>
+    /// Always reports 1 and never destroys the object. The owner has to free it by other means.
+    /// </summary>
+    internal static unsafe uint ReleaseWa(Rendering2.Core.NativeBlock8_118* self) {
+        return 1U;
+    }
+
+    internal static void sleep_seconds(float seconds) {
+        // Converts seconds to whole milliseconds by truncation, for example 0.25 becomes 250 ms
+        // and 0.0009 becomes 0 ms.
+        Sleep((uint)(seconds * 1000.0));
+    }
+
+    /// <summary>
+    /// Turns a native status into a flag: a result of 0 gives 1 and any other value gives 0.
+    /// Callers therefore read 1 as success only if the native call reports success as 0.
+    /// </summary>
+    internal static int CheckFn(int result) {
+        int result2;
+        if (result == 0) {
+            result2 = 1;
+        } else {
+            result2 = 0;
+        }
+        return result2;
+    }
+
+    internal static unsafe void RegisterExitHandler() {
+        // Registers ikd to run when the managed module exits, so whatever ikd cleans up survives
+        // until shutdown. Calling this more than once registers it again.
+        _atexit_m(&ikd);
+    }
+
+    internal static unsafe void DestroyAdq(Native.AdqHandle* self) {
+        // Tears down the list by passing the same address as both list and head, so the handle's
+        // storage must start with the list header.
+        iwy((Native.AfmList*)self, (Native.AfrHead*)self);
+    }
+
+    /// <summary>
+    /// Has an empty body, so the transaction is not changed.
+    /// </summary>
+    internal static unsafe void AddMaterialToTransaction(TransactionApi* self, sbyte* materialName, Material* material, AttributeSet* attributeSet) {}
+
+    /// <summary>
+    /// Has an empty body, so the transaction is not changed.
+    /// </summary>
+    internal static unsafe void UpdateMaterialInTransaction(TransactionApi* self, sbyte* materialName, Material* material, AttributeSet* attributeSet) {}
+
+    /// <summary>
+    /// Has an empty body, so width and height are not used.
+    /// </summary>
+    internal static unsafe void AddCameraToTransaction(TransactionApi* self, sbyte* cameraName, int width, int height) {}
+
+    internal static unsafe Rendering2.neuraylib.IScene* GetSceneHandle(Rendering2.Core.NativeBlock8_55* self) {
+        // Reads the raw pointer in the first 8 bytes. The result may be null when nothing has been
+        // set.
+        return (Rendering2.neuraylib.IScene*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IGroup* GetGroupHandle(Rendering2.Core.NativeBlock8_29* self) {
+        return (Rendering2.neuraylib.IGroup*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IGroup* GetGroupHandleAlt(Rendering2.Core.NativeBlock8_29* self) {
+        return (Rendering2.neuraylib.IGroup*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_29* SetGroupHandle(Rendering2.Core.NativeBlock8_29* self, Rendering2.neuraylib.IGroup* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ILight* GetLightHandle(Rendering2.Core.NativeBlock8_38* self) {
+        return (Rendering2.neuraylib.ILight*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ILight* GetLightHandleAlt(Rendering2.Core.NativeBlock8_38* self) {
+        return (Rendering2.neuraylib.ILight*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_38* SetLightHandle(Rendering2.Core.NativeBlock8_38* self, Rendering2.neuraylib.ILight* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IAttribute_vector* GetAttributeVectorHandle(Rendering2.Core.HandleAdw* self) {
+        return (Rendering2.neuraylib.IAttribute_vector*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IAttribute_vector* GetAttributeVectorHandleAlt(Rendering2.Core.HandleAdw* self) {
+        return (Rendering2.neuraylib.IAttribute_vector*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAdw* SetAttributeVectorHandle(Rendering2.Core.HandleAdw* self, Rendering2.neuraylib.IAttribute_vector* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandle(Rendering2.Core.NativeBlock8_65* self) {
+        return (Rendering2.neuraylib.ITriangle_connectivity*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandleAlt(Rendering2.Core.NativeBlock8_65* self) {
+        return (Rendering2.neuraylib.ITriangle_connectivity*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_65* SetTriangleConnectivityHandle(Rendering2.Core.NativeBlock8_65* self, Rendering2.neuraylib.ITriangle_connectivity* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.ISint8* GetSint8Handle(Rendering2.Core.HandleAdy* self) {
+        return (Rendering2.ISint8*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAdy* SetSint8Handle(Rendering2.Core.HandleAdy* self, Rendering2.ISint8* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ITriangle_mesh* GetTriangleMeshHandle(Rendering2.Core.NativeBlock8_66* self) {
+        return (Rendering2.neuraylib.ITriangle_mesh*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_66* SetTriangleMeshHandle(Rendering2.Core.NativeBlock8_66* self, Rendering2.neuraylib.ITriangle_mesh* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IProjector* GetProjectorHandle(Rendering2.Core.NativeBlock8_51* self) {
+        return (Rendering2.neuraylib.IProjector*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IProjector* GetProjectorHandleAlt(Rendering2.Core.NativeBlock8_51* self) {
+        return (Rendering2.neuraylib.IProjector*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasProjector(Rendering2.Core.NativeBlock8_51* self) {
+        // Reports whether a projector pointer is stored.
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_51* SetProjectorHandle(Rendering2.Core.NativeBlock8_51* self, Rendering2.neuraylib.IProjector* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IImage_api* GetImageApiHandle(Rendering2.Core.NativeBlock8_34* self) {
+        return (Rendering2.neuraylib.IImage_api*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IImage_api* GetImageApiHandleAlt(Rendering2.Core.NativeBlock8_34* self) {
+        return (Rendering2.neuraylib.IImage_api*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_34* SetImageApiHandle(Rendering2.Core.NativeBlock8_34* self, Rendering2.neuraylib.IImage_api* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IMdl_distiller_api* GetDistillerApiHandle(Rendering2.Core.NativeBlock8_44* self) {
+        return (Rendering2.neuraylib.IMdl_distiller_api*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_44* SetDistillerApiHandle(Rendering2.Core.NativeBlock8_44* self, Rendering2.neuraylib.IMdl_distiller_api* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    /// <summary>
+    /// Returns the address of the _Pos-th 8-byte pointer slot in the array whose base address is
+    /// stored in the token. No bounds check is made, so _Pos must be below the current slot count.
+    /// </summary>
+    internal static unsafe sbyte** GetStringSlot(Native.NativeToken* self, ulong _Pos) {
+        return (sbyte**)(*(long*)self + (long)(_Pos * 8UL));
+    }
+
+    internal static unsafe void AppendStringSlot(Native.NativeToken* self, sbyte** _Val) {
+        imx(self, _Val);
+    }
+
+    internal static unsafe void ClearStringSlots(Native.NativeToken* self) {
+        ise(self);
+    }
+
+    internal static unsafe Rendering2.neuraylib.IValue_factory* GetValueFactoryHandle(Rendering2.Core.NativeBlock8_86* self) {
+        return (Rendering2.neuraylib.IValue_factory*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_86* SetValueFactoryHandle(Rendering2.Core.NativeBlock8_86* self, Rendering2.neuraylib.IValue_factory* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExpression_factory* GetExpressionFactoryHandle(Rendering2.Core.NativeBlock8_18* self) {
+        return (Rendering2.neuraylib.IExpression_factory*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_18* SetExpressionFactoryHandle(Rendering2.Core.NativeBlock8_18* self, Rendering2.neuraylib.IExpression_factory* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe RefHandle* SetRefHandle(RefHandle* self, Rendering2.IRef* p) {
+        *(long*)self = (long)p;
+        return self;
+    }
+
+    internal static unsafe Rendering2.ICompound* GetCompoundHandle(Rendering2.Core.HandleAei* self) {
+        return (Rendering2.ICompound*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAei* SetCompoundHandle(Rendering2.Core.HandleAei* self, Rendering2.ICompound* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAej* SetFloat32Matrix4Handle(Rendering2.Core.HandleAej* self, Rendering2.IFloat32_4_4* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.IFloat32_2* GetFloat32_2Handle(Rendering2.Core.HandleAek* self) {
+        return (Rendering2.IFloat32_2*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAek* SetFloat32_2Handle(Rendering2.Core.HandleAek* self, Rendering2.IFloat32_2* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IAttribute_set* GetAttributeSetHandle(Rendering2.Core.HandleAel* self) {
+        return (Rendering2.neuraylib.IAttribute_set*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IAttribute_set* GetAttributeSetHandleAlt(Rendering2.Core.HandleAel* self) {
+        return (Rendering2.neuraylib.IAttribute_set*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasAttributeSet(Rendering2.Core.HandleAel* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAel* SetAttributeSetHandle(Rendering2.Core.HandleAel* self, Rendering2.neuraylib.IAttribute_set* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IDecal* GetDecalHandle(Rendering2.Core.NativeBlock8_09* self) {
+        return (Rendering2.neuraylib.IDecal*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IDecal* GetDecalHandleAlt(Rendering2.Core.NativeBlock8_09* self) {
+        return (Rendering2.neuraylib.IDecal*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_09* SetDecalHandle(Rendering2.Core.NativeBlock8_09* self, Rendering2.neuraylib.IDecal* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.IStructure* GetStructureHandle(Rendering2.Core.HandleAen* self) {
+        return (Rendering2.IStructure*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.IStructure* GetStructureHandleAlt(Rendering2.Core.HandleAen* self) {
+        return (Rendering2.IStructure*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAen* SetStructureHandle(Rendering2.Core.HandleAen* self, Rendering2.IStructure* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAen* ClearStructureHandle(Rendering2.Core.HandleAen* self) {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe Rendering2.IDynamic_array* GetDynamicArrayHandle(Rendering2.Core.HandleAeo* self) {
+        return (Rendering2.IDynamic_array*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasDynamicArray(Rendering2.Core.HandleAeo* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAeo* SetDynamicArrayHandle(Rendering2.Core.HandleAeo* self, Rendering2.IDynamic_array* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IOptions* GetOptionsHandle(Rendering2.Core.NativeBlock8_48* self) {
+        return (Rendering2.neuraylib.IOptions*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IOptions* GetOptionsHandleAlt(Rendering2.Core.NativeBlock8_48* self) {
+        return (Rendering2.neuraylib.IOptions*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_48* SetOptionsHandle(Rendering2.Core.NativeBlock8_48* self, Rendering2.neuraylib.IOptions* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasLightprofile(LightprofileHandle* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe LightprofileHandle* SetLightprofileHandle(LightprofileHandle* self, Rendering2.neuraylib.ILightprofile* p) {
+        *(long*)self = (long)p;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ILightprofile* GetLightprofileHandle(Rendering2.Core.NativeBlock8_39* self) {
+        return (Rendering2.neuraylib.ILightprofile*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ILightprofile* GetLightprofileHandleAlt(Rendering2.Core.NativeBlock8_39* self) {
+        return (Rendering2.neuraylib.ILightprofile*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IInstance* GetInstanceHandle(Rendering2.Core.NativeBlock8_36* self) {
+        return (Rendering2.neuraylib.IInstance*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IInstance* GetInstanceHandleAlt(Rendering2.Core.NativeBlock8_36* self) {
+        return (Rendering2.neuraylib.IInstance*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasInstance(Rendering2.Core.NativeBlock8_36* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_36* SetInstanceHandle(Rendering2.Core.NativeBlock8_36* self, Rendering2.neuraylib.IInstance* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICamera* GetCameraHandle(Rendering2.Core.HandleAeu* self) {
+        return (Rendering2.neuraylib.ICamera*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICamera* GetCameraHandleAlt(Rendering2.Core.HandleAeu* self) {
+        return (Rendering2.neuraylib.ICamera*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAeu* SetCameraHandle(Rendering2.Core.HandleAeu* self, Rendering2.neuraylib.ICamera* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ITexture* GetTextureHandle(Rendering2.Core.NativeBlock8_61* self) {
+        return (Rendering2.neuraylib.ITexture*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ITexture* GetTextureHandleAlt(Rendering2.Core.NativeBlock8_61* self) {
+        return (Rendering2.neuraylib.ITexture*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_61* SetTextureHandle(Rendering2.Core.NativeBlock8_61* self, Rendering2.neuraylib.ITexture* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IImage* GetImageHandle(Rendering2.Core.NativeBlock8_33* self) {
+        return (Rendering2.neuraylib.IImage*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IImage* GetImageHandleAlt(Rendering2.Core.NativeBlock8_33* self) {
+        return (Rendering2.neuraylib.IImage*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_33* SetImageHandle(Rendering2.Core.NativeBlock8_33* self, Rendering2.neuraylib.IImage* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExport_api* GetExportApiHandle(Rendering2.Core.NativeBlock8_10* self) {
+        return (Rendering2.neuraylib.IExport_api*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_10* SetExportApiHandle(Rendering2.Core.NativeBlock8_10* self, Rendering2.neuraylib.IExport_api* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IBaker* GetBakerHandle(Rendering2.Core.HandleAex* self) {
+        return (Rendering2.neuraylib.IBaker*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasBaker(Rendering2.Core.HandleAex* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAex* SetBakerHandle(Rendering2.Core.HandleAex* self, Rendering2.neuraylib.IBaker* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Native.AeyIterator* ResetAey(Native.AeyIterator* self) {
+        // Resets through the node-level helper, so this iterator type must share its leading
+        // layout with the node type.
+        isq((Native.AfqNode*)self);
+        return self;
+    }
+
+    /// <summary>
+    /// Address 32 bytes past the node the iterator points at, which is the node's payload field.
+    /// The iterator must not be null.
+    /// </summary>
+    internal static unsafe Native.AezPointer* GetAeyEndPointer(Native.AeyIterator* self) {
+        return (Native.AezPointer*)(*(long*)self + 32L);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualAfa(Native.AfaIterator* self, Native.AfaIterator* _Right) {
+        return *(long*)self != *(long*)_Right;
+    }
+
+    internal static unsafe Native.AfaIterator* ResetAfa(Native.AfaIterator* self) {
+        // Same reset as ResetAey, relying on the same layout.
+        isq((Native.AfqNode*)self);
+        return self;
+    }
+
+    /// <summary>
+    /// Same 32-byte offset into the current node as GetAeyEndPointer, so both iterator kinds must
+    /// share one node layout.
+    /// </summary>
+    internal static unsafe Native.AezPointer* GetAfaEndPointer(Native.AfaIterator* self) {
+        return (Native.AezPointer*)(*(long*)self + 32L);
+    }
+
+    /// <summary>
+    /// Copies only the first 8 bytes, the node pointer. Any further state in the source is not
+    /// carried over.
+    /// </summary>
+    internal static unsafe Native.AfaIterator* CopyAfbToAfa(Native.AfbIterator* source, Native.AfaIterator* target) {
+        *(long*)target = *(long*)source;
+        return target;
+    }
+
+    /// <summary>
+    /// Copies only the node pointer, as in CopyAfbToAfa.
+    /// </summary>
+    internal static unsafe Native.AeyIterator* CopyAfbToAey(Native.AfbIterator* source, Native.AeyIterator* target) {
+        *(long*)target = *(long*)source;
+        return target;
+    }
+
+    internal static unsafe void DestroyAfb(Native.AfbIterator* self) {
+        // Same teardown as DestroyAdq, which relies on the same list-header-first layout.
+        iwy((Native.AfmList*)self, (Native.AfrHead*)self);
+    }
+
+    internal static unsafe Rendering2.IFloat32* GetFloat32Handle(Rendering2.Core.HandleDv* self) {
+        return (Rendering2.IFloat32*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasTileHandle(Rendering2.Core.NativeBlock8_63* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICompiled_material* GetCompiledMaterialHandle(Rendering2.Core.NativeBlock8_07* self) {
+        return (Rendering2.neuraylib.ICompiled_material*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICompiled_material* GetCompiledMaterialHandleAlt(Rendering2.Core.NativeBlock8_07* self) {
+        return (Rendering2.neuraylib.ICompiled_material*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_07* SetCompiledMaterialHandle(Rendering2.Core.NativeBlock8_07* self, Rendering2.neuraylib.ICompiled_material* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICanvas* GetCanvasHandle(Rendering2.Core.HandleAfe* self) {
+        return (Rendering2.neuraylib.ICanvas*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.ICanvas* GetCanvasHandleAlt(Rendering2.Core.HandleAfe* self) {
+        return (Rendering2.neuraylib.ICanvas*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasCanvas(Rendering2.Core.HandleAfe* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAfe* SetCanvasHandle(Rendering2.Core.HandleAfe* self, Rendering2.neuraylib.ICanvas* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.Core.HandleAfe* ClearCanvasHandle(Rendering2.Core.HandleAfe* self) {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExpression_direct_call* GetDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
+        return (Rendering2.neuraylib.IExpression_direct_call*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExpression_direct_call* GetDirectCallHandleAlt(Rendering2.Core.NativeBlock8_17* self) {
+        return (Rendering2.neuraylib.IExpression_direct_call*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_17* SetDirectCallHandle(Rendering2.Core.NativeBlock8_17* self, Rendering2.neuraylib.IExpression_direct_call* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_17* ClearDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExpression_temporary* GetTemporaryHandle(Rendering2.Core.NativeBlock8_22* self) {
+        return (Rendering2.neuraylib.IExpression_temporary*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_22* SetTemporaryHandle(Rendering2.Core.NativeBlock8_22* self, Rendering2.neuraylib.IExpression_temporary* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IVersion* GetVersionHandle(Rendering2.Core.NativeBlock8_100* self) {
+        return (Rendering2.neuraylib.IVersion*)*(long*)self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_100* SetVersionHandle(Rendering2.Core.NativeBlock8_100* self, Rendering2.neuraylib.IVersion* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_23* SetFactoryHandle(Rendering2.Core.NativeBlock8_23* self, Rendering2.neuraylib.IFactory* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe Rendering2.IRef* GetRefHandle(Rendering2.Core.HandleRl* self) {
+        return (Rendering2.IRef*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasXfHandle(Rendering2.Core.NativeBlock8_26* self) {
+        return *(long*)self != 0L;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasNoHandle(Rendering2.Core.NativeBlock8_41* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IFunction_call* GetFunctionCallHandle(Rendering2.Core.NativeBlock8_25* self) {
+        return (Rendering2.neuraylib.IFunction_call*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasFunctionCall(Rendering2.Core.NativeBlock8_25* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IMaterial_instance* GetMaterialInstanceHandle(Rendering2.Core.NativeBlock8_43* self) {
+        return (Rendering2.neuraylib.IMaterial_instance*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasMaterialInstance(Rendering2.Core.NativeBlock8_43* self) {
+        return *(long*)self != 0L;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasXuHandle(Rendering2.Core.NativeBlock8_24* self) {
+        return *(long*)self != 0L;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasXvHandle(Rendering2.Core.NativeBlock8_42* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.neuraylib.IExpression_list* GetExpressionListHandle(Rendering2.Core.NativeBlock8_20* self) {
+        return (Rendering2.neuraylib.IExpression_list*)*(long*)self;
+    }
+
+    internal static unsafe Native.AfaIterator* InitAfaFromNode(Native.AfaIterator* self, Native.AflNode* node, Native.AfmList* list) {
+        *(long*)self = (long)node;
+        return self;
+    }
+
+    internal static unsafe Native.AeyIterator* InitAeyFromNode(Native.AeyIterator* self, Native.AflNode* node, Native.AfmList* list) {
+        *(long*)self = (long)node;
+        return self;
+    }
+
+    internal static unsafe Native.AezPointer* ReturnAez(Native.AezPointer* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe Native.AezPointer* ReturnAezAlt(Native.AezPointer* _Val) {
+        return _Val;
+    }
+
+    internal static unsafe void SwapProjectorHandles(Rendering2.Core.NativeBlock8_51* self, Rendering2.Core.NativeBlock8_51* other) {
+        // Pointer-only exchange, so ownership moves with the pointer.
+        Rendering2.neuraylib.IProjector* temp = *(Rendering2.neuraylib.IProjector**)self;
+        *(Rendering2.neuraylib.IProjector**)self = *(Rendering2.neuraylib.IProjector**)other;
+        *(Rendering2.neuraylib.IProjector**)other = temp;
+    }
+
+    internal static unsafe Native.AfpHandle* CastToAfp(Native.NativeToken* self) {
+        return (Native.AfpHandle*)self;
+    }
+
+    internal static unsafe void NoOpStringRange(Native.NativeToken* self, sbyte** _First, sbyte** _Last) {}
+
+    internal static unsafe float* GetFloatData(Rendering2.Maths.FloatData* self) {
+        return (float*)self;
+    }
+
+    internal static unsafe float* GetFloatDataAlt(Rendering2.Maths.FloatDataAlt* self) {
+        return (float*)self;
+    }
+
+    internal static unsafe void SwapStructureHandles(Rendering2.Core.HandleAen* self, Rendering2.Core.HandleAen* other) {
+        Rendering2.IStructure* temp = *(Rendering2.IStructure**)self;
+        *(Rendering2.IStructure**)self = *(Rendering2.IStructure**)other;
+        *(Rendering2.IStructure**)other = temp;
+    }
+
+    internal static unsafe void SwapDynamicArrayHandles(Rendering2.Core.HandleAeo* self, Rendering2.Core.HandleAeo* other) {
+        Rendering2.IDynamic_array* temp = *(Rendering2.IDynamic_array**)self;
+        *(Rendering2.IDynamic_array**)self = *(Rendering2.IDynamic_array**)other;
+        *(Rendering2.IDynamic_array**)other = temp;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasLightprofileHandle(Rendering2.Core.NativeBlock8_39* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe Rendering2.Core.NativeBlock8_39* SetLightprofileHandleAlt(Rendering2.Core.NativeBlock8_39* self, Rendering2.neuraylib.ILightprofile* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe double* GetDoubleData(Rendering2.Maths.DoubleData* self) {
+        return (double*)self;
+    }
+
+    internal static unsafe void SwapInstanceHandles(Rendering2.Core.NativeBlock8_36* self, Rendering2.Core.NativeBlock8_36* other) {
+        Rendering2.neuraylib.IInstance* temp = *(Rendering2.neuraylib.IInstance**)self;
+        *(Rendering2.neuraylib.IInstance**)self = *(Rendering2.neuraylib.IInstance**)other;
+        *(Rendering2.neuraylib.IInstance**)other = temp;
+    }
+
+    /// <summary>
+    /// Same 32-byte payload offset as GetAeyEndPointer.
+    /// </summary>
+    internal static unsafe Native.AezPointer* GetAeyEndPointerAlt(Native.AeyIterator* self) {
+        return (Native.AezPointer*)(*(long*)self + 32L);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsEqualAfa(Native.AfaIterator* self, Native.AfaIterator* _Right) {
+        return *(long*)self == *(long*)_Right;
+    }
+
+    /// <summary>
+    /// Same 32-byte payload offset as GetAfaEndPointer.
+    /// </summary>
+    internal static unsafe Native.AezPointer* GetAfaEndPointerAlt(Native.AfaIterator* self) {
+        return (Native.AezPointer*)(*(long*)self + 32L);
+    }
+
+    internal static unsafe Native.AfqNode* InitAfqFromNode(Native.AfqNode* self, Native.AflNode* _Pnode, Native.AfmList* _Plist) {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe Native.AfmList* CastToAfm(Native.AfbIterator* self) {
+        return (Native.AfmList*)self;
+    }
+
+    internal static unsafe Native.AfmList* CastToAfmAlt(Native.AfbIterator* self) {
+        return (Native.AfmList*)self;
+    }
+
+    internal static unsafe Native.AfrHead* CastToAfr(Native.AfbIterator* self) {
+        return (Native.AfrHead*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasFloat32Handle(Rendering2.Core.HandleDv* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe void SwapCanvasHandles(Rendering2.Core.HandleAfe* self, Rendering2.Core.HandleAfe* other) {
+        // Pointer-only exchange of canvas handles, with no reference count changes.
+        Rendering2.neuraylib.ICanvas* temp = *(Rendering2.neuraylib.ICanvas**)self;
+        *(Rendering2.neuraylib.ICanvas**)self = *(Rendering2.neuraylib.ICanvas**)other;
+        *(Rendering2.neuraylib.ICanvas**)other = temp;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe void SwapDirectCallHandles(Rendering2.Core.NativeBlock8_17* self, Rendering2.Core.NativeBlock8_17* other) {
+        Rendering2.neuraylib.IExpression_direct_call* temp = *(Rendering2.neuraylib.IExpression_direct_call**)self;
+        *(Rendering2.neuraylib.IExpression_direct_call**)self = *(Rendering2.neuraylib.IExpression_direct_call**)other;
+        *(Rendering2.neuraylib.IExpression_direct_call**)other = temp;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasVersionHandle(Rendering2.Core.NativeBlock8_100* self) {
+        return *(long*)self != 0L;
+    }
+}

@@ -1,0 +1,1164 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module1
+{
+    internal static Rendering2.neuraylib.IValue* ReadValue(Rendering2.Core.NativeBlock8_73* a)
+    {
+        // Returns the stored pointer as it is, with no acquire, so the caller must not release it
+        // unless it owns it.
+        return *(Rendering2.neuraylib.IValue**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_73* WriteValue(Rendering2.Core.NativeBlock8_73* a, Rendering2.neuraylib.IValue* ptr)
+    {
+        *(Rendering2.neuraylib.IValue**)a = ptr;
+        return a;
+    }
+
+    internal static AnnotationBlockHandle* WriteAnnotationBlock(AnnotationBlockHandle* a, Rendering2.neuraylib.IAnnotation_block* p)
+    {
+        *(Rendering2.neuraylib.IAnnotation_block**)a = p;
+        return a;
+    }
+
+    internal static AnnotationListHandle* WriteAnnotationList(AnnotationListHandle* a, Rendering2.neuraylib.IAnnotation_list* p)
+    {
+        *(Rendering2.neuraylib.IAnnotation_list**)a = p;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IAnnotation_list* ReadAnnotationList(Rendering2.Core.AnnotationListRef* a)
+    {
+        return *(Rendering2.neuraylib.IAnnotation_list**)a;
+    }
+
+    internal static Rendering2.neuraylib.IMaterial_definition* ReadMaterialDefinition(Rendering2.Core.NativeBlock8_41* a)
+    {
+        return *(Rendering2.neuraylib.IMaterial_definition**)a;
+    }
+
+    internal static Rendering2.neuraylib.IType* ReadType(Rendering2.Core.NativeBlock8_67* a)
+    {
+        return *(Rendering2.neuraylib.IType**)a;
+    }
+
+    internal static Rendering2.neuraylib.IAnnotation_block* ReadAnnotationBlock(Rendering2.Core.AnnotationBlockRef* a)
+    {
+        return *(Rendering2.neuraylib.IAnnotation_block**)a;
+    }
+
+    internal static Rendering2.Core.AnnotationBlockRef* InitAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a, Rendering2.neuraylib.IAnnotation_block* ptr)
+    {
+        *(Rendering2.neuraylib.IAnnotation_block**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_float* ReadFloatValue(Rendering2.Core.NativeBlock8_88* a)
+    {
+        return *(Rendering2.neuraylib.IValue_float**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasValueHandle(Rendering2.Core.NativeBlock8_60* a)
+    {
+        // The stored pointer is viewed as a base interface only to test it against null. It is
+        // never dereferenced.
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.AnnotationListRef* WriteAnnotationListRef(Rendering2.Core.AnnotationListRef* a, Rendering2.neuraylib.IAnnotation_list* ptr)
+    {
+        *(Rendering2.neuraylib.IAnnotation_list**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NotEqualKey(Native.KeyPointer* _Left, sbyte* _Right)
+    {
+        // This is the negation of gqg applied to the key and the raw string.
+        return (!gqg(_Left, _Right)) ? true : false;
+    }
+
+    internal static Rendering2.neuraylib.IValue* ReadValueFromHandle(Rendering2.Core.NativeBlock8_73* a)
+    {
+        return *(Rendering2.neuraylib.IValue**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasValueAt(Rendering2.Core.NativeBlock8_73* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasNodeHandle(Rendering2.Core.NativeBlock8_90* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasFloatValue(Rendering2.Core.NativeBlock8_88* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_82* WriteDoubleValue(Rendering2.Core.NativeBlock8_82* a, Rendering2.neuraylib.IValue_double* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_double**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasDoubleValue(Rendering2.Core.NativeBlock8_82* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.neuraylib.IValue_double* ReadDoubleValue(Rendering2.Core.NativeBlock8_82* a)
+    {
+        return *(Rendering2.neuraylib.IValue_double**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasModelValue(Rendering2.Core.NativeBlock8_84* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasAnyResource(Rendering2.Core.NativeBlock8_95* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_93* WriteResourceValue(Rendering2.Core.NativeBlock8_93* a, Rendering2.neuraylib.IValue_resource* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_resource**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasResourceValue(Rendering2.Core.NativeBlock8_93* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.neuraylib.IValue_resource* ReadResourceValue(Rendering2.Core.NativeBlock8_93* a)
+    {
+        return *(Rendering2.neuraylib.IValue_resource**)a;
+    }
+
+    internal static Rendering2.neuraylib.ITransaction* ReadTransaction(Rendering2.Core.NativeBlock8_64* a)
+    {
+        return *(Rendering2.neuraylib.ITransaction**)a;
+    }
+
+    internal static Rendering2.neuraylib.IMaterial_definition* ReadMaterialDefinitionAlt(Rendering2.Core.NativeBlock8_41* a)
+    {
+        return *(Rendering2.neuraylib.IMaterial_definition**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_41* WriteMaterialDefinition(Rendering2.Core.NativeBlock8_41* a, Rendering2.neuraylib.IMaterial_definition* ptr)
+    {
+        *(Rendering2.neuraylib.IMaterial_definition**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_string* ReadStringValue(Rendering2.Core.NativeBlock8_95* a)
+    {
+        return *(Rendering2.neuraylib.IValue_string**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_95* WriteStringValue(Rendering2.Core.NativeBlock8_95* a, Rendering2.neuraylib.IValue_string* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_string**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_enum* ReadEnumValue(Rendering2.Core.NativeBlock8_84* a)
+    {
+        return *(Rendering2.neuraylib.IValue_enum**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_84* WriteEnumValue(Rendering2.Core.NativeBlock8_84* a, Rendering2.neuraylib.IValue_enum* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_enum**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_bool* ReadBoolValue(Rendering2.Core.NativeBlock8_78* a)
+    {
+        return *(Rendering2.neuraylib.IValue_bool**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_78* WriteBoolValue(Rendering2.Core.NativeBlock8_78* a, Rendering2.neuraylib.IValue_bool* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_bool**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_float* ReadFloatValueAlt(Rendering2.Core.NativeBlock8_88* a)
+    {
+        return *(Rendering2.neuraylib.IValue_float**)a;
+    }
+
+    internal static Rendering2.neuraylib.IValue_color* ReadColorValue(Rendering2.Core.NativeBlock8_80* a)
+    {
+        return *(Rendering2.neuraylib.IValue_color**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_80* WriteColorValue(Rendering2.Core.NativeBlock8_80* a, Rendering2.neuraylib.IValue_color* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_color**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.IString* ReadStringHandle(Rendering2.Core.StringRef* a)
+    {
+        return *(Rendering2.IString**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasStringHandle(Rendering2.Core.StringRef* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.StringRef* WriteStringHandle(Rendering2.Core.StringRef* a, Rendering2.IString* ptr)
+    {
+        *(Rendering2.IString**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_88* WriteFloatValue(Rendering2.Core.NativeBlock8_88* a, Rendering2.neuraylib.IValue_float* ptr)
+    {
+        *(Rendering2.neuraylib.IValue_float**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IExpression_call* ReadCallExpression(Rendering2.Core.NativeBlock8_13* a)
+    {
+        return *(Rendering2.neuraylib.IExpression_call**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_13* WriteCallExpression(Rendering2.Core.NativeBlock8_13* a, Rendering2.neuraylib.IExpression_call* ptr)
+    {
+        *(Rendering2.neuraylib.IExpression_call**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IType_list* ReadTypeList(Rendering2.Core.NativeBlock8_70* a)
+    {
+        return *(Rendering2.neuraylib.IType_list**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_67* WriteTypeRef(Rendering2.Core.NativeBlock8_67* a, Rendering2.neuraylib.IType* ptr)
+    {
+        *(Rendering2.neuraylib.IType**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_70* WriteTypeList(Rendering2.Core.NativeBlock8_70* a, Rendering2.neuraylib.IType_list* ptr)
+    {
+        *(Rendering2.neuraylib.IType_list**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IExpression_constant* ReadConstantExpression(Rendering2.Core.NativeBlock8_15* a)
+    {
+        return *(Rendering2.neuraylib.IExpression_constant**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasConstantExpression(Rendering2.Core.NativeBlock8_15* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.neuraylib.IExpression* ReadExpression(Rendering2.Core.NativeBlock8_11* a)
+    {
+        return *(Rendering2.neuraylib.IExpression**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_15* WriteConstantExpression(Rendering2.Core.NativeBlock8_15* a, Rendering2.neuraylib.IExpression_constant* ptr)
+    {
+        *(Rendering2.neuraylib.IExpression_constant**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasExpression(Rendering2.Core.NativeBlock8_11* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.neuraylib.IExpression_list* ReadExpressionList(Rendering2.Core.NativeBlock8_20* a)
+    {
+        return *(Rendering2.neuraylib.IExpression_list**)a;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_11* WriteExpression(Rendering2.Core.NativeBlock8_11* a, Rendering2.neuraylib.IExpression* ptr)
+    {
+        *(Rendering2.neuraylib.IExpression**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasExpressionList(Rendering2.Core.NativeBlock8_20* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_20* WriteExpressionList(Rendering2.Core.NativeBlock8_20* a, Rendering2.neuraylib.IExpression_list* ptr)
+    {
+        *(Rendering2.neuraylib.IExpression_list**)a = ptr;
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasAnnotationRef(Rendering2.Core.AnnotationRef* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.neuraylib.IAnnotation* ReadAnnotation(Rendering2.Core.AnnotationRef* a)
+    {
+        return *(Rendering2.neuraylib.IAnnotation**)a;
+    }
+
+    internal static Rendering2.neuraylib.IAnnotation_block* ReadAnnotationBlockValue(Rendering2.Core.AnnotationBlockRef* a)
+    {
+        return *(Rendering2.neuraylib.IAnnotation_block**)a;
+    }
+
+    internal static Rendering2.Core.AnnotationRef* WriteAnnotation(Rendering2.Core.AnnotationRef* a, Rendering2.neuraylib.IAnnotation* ptr)
+    {
+        *(Rendering2.neuraylib.IAnnotation**)a = ptr;
+        return a;
+    }
+
+    internal static void SwapAnnotationBlocks(Rendering2.Core.AnnotationBlockRef* a, Rendering2.Core.AnnotationBlockRef* other)
+    {
+        // The temporary keeps a's old pointer so that both slots end up swapped. No reference
+        // counts change, so ownership simply moves with the pointer.
+        Rendering2.neuraylib.IAnnotation_block* ptr = *(Rendering2.neuraylib.IAnnotation_block**)a;
+        *(Rendering2.neuraylib.IAnnotation_block**)a = *(Rendering2.neuraylib.IAnnotation_block**)other;
+        *(Rendering2.neuraylib.IAnnotation_block**)other = ptr;
+    }
+
+    internal static void SwapTransactions(Rendering2.Core.NativeBlock8_64* a, Rendering2.Core.NativeBlock8_64* other)
+    {
+        // Swaps the two transaction pointers without touching their reference counts.
+        Rendering2.neuraylib.ITransaction* ptr = *(Rendering2.neuraylib.ITransaction**)a;
+        *(Rendering2.neuraylib.ITransaction**)a = *(Rendering2.neuraylib.ITransaction**)other;
+        *(Rendering2.neuraylib.ITransaction**)other = ptr;
+    }
+
+    internal static Rendering2.Core.NativeBlock8_64* ClearTransaction(Rendering2.Core.NativeBlock8_64* a)
+    {
+        *(Rendering2.neuraylib.ITransaction**)a = null;
+        return a;
+    }
+
+    internal static Rendering2.Core.AnnotationBlockRef* InitAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a)
+    {
+        *(Rendering2.neuraylib.IAnnotation_block**)a = null;
+        return a;
+    }
+
+    internal static void ResetTree(Native.TreeBase* a)
+    {
+        // The tree head is passed as both the list head and the allocator, so both views must
+        // begin at the same address.
+        het((Native.ListHead*)a, (Native.AllocatorBase*)a);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NotEqualNode(Native.NodeRef* a, Native.NodeRef* _Right)
+    {
+        // Iterators are compared by the node address held in their first word only. Two iterators
+        // over different containers that share no node are never equal.
+        return (!(*(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right)) ? true : false;
+    }
+
+    internal static Native.NodeRef* AdvanceNode(Native.NodeRef* a)
+    {
+        hdl((Native.IteratorRef*)a);
+        return a;
+    }
+
+    internal static Native.NodeRef* CopyNodeHead(Native.NodeHead* a, Native.NodeRef* b)
+    {
+        *(Native.NodeAllocator**)b = *(Native.NodeAllocator**)a;
+        return b;
+    }
+
+    internal static Native.MapRef* AdvanceMapRef(Native.MapRef* a)
+    {
+        hec((Native.ListRef*)a);
+        return a;
+    }
+
+    internal static Native.MapValueRef* MapValueOffset(Native.MapRef* a)
+    {
+        // The node's value part sits 32 bytes past the start of the node that the first word of a
+        // points to. If the node layout changes, this offset and the copies in MapValueOffsetAlt
+        // and PairValueOffset must change together.
+        return (Native.MapValueRef*)(*(byte**)a + 32);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NotEqualTree(Native.TreeRef* a, Native.TreeRef* _Right)
+    {
+        return (!(*(void**)a == *(void**)_Right)) ? true : false;
+    }
+
+    internal static Native.MapRef* SetMapValue(Native.TreeHead* a, Native.MapRef* b, Native.KeyPointer* _Keyval)
+    {
+        *(void**)b = hes(a, _Keyval);
+        return b;
+    }
+
+    internal static Native.MapRef* CopyTreeHead(Native.TreeHead* a, Native.MapRef* b)
+    {
+        *(void**)b = *(void**)a;
+        return b;
+    }
+
+    internal static void ResetTreeHead(Native.TreeHead* a)
+    {
+        // Passes the same single address in both roles, as ResetTree does.
+        het((Native.ListHead*)a, (Native.AllocatorBase*)a);
+    }
+
+    internal static Native.NodeRef* SetNodePointer(Native.NodeRef* a, Native.NodePointer* A_0, Native.ListNodePointer* A_1)
+    {
+        *(Native.NodePointer**)a = (Native.NodePointer*)A_0;
+        return a;
+    }
+
+    internal static Native.MapRef* SetMapPointer(Native.MapRef* a, Native.NodePointerValue* A_0, Native.ListHead* A_1)
+    {
+        *(Native.NodePointerValue**)a = (Native.NodePointerValue*)A_0;
+        return a;
+    }
+
+    internal static Native.TreeRef* SetTreePointer(Native.TreeRef* a, Native.NodePointerValue* A_0, Native.ListHead* A_1)
+    {
+        *(Native.NodePointerValue**)a = (Native.NodePointerValue*)A_0;
+        return a;
+    }
+
+    internal static Native.MapValueRef* IdentityPointer(Native.MapValueRef* _Val)
+    {
+        return _Val;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EqualNode(Native.NodeRef* a, Native.NodeRef* _Right)
+    {
+        return (*(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right) ? true : false;
+    }
+
+    internal static Native.IteratorRef* SetIteratorNode(Native.IteratorRef* a, Native.NodePointer* _Pnode, Native.ListNodePointer* _Plist)
+    {
+        *(Native.NodePointer**)a = (Native.NodePointer*)_Pnode;
+        return a;
+    }
+
+    internal static Native.ListNodePointer* NodeHeadAsList(Native.NodeHead* a)
+    {
+        return (Native.ListNodePointer*)a;
+    }
+
+    internal static Native.MapValueRef* MapValueOffsetAlt(Native.MapRef* a)
+    {
+        // Uses the same 32-byte offset as MapValueOffset, and both must stay in step.
+        return (Native.MapValueRef*)(*(byte**)a + 32);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EqualTree(Native.TreeRef* a, Native.TreeRef* _Right)
+    {
+        return (*(void**)a == *(void**)_Right) ? true : false;
+    }
+
+    internal static Native.TreeRef* AdvanceTree(Native.TreeRef* a)
+    {
+        hec((Native.ListRef*)a);
+        return a;
+    }
+
+    internal static Native.ListRef* SetTreeNode(Native.ListRef* a, Native.NodePointerValue* _Pnode, Native.ListHead* _Plist)
+    {
+        *(Native.NodePointerValue**)a = (Native.NodePointerValue*)_Pnode;
+        return a;
+    }
+
+    internal static Native.ListHead* TreeAsListHead(Native.TreeHead* a)
+    {
+        return (Native.ListHead*)a;
+    }
+
+    internal static Native.AllocatorBase* TreeAsAllocatorBase(Native.TreeHead* a)
+    {
+        return (Native.AllocatorBase*)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NotEqualIterator(Native.IteratorRef* a, Native.IteratorRef* _Right)
+    {
+        // Compares only the stored list pointer, not any container identity.
+        return (!(*(Native.ListReference**)a == *(Native.ListReference**)_Right)) ? true : false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EqualIterator(Native.IteratorRef* a, Native.IteratorRef* _Right)
+    {
+        return (*(Native.ListReference**)a == *(Native.ListReference**)_Right) ? true : false;
+    }
+
+    internal static Native.MapValueRef* PairValueOffset(Native.TreeRef* a)
+    {
+        // Uses the same 32-byte value offset, reached here through a TreeRef.
+        return (Native.MapValueRef*)(*(byte**)a + 32);
+    }
+
+    internal static Native.AllocatorBase* AllocatorFromHead(Native.AllocatorHead* a)
+    {
+        return (Native.AllocatorBase*)a;
+    }
+
+    internal static void AssignTreeNodeHead(Native.TreeHead* a)
+    {
+        *(void**)a = hfa((Native.AllocatorBase*)a);
+    }
+
+    internal static void NoOpDeallocate(Native.ListNodePointer* a, Native.NodePointer* _Ptr)
+    {
+    }
+
+    internal static Native.NodeAllocator* NodeAllocatorFromHead(Native.NodeHead* a)
+    {
+        return (Native.NodeAllocator*)a;
+    }
+
+    internal static Native.NodeAllocator* NodeAllocatorFromSource(Native.NodeAllocatorHead* a)
+    {
+        return (Native.NodeAllocator*)a;
+    }
+
+    internal static Native.IteratorRef* IteratorIdentity(Native.IteratorRef* _It)
+    {
+        return _It;
+    }
+
+    internal static Native.MapValueRef* PointerIdentity(Native.MapValueRef* _Val)
+    {
+        return _Val;
+    }
+
+    internal static Native.ListNodePointer* ListNodeIdentity(Native.ListNodePointer* _Val)
+    {
+        return _Val;
+    }
+
+    internal static Native.ListHead* ListHeadIdentity(Native.ListHead* _Val)
+    {
+        return _Val;
+    }
+
+    internal static void DeallocateNodes(Native.NodeAllocator* _Al, Native.NodePointer* _Ptr)
+    {
+        // The size passed here must equal the per-node size used in AllocateNodes.
+        delete(_Ptr, 40uL);
+    }
+
+    internal static void SwapBytes(sbyte* _Left, sbyte* _Right)
+    {
+        // Swaps one byte through a temporary. If both pointers refer to the same byte, its value
+        // is left unchanged.
+        sbyte b = *_Left;
+        *_Left = *_Right;
+        *_Right = b;
+    }
+
+    internal static Native.ListNodePointer* ListNodeFromHead(Native.NodeHead* a)
+    {
+        return (Native.ListNodePointer*)a;
+    }
+
+    internal static Native.ListNodeRef* ListNodeFromNode(Native.NodeHead* a)
+    {
+        return (Native.ListNodeRef*)a;
+    }
+
+    internal static Native.ListHead* ListHeadFromTree(Native.TreeHead* a)
+    {
+        return (Native.ListHead*)a;
+    }
+
+    internal static Native.NodePointerValue* AllocateMapNodes(Native.AllocatorBase* a, ulong _Count)
+    {
+        // Guards the multiplication below against wrapping. The limit is ulong.MaxValue / 80 =
+        // 230584300921369395, the same figure MaxAllocCount returns, so any count above it makes
+        // _Count * 80 overflow 64 bits and ghc is called instead.
+        if (_Count > 230584300921369395)
+        {
+            ghc();
+        }
+        // Each map node takes 80 bytes, so 3 nodes need 240 bytes. This size must match the 80
+        // passed to delete in DeallocatePairNodes.
+        ulong num = _Count * 80;
+        // Requests of 4096 bytes or more go through ghd, and smaller nonzero ones through new. A
+        // count of zero yields null without allocating. Memory must be released along the same
+        // path that allocated it, so callers must not pick the release route independently of this
+        // size split.
+        void* Ptr = ((num >= 4096) ? ghd(num) : ((num != 0) ? @new(num) : null));
+        return (Native.NodePointerValue*)Ptr;
+    }
+
+    internal static void ResetListReference(Native.ListReference* a)
+    {
+        // Clears through the base view of the list reference.
+        hfl((Native.ListBaseRef*)a);
+    }
+
+    internal static Native.ListNodeRef* ListNodeFromSource(Native.ListNodeSource* a)
+    {
+        return (Native.ListNodeRef*)a;
+    }
+
+    internal static ulong MaxMapCount(Native.TreeHead* a)
+    {
+        // This is the largest map node count whose byte size still fits in a ulong at 80 bytes per
+        // node.
+        return ulong.MaxValue / 80uL;
+    }
+
+    internal static Native.AllocatorBase* AllocatorFromTree(Native.TreeHead* a)
+    {
+        return (Native.AllocatorBase*)a;
+    }
+
+    internal static ulong MaxAllocCount(Native.AllocatorBase* A_0)
+    {
+        // Must stay equal to MaxMapCount and to the bound checked in AllocateMapNodes.
+        return ulong.MaxValue / 80uL;
+    }
+
+    internal static Native.AllocatorBase* AllocatorFromHeadAlt(Native.AllocatorHead* a)
+    {
+        return (Native.AllocatorBase*)a;
+    }
+
+    internal static void NoOpRange(Native.IteratorRef* _First, Native.IteratorRef* _Last)
+    {
+    }
+
+    internal static Native.KeyPointer* KeyPointerIdentity(Native.KeyPointer* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.PairRef* SetPairFromKey(Native.PairRef* a, Native.KeyPointer* b)
+    {
+        *(Native.KeyPointer**)a = b;
+        return a;
+    }
+
+    internal static Native.PairFirstRef* PairFirstIdentity(Native.PairFirstRef* a)
+    {
+        return a;
+    }
+
+    internal static void DeallocatePairNodes(Native.AllocatorBase* _Al, Native.NodePointerValue* _Ptr)
+    {
+        // Releases with the 80-byte node size, which must match AllocateMapNodes.
+        delete(_Ptr, 80uL);
+    }
+
+    internal static Native.KeyRef* KeyRefIdentity(Native.KeyRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native._Zero_then_variadic_args_t* ZeroArgsIdentity(Native._Zero_then_variadic_args_t* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.NodePointer* ExchangePointer(Native.NodePointer** _Val, Native.NodePointer** _New_val)
+    {
+        // Returns the old pointer and stores the new one. The caller now owns the returned
+        // pointer.
+        Native.NodePointer* result = *_Val;
+        *_Val = *_New_val;
+        return result;
+    }
+
+    internal static void DeallocateNodesAlt(Native.NodeAllocator* _Al, Native.NodePointer* _Ptr)
+    {
+        // Takes the same 40-byte size as DeallocateNodes.
+        delete(_Ptr, 40uL);
+    }
+
+    internal static void AssignNodePointer(Native.NodePointerValue** _Obj, Native.NodePointerValue** a)
+    {
+        *_Obj = *a;
+    }
+
+    internal static sbyte* SbytePointerIdentity(sbyte* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void NoOpPointerRelease(Native.NodePointerValue** _Obj)
+    {
+    }
+
+    internal static void ClearMapValue(Native.AllocatorBase* __unnamed000, Native.MapValueRef* _Ptr)
+    {
+        hgv(_Ptr, 0u);
+    }
+
+    internal static Native.NodePointerValue* ExchangeMapPointer(Native.NodePointerValue** _Val, void** _New_val)
+    {
+        // Reads the old value before it is overwritten, then hands it back to the caller.
+        Native.NodePointerValue* pw = *_Val;
+        *_Val = (Native.NodePointerValue*)(*_New_val);
+        return pw;
+    }
+
+    internal static Native.ListNodePointer* ValueIdentity(Native.ListNodePointer* _Val)
+    {
+        return _Val;
+    }
+
+    internal static Native.ListHead* ListIdentity(Native.ListHead* _Val)
+    {
+        return _Val;
+    }
+
+    internal static ulong MaxAllocBytes(ulong _Count)
+    {
+        // Checks the same bound as AllocateMapNodes before scaling. Past 230584300921369395 the
+        // product _Count * 80 would wrap, so ghc is called first.
+        if (_Count > 230584300921369395)
+        {
+            ghc();
+        }
+        // This is the byte size for _Count map nodes, for example 2 nodes give 160 bytes.
+        return _Count * 80;
+    }
+
+    internal static void ClearListContainer(Native.ListContainer* a)
+    {
+        // The container address is passed as both the node pointer and the allocator.
+        hir((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
+    }
+
+    internal static void ClearTreeContainer(Native.TreeContainer* a)
+    {
+        // The container address is passed as the tree node reference to hhm.
+        hhm((Native.TreeNodeRef*)a);
+    }
+
+    internal static void ClearNodeHead(Native.NodeHead* a)
+    {
+        // Takes the same dual-role address as ClearListContainer.
+        hir((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool LessKey(Native.KeyRef* a, Native.KeyPointer* _Left, Native.KeyPointer* _Right)
+    {
+        // Counts as "less" only when hjw returns a negative value. An equal result returns false,
+        // so two keys that compare equal are never ordered before one another.
+        return (hjw(_Left, _Right) < 0) ? true : false;
+    }
+
+    internal static Native.KeyRef* KeyFromTree(Native.TreeHead* a)
+    {
+        return (Native.KeyRef*)a;
+    }
+
+    internal static Native.AllocatorBase* AllocatorIdentity(Native.AllocatorBase* a)
+    {
+        return a;
+    }
+
+    internal static void ClearTreeNode(Native.TreeNodeHead* a)
+    {
+        // Takes the same hhm path as ClearTreeContainer.
+        hhm((Native.TreeNodeRef*)a);
+    }
+
+    internal static ulong MaxTreeCount(Native.NodeHead* a)
+    {
+        // This is the largest count of 40-byte nodes whose byte size fits in a ulong.
+        return ulong.MaxValue / 40uL;
+    }
+
+    internal static Native.KeyRef* KeyFromHead(Native.KeyHeadRef* a)
+    {
+        return (Native.KeyRef*)a;
+    }
+
+    internal static Native.NodeAllocator* NodeFromHead(Native.NodeHead* a)
+    {
+        return (Native.NodeAllocator*)a;
+    }
+
+    internal static ulong MaxNodeCount(Native.NodeAllocator* A_0)
+    {
+        // Must stay equal to MaxTreeCount and to the bound checked in AllocateNodes.
+        return ulong.MaxValue / 40uL;
+    }
+
+    internal static Native.NodeAllocator* NodeFromSource(Native.NodeAllocatorHead* a)
+    {
+        return (Native.NodeAllocator*)a;
+    }
+
+    internal static Native.NodeRef* NodeIdentity(Native.NodeRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static bool* BoolPointerIdentity(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.NodePointer** NodePointerArgIdentity(Native.NodePointer** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.KeyPointer* KeyFromMapValue(Native.MapValueRef* _Val)
+    {
+        // The key sits at the very start of the value, so no offset is applied.
+        return (Native.KeyPointer*)_Val;
+    }
+
+    internal static Native.NodePointerValue** NodePointerRefIdentity(Native.NodePointerValue** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static bool* BoolPointerIdentity2(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.PairRef* SetPairKey(Native.PairRef* a, Native.KeyPointer* _This_arg)
+    {
+        *(Native.KeyPointer**)a = _This_arg;
+        return a;
+    }
+
+    internal static Native.piecewise_construct_t* PiecewiseIdentity(Native.piecewise_construct_t* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.PairRef* PairIdentity(Native.PairRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.PairFirstRef* PairFirstIdentity2(Native.PairFirstRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void AssignNodeFromAlt(Native.NodePointerValue** _Obj, Native.NodePointerValue** a)
+    {
+        *_Obj = *a;
+    }
+
+    internal static Native.NodePointerValue** NodePointerRefAlt(Native.NodePointerValue** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.NodePointerValue* ExchangeNodePointer(Native.NodePointerValue** _Val, Native.NodePointerValue** _New_val)
+    {
+        // Returns the previous node pointer after putting the new one in its place.
+        Native.NodePointerValue* pw = *_Val;
+        *_Val = *_New_val;
+        return pw;
+    }
+
+    internal static void NoOpNodePointerRelease(Native.NodePointer** _Obj)
+    {
+    }
+
+    internal static Native.NodePointerValue** NodePointerRefValue(Native.NodePointerValue** _Val)
+    {
+        return _Val;
+    }
+
+    internal static Native.NodePointer* ExchangeNodeValue(Native.NodePointer** _Val, void** _New_val)
+    {
+        // Same exchange as ExchangePointer, with the new value read through an untyped pointer.
+        Native.NodePointer* result = *_Val;
+        *_Val = (Native.NodePointer*)(*_New_val);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool LessKeyAlt(Native.KeyPointer* _Left, Native.KeyPointer* _Right)
+    {
+        // Uses the same strict ordering as LessKey, without the tree argument.
+        return (hjw(_Left, _Right) < 0) ? true : false;
+    }
+
+    internal static Native.NodePointer* AllocateNodes(Native.NodeAllocator* a, ulong _Count)
+    {
+        // Same overflow guard for 40-byte nodes. The limit is ulong.MaxValue / 40 =
+        // 461168601842738790, matching MaxNodeCount and MaxTreeCount.
+        if (_Count > 461168601842738790)
+        {
+            ghc();
+        }
+        // 40 bytes per node, so 10 nodes need 400 bytes. This size must stay in step with the 40
+        // passed to delete in DeallocateNodes and DeallocateNodesAlt.
+        ulong num = _Count * 40;
+        // Uses the same size split as AllocateMapNodes: ghd from 4096 bytes, new below that, and
+        // null for a count of zero.
+        void* Ptr = ((num >= 4096) ? ghd(num) : ((num != 0) ? @new(num) : null));
+        return (Native.NodePointer*)Ptr;
+    }
+
+    internal static void AssignNodeRef(Native.NodePointer** _Obj, Native.NodePointer** a)
+    {
+        *_Obj = *a;
+    }
+
+    internal static Native.NodePointer** NodePointerArg(Native.NodePointer** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.PairRef* SetPairFromArgs(Native.PairRef* a, Native._Exact_args_t __unnamed000, Native.KeyPointer* _This_arg)
+    {
+        *(Native.KeyPointer**)a = _This_arg;
+        return a;
+    }
+
+    internal static Native.NodePointerValue** NodePointerRef(Native.NodePointerValue** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.NodePointer** NodePointerValue(Native.NodePointer** _Val)
+    {
+        return _Val;
+    }
+
+    internal static Native.PairFirstRef* ExactArgsIdentity(Native.PairFirstRef* a, Native._Exact_args_t __unnamed000)
+    {
+        return a;
+    }
+
+    internal static Native.rb* SetPairValue(Native.rb* a, Native.KeyPointer* _Arg)
+    {
+        *(Native.KeyPointer**)a = _Arg;
+        return a;
+    }
+
+    internal static void ResetNodeHead(Native.NodeHead* a)
+    {
+        *(Native.NodeAllocator**)a = hjo((Native.NodeAllocator*)a);
+    }
+
+    internal static Native.PairRef* PairArgIdentity(Native.PairRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static Native.KeyPointer* PairFirstValue(Native.PairRef* _Tuple)
+    {
+        // Returns the key pointer held in the pair's first word.
+        return *(Native.KeyPointer**)_Tuple;
+    }
+
+    internal static Native.ListNodeRef* ListNodeArgIdentity(Native.ListNodeRef* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void AssignNodePointerAlt(Native.NodePointer** _Obj, Native.NodePointer** a)
+    {
+        *_Obj = *a;
+    }
+
+    internal static Native.NodeAllocator* NodeAllocatorIdentity(Native.NodeAllocator* a)
+    {
+        return a;
+    }
+
+    internal static Native.NodePointer** NodePointerArgAlt(Native.NodePointer** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static void* PlacementNew(ulong __unnamed000, void* _Where, at.__clr_placement_new_t __unnamed002)
+    {
+        // This is placement form: no memory is allocated, and _Where is returned as it is.
+        return _Where;
+    }
+
+    [SpecialName]
+    internal static Native.PairFirstRef* PairFirstCopy(Native.PairFirstRef* a, Native.PairFirstRef* A_0)
+    {
+        return a;
+    }
+
+    internal static Native.PairFirstRef* PairFirstCopy(Native.PairFirstRef* a)
+    {
+        return a;
+    }
+
+    internal static Rendering2.Core.IInterface* GetInterface(Rendering2.Core.NativeBlock16_01* a, Rendering2.Core.InterfaceId* interface_id)
+    {
+        // The block is viewed as an interface and the lookup is delegated to hkb.
+        return hkb((Rendering2.Core.IInterface*)a, interface_id);
+    }
+
+    internal static Rendering2.Core.IInterface* GetInterfaceAlt(Rendering2.Core.NativeBlock16_01* a, Rendering2.Core.InterfaceId* interface_id)
+    {
+        // Same cast as GetInterface, but the lookup is delegated to kwr instead.
+        return kwr((Rendering2.Core.IInterface*)a, interface_id);
+    }
+
+    internal static Rendering2.neuraylib.ICanvas_parameters* ReadCanvasParameters(Rendering2.Core.NativeBlock8_01* a)
+    {
+        return *(Rendering2.neuraylib.ICanvas_parameters**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool SetCanvasStringParameter(Canvas_parameters* a, Rendering2.neuraylib.Canvas_parameter param, sbyte** value)
+    {
+        // Only these five parameters are forwarded, and each case passes the same constant it
+        // matched. Any other parameter value returns false without calling hkn.
+        switch (param)
+        {
+            case Rendering2.neuraylib.Canvas_parameter.CP_GAMMA:
+                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_GAMMA, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_MODE:
+                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_MODE, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE:
+                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
+                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER:
+                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+        }
+        // A parameter outside the listed five is reported as not set.
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool SetCanvasUintParameter(Canvas_parameters* a, Rendering2.neuraylib.Canvas_parameter param, uint* value)
+    {
+        // Uses the same five-parameter whitelist as the string setter, forwarded to hko.
+        switch (param)
+        {
+            case Rendering2.neuraylib.Canvas_parameter.CP_GAMMA:
+                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_GAMMA, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_MODE:
+                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_MODE, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE:
+                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
+                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+            case Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER:
+                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+        }
+        // Any other parameter falls through to false.
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool NoCanvasParameter(re* a, uint* A_0)
+    {
+        // This overload always reports failure and never reads A_0.
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsNullStringPointer(rf* a, sbyte** ptr)
+    {
+        // Tests the pointed-to string pointer, not ptr itself, so ptr must not be null.
+        return (*(sbyte**)ptr == null) ? true : false;
+    }
+
+    internal static void SwapDataHandles(Rendering2.Core.DataRef* a, Rendering2.Core.DataRef* other)
+    {
+        // Swaps the raw IData pointers, and neither object is acquired or released.
+        Rendering2.IData* ptr = *(Rendering2.IData**)a;
+        *(Rendering2.IData**)a = *(Rendering2.IData**)other;
+        *(Rendering2.IData**)other = ptr;
+    }
+
+    internal static Rendering2.Core.DataRef* WriteDataHandle(Rendering2.Core.DataRef* a, Rendering2.IData* ptr)
+    {
+        *(Rendering2.IData**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.INumber* ReadNumber(Rendering2.Core.NumberRef* a)
+    {
+        return *(Rendering2.INumber**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasNumberHandle(Rendering2.Core.NumberRef* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.Core.NumberRef* WriteNumber(Rendering2.Core.NumberRef* a, Rendering2.INumber* ptr)
+    {
+        *(Rendering2.INumber**)a = ptr;
+        return a;
+    }
+
+    internal static Rendering2.neuraylib.IFactory* ReadFactory(Rendering2.Core.NativeBlock8_23* a)
+    {
+        return *(Rendering2.neuraylib.IFactory**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasFactoryHandle(Rendering2.Core.NativeBlock8_23* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasStringSlot(Rendering2.Core.StringSlot* a)
+    {
+        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static Rendering2.IString* ReadStringSlot(Rendering2.Core.StringSlot* a)
+    {
+        return *(Rendering2.IString**)a;
+    }
+
+    internal static Rendering2.Core.HandleRl* WriteReference(Rendering2.Core.HandleRl* a, Rendering2.IRef* ptr)
+    {
+        *(Rendering2.IRef**)a = ptr;
+        return a;
+    }
+}
