@@ -1,4 +1,5 @@
 using e;
+using Exception = System.Exception;
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;

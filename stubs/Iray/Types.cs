@@ -1,0 +1,209 @@
+// Stand-in for the Iray SDK's types: each interface and handle is an opaque block, 8 bytes (16 for
+// NativeBlock16_*), the size of the pointer it stands for. It is not the renderer.
+using System.Runtime.InteropServices;
+
+namespace Rendering2
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBoolean { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICompound { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IData { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IDynamic_array { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IEnum { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat32 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat32_2 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat32_3 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat32_4_4 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMap { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct INumber { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ISint8 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IString { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IStructure { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IUint32 { }
+}
+
+namespace Rendering2.Core
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct AnnotationBlockRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct AnnotationListRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct AnnotationRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct DataRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct Default_allocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAdw { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAdy { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAei { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAej { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAek { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAel { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAen { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAeo { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAeu { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAex { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleAfe { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleDv { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleRl { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleUu { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleUy { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IInterface { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILogger { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct InterfaceId { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_01 { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_07 { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_09 { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_10 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_01 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_03 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_04 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_07 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_09 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_10 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_100 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_11 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_118 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_13 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_15 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_17 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_18 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_20 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_22 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_23 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_24 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_25 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_26 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_29 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_32 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_33 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_34 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_36 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_38 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_39 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_41 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_42 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_43 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_44 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_46 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_47 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_48 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_51 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_52 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_53 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_54 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_55 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_60 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_61 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_62 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_63 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_64 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_65 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_66 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_67 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_68 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_69 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_71 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_72 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_73 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_77 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_78 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_80 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_82 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_84 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_86 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_88 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_90 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_93 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_95 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_97 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NativeBlock8_98 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct NumberRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct StringRef { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct StringSlot { }
+}
+
+namespace Rendering2.Maths
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct DoubleData { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct FloatData { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct FloatDataAlt { }
+}
+
+namespace Rendering2.bridge
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBridge_client { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IIray_bridge_client { }
+}
+
+namespace Rendering2.neuraylib
+{
+    public enum Canvas_parameter { CP_GAMMA, CP_MODE, CP_SRGB_MODE, CP_PER_OBJECT_GAMMA, CP_POSTFILTER, FRAME_ID, SUBFRAME_ID, FPS, SHUTTER, GAMMA }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAnnotation { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAnnotation_block { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAnnotation_list { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAttribute_set { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAttribute_vector { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBaker { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICamera { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICanvas { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICanvas_parameters { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICluster_manager_configuration { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICluster_manager_connection { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICluster_manager_node { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICompiled_material { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IDecal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExport_api { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_call { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_constant { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_direct_call { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_factory { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_list { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_temporary { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFactory { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFunction_call { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IGroup { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IImage { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IImage_api { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IImport_api { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IInstance { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILight { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILightprofile { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMaterial_definition { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMaterial_instance { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMdl_distiller_api { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMdl_factory { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct INeuray { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IOptions { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IProjector { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IRender_context { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IRender_target { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IRendering_configuration { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IScene { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IScope { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ITexture { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ITile { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ITransaction { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ITriangle_connectivity { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ITriangle_mesh { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType_atomic { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType_enum { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType_list { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType_resource { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IType_vector { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_atomic { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_bool { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_color { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_double { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_enum { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_factory { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_float { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_int { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_resource { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_string { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_texture { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_vector { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IVersion { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct Tag { }
+}
