@@ -367,7 +367,7 @@ internal unsafe partial class Module1
 
     internal static void Api_AddResourcePath(sbyte* resourceSearchPath)
     {
-        Api.AddShaderPath(resourceSearchPath);
+        Api.AddResourcePath(resourceSearchPath);
     }
 
     internal static void Api_Start([MarshalAs(UnmanagedType.U1)] bool blocking)

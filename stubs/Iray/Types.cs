@@ -46,7 +46,6 @@ namespace Rendering2.Core
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct HandleUy { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IInterface { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILogger { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct InterfaceId { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_01 { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_07 { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] public partial struct NativeBlock16_09 { }
@@ -135,6 +134,9 @@ namespace Rendering2.bridge
 
 namespace Rendering2.neuraylib
 {
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMdl_configuration { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILogging_configuration { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IDatabase { }
     public enum Canvas_parameter { CP_GAMMA, CP_MODE, CP_SRGB_MODE, CP_PER_OBJECT_GAMMA, CP_POSTFILTER, FRAME_ID, SUBFRAME_ID, FPS, SHUTTER, GAMMA }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAnnotation { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IAnnotation_block { }

@@ -1,0 +1,62 @@
+using Rendering2.Core;
+
+internal unsafe partial class Module1
+{
+    private static void** loggerCallbackTable;
+
+    /// <summary>
+    /// The singleton LoggerCallback: 8 bytes holding its ILogger table (retain, release,
+    /// get_interface const, get_interface, message).
+    /// </summary>
+    internal static LoggerCallback* CreateLoggerCallback()
+    {
+        if (Api.Logger == null)
+        {
+            loggerCallbackTable = (void**)@new(40uL);
+            loggerCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&AddRefWa;
+            loggerCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseWa;
+            loggerCallbackTable[2] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryInterfaceWa;
+            loggerCallbackTable[3] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryInterfaceWaAlt;
+            loggerCallbackTable[4] = (delegate*<NativeBlock8_118*, Message_severity, sbyte*, sbyte*, void>)&LoggerMessage;
+            Api.Logger = (LoggerCallback*)@new(8uL);
+            *(void***)Api.Logger = loggerCallbackTable;
+        }
+        return Api.Logger;
+    }
+
+    internal static void LoggerMessage(NativeBlock8_118* self, Message_severity level, sbyte* module_category, sbyte* message)
+    {
+        switch (level)
+        {
+            case Message_severity.MESSAGE_SEVERITY_FATAL:
+            case Message_severity.MESSAGE_SEVERITY_ERROR:
+                Api.LogError(message);
+                break;
+            case Message_severity.MESSAGE_SEVERITY_WARNING:
+            case Message_severity.MESSAGE_SEVERITY_INFO:
+                Api.LogInfo(message);
+                break;
+            default:
+                Api.LogDebug(message);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The logger answers for ILogger and IInterface, and for nothing else.
+    /// </summary>
+    internal static IInterface* iio(IInterface* self, InterfaceId* interface_id)
+    {
+        if (interface_id->Equals(ILogger.IID) || interface_id->Equals(IInterface.IID))
+        {
+            AddRefWa((NativeBlock8_118*)self);
+            return self;
+        }
+        return null;
+    }
+
+    internal static IInterface* kxw(IInterface* self, InterfaceId* interface_id)
+    {
+        return iio(self, interface_id);
+    }
+}
