@@ -44,10 +44,7 @@ namespace Rendering2.neuraylib
             Add<IFactory>(new Component());
             Add<bridge.IIray_bridge_client>(new Component());
             Add<bridge.IBridge_client>(new Component());
-            AddComponents();
         }
-
-        partial void AddComponents();
 
         private void Add<T>(Component component)
         {
