@@ -354,9 +354,26 @@ internal partial class Module1
     internal static unsafe void UpdateMaterialInTransaction(TransactionApi* self, sbyte* materialName, Material* material, AttributeSet* attributeSet) {}
 
     /// <summary>
-    /// Has an empty body, so width and height are not used.
+    /// Sets the camera's resolution to width by height and its aspect, creating the camera when
+    /// it is missing.
     /// </summary>
-    internal static unsafe void AddCameraToTransaction(TransactionApi* self, sbyte* cameraName, int width, int height) {}
+    internal static unsafe void AddCameraToTransaction(TransactionApi* self, sbyte* cameraName, int width, int height) {
+        Rendering2.neuraylib.ITransaction* transaction = TransactionOf(self);
+        Rendering2.neuraylib.ICamera* camera = (Rendering2.neuraylib.ICamera*)Rendering2.neuraylib.ITransaction.edit(transaction, cameraName);
+        bool created = camera == null;
+        if (created) {
+            fixed (byte* type = "Camera\0"u8) {
+                camera = (Rendering2.neuraylib.ICamera*)Rendering2.neuraylib.ITransaction.create(transaction, (sbyte*)type);
+            }
+        }
+        Rendering2.neuraylib.ICamera.set_resolution_x(camera, (uint)width);
+        Rendering2.neuraylib.ICamera.set_resolution_y(camera, (uint)height);
+        Rendering2.neuraylib.ICamera.set_aspect(camera, (double)width / height);
+        if (created) {
+            Rendering2.neuraylib.ITransaction.store(transaction, (Rendering2.Core.IInterface*)camera, cameraName);
+        }
+        Rendering2.Core.IInterface.release((Rendering2.Core.IInterface*)camera);
+    }
 
     internal static unsafe Rendering2.neuraylib.IScene* GetSceneHandle(Rendering2.Core.NativeBlock8_55* self) {
         // Reads the raw pointer in the first 8 bytes. The result may be null when nothing has been

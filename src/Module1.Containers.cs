@@ -89,20 +89,28 @@ internal unsafe partial class Module1
         v[0] = v[1] = v[2] = null;
     }
 
+    /// <summary>
+    /// Makes room for one more element of plain data, doubling the storage when it is full.
+    /// </summary>
+    internal static void GrowVector(byte** v, ulong elementSize)
+    {
+        if (v[1] == v[2])
+        {
+            ulong count = (ulong)(v[1] - v[0]) / elementSize;
+            ulong capacity = count == 0 ? 1 : count * 2;
+            byte* storage = (byte*)@new(capacity * elementSize);
+            Buffer.MemoryCopy(v[0], storage, count * elementSize, count * elementSize);
+            delete(v[0], (ulong)(v[2] - v[0]));
+            v[0] = storage;
+            v[1] = storage + count * elementSize;
+            v[2] = storage + capacity * elementSize;
+        }
+    }
+
     internal static void imx(NativeToken* self, sbyte** _Val)
     {
         byte** v = (byte**)self;
-        if (v[1] == v[2])
-        {
-            ulong count = (ulong)(v[1] - v[0]) / 8;
-            ulong capacity = count == 0 ? 1 : count * 2;
-            byte* storage = (byte*)@new(capacity * 8);
-            Buffer.MemoryCopy(v[0], storage, count * 8, count * 8);
-            delete(v[0], (ulong)(v[2] - v[0]));
-            v[0] = storage;
-            v[1] = storage + count * 8;
-            v[2] = storage + capacity * 8;
-        }
+        GrowVector(v, 8);
         *(sbyte**)v[1] = *_Val;
         v[1] += 8;
     }

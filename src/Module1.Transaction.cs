@@ -1,143 +1,517 @@
 using System;
+using System.Runtime.InteropServices;
+using Rendering2;
+using Rendering2.Core;
 using Rendering2.neuraylib;
 
 public unsafe partial class Api
 {
+    /// <summary>
+    /// A transaction on the global scope, which the returned TransactionApi owns.
+    /// </summary>
     public static TransactionApi* CreateTransaction()
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        return Module1.TransactionApi_Construct(IScope.create_transaction(m_scope), m_importApi, Module1.aqm, m_mdlFactory);
     }
 }
 
 internal unsafe partial class Module1
 {
+    private static readonly string[] distillerChannels = { "base_color", "metallic", "roughness", "normal", "opacity", "emission", "clearcoat_weight", "clearcoat_roughness" };
+
+    internal static void LogError(string text)
+    {
+        IntPtr message = Marshal.StringToHGlobalAnsi(text);
+        Api.LogError((sbyte*)message);
+        Marshal.FreeHGlobal(message);
+    }
+
+    internal static ITransaction* TransactionOf(TransactionApi* self)
+    {
+        return ReadTransactionPointer((TransactionHandle*)self);
+    }
+
+    /// <summary>
+    /// The element for changing; a missing one is logged and gives null.
+    /// </summary>
+    internal static IInterface* EditElement(TransactionApi* self, sbyte* name)
+    {
+        IInterface* element = ITransaction.edit(TransactionOf(self), name);
+        if (element == null)
+        {
+            LogError("No element " + new string(name) + " in the database.");
+        }
+        return element;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasElement(TransactionApi* self, sbyte* name)
+    {
+        IInterface* element = ITransaction.access(TransactionOf(self), name);
+        if (element == null)
+        {
+            LogError("No element " + new string(name) + " in the database.");
+            return false;
+        }
+        IInterface.release(element);
+        return true;
+    }
+
+    internal static IData* CreateAttribute(IInterface* element, sbyte* name, ReadOnlySpan<byte> typeName)
+    {
+        fixed (byte* type = typeName)
+        {
+            IData* data = IAttribute_set.create_attribute((IAttribute_set*)element, name, (sbyte*)type);
+            if (data == null)
+            {
+                LogError("The attribute " + new string(name) + " has another type.");
+            }
+            return data;
+        }
+    }
+
+    internal static void SetFloatAttribute(IInterface* element, ReadOnlySpan<byte> name, float value)
+    {
+        fixed (byte* attribute = name)
+        {
+            IData* data = CreateAttribute(element, (sbyte*)attribute, "Float32\0"u8);
+            IFloat32.set_value((IFloat32*)data, value);
+            IInterface.release((IInterface*)data);
+        }
+    }
+
+    /// <summary>
+    /// Sets one attribute from a value that gqt copied, by its type.
+    /// </summary>
+    internal static void SetAttribute(IInterface* element, sbyte* name, eAttributeType type, void* value)
+    {
+        IData* data;
+        switch (type)
+        {
+            case eAttributeType.Bool:
+                IBoolean.set_value((IBoolean*)(data = CreateAttribute(element, name, "Boolean\0"u8)), *(bool*)value);
+                break;
+            case eAttributeType.Int:
+                ISint32.set_value((ISint32*)(data = CreateAttribute(element, name, "Sint32\0"u8)), *(int*)value);
+                break;
+            case eAttributeType.Float:
+                IFloat32.set_value((IFloat32*)(data = CreateAttribute(element, name, "Float32\0"u8)), *(float*)value);
+                break;
+            case eAttributeType.Double:
+                IFloat64.set_value((IFloat64*)(data = CreateAttribute(element, name, "Float64\0"u8)), *(double*)value);
+                break;
+            case eAttributeType.String:
+                IString.set_c_str((IString*)(data = CreateAttribute(element, name, "String\0"u8)), (sbyte*)value);
+                break;
+            case eAttributeType.Color:
+                IColor.set_value((IColor*)(data = CreateAttribute(element, name, "Color\0"u8)), ((float*)value)[0], ((float*)value)[1], ((float*)value)[2], ((float*)value)[3]);
+                break;
+            default:
+                IFloat32_3.set_value((IFloat32_3*)(data = CreateAttribute(element, name, "Float32<3>\0"u8)), ((float*)value)[0], ((float*)value)[1], ((float*)value)[2]);
+                break;
+        }
+        IInterface.release((IInterface*)data);
+    }
+
     internal static TransactionApi* iis(TransactionApi* self, ITransaction* transaction, IImport_api* importApi, INeuray* neuray, IMdl_factory* mdlFactory)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        // TransactionApi: the transaction 0 (owned), import API 8, neuray 16, MDL factory 24 and
+        // the transaction's expression factory 32.
+        *(ITransaction**)self = transaction;
+        *(IImport_api**)((byte*)self + 8) = importApi;
+        *(INeuray**)((byte*)self + 16) = neuray;
+        *(IMdl_factory**)((byte*)self + 24) = mdlFactory;
+        IInterface.retain((IInterface*)importApi);
+        IInterface.retain((IInterface*)neuray);
+        IInterface.retain((IInterface*)mdlFactory);
+        *(IExpression_factory**)((byte*)self + 32) = IMdl_factory.create_expression_factory(mdlFactory, transaction);
+        return self;
     }
 
     internal static void iit(TransactionApi* self)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (ITransaction.is_open(TransactionOf(self)))
+        {
+            ITransaction.abort(TransactionOf(self));
+        }
+        for (int offset = 0; offset < 40; offset += 8)
+        {
+            IInterface.release(*(IInterface**)((byte*)self + offset));
+        }
     }
 
     internal static void iiu(TransactionApi* self)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        ITransaction.commit(TransactionOf(self));
     }
 
     internal static void iiv(TransactionApi* self)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        ITransaction.abort(TransactionOf(self));
     }
 
     internal static void iiz(TransactionApi* self, sbyte* objectName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (ITransaction.remove(TransactionOf(self), objectName) != 0)
+        {
+            LogError("No element " + new string(objectName) + " to delete.");
+        }
     }
 
     internal static void ijb(TransactionApi* self, sbyte* cameraName, sbyte* environmentShader)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (!HasElement(self, environmentShader))
+        {
+            return;
+        }
+        IInterface* camera = EditElement(self, cameraName);
+        if (camera != null)
+        {
+            fixed (byte* name = "backplate_function\0"u8)
+            {
+                IData* data = CreateAttribute(camera, (sbyte*)name, "Ref\0"u8);
+                IRef.set_reference((IRef*)data, environmentShader);
+                IInterface.release((IInterface*)data);
+            }
+            IInterface.release(camera);
+        }
     }
 
     internal static void ijc(TransactionApi* self, sbyte* cameraName, float r, float g, float b, float a)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* camera = EditElement(self, cameraName);
+        if (camera != null)
+        {
+            fixed (byte* name = "backplate_color\0"u8)
+            {
+                IData* data = CreateAttribute(camera, (sbyte*)name, "Color\0"u8);
+                IColor.set_value((IColor*)data, r, g, b, a);
+                IInterface.release((IInterface*)data);
+            }
+            IInterface.release(camera);
+        }
     }
 
     internal static void ijj(TransactionApi* self, sbyte* lightProfileName, sbyte* lightShaderName, sbyte* profileFilepath)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* shader = EditElement(self, lightShaderName);
+        if (shader == null)
+        {
+            return;
+        }
+        ITransaction* transaction = TransactionOf(self);
+        fixed (byte* type = "Lightprofile\0"u8, parameter = "profile\0"u8)
+        {
+            IInterface* profile = ITransaction.create(transaction, (sbyte*)type);
+            if (ILightprofile.reset_file((ILightprofile*)profile, profileFilepath) != 0)
+            {
+                LogError("The light profile file " + new string(profileFilepath) + " cannot be read.");
+            }
+            else
+            {
+                ITransaction.store(transaction, profile, lightProfileName);
+                IValue_factory* values = IMdl_factory.create_value_factory(*(IMdl_factory**)((byte*)self + 24), transaction);
+                IValue_light_profile* value = IValue_factory.create_light_profile(values);
+                IValue_light_profile.set_value(value, lightProfileName);
+                IExpression_constant* argument = IExpression_factory.create_constant(*(IExpression_factory**)((byte*)self + 32), (IValue*)value);
+                IFunction_call.set_argument((IFunction_call*)shader, (sbyte*)parameter, (IExpression*)argument);
+                IInterface.release((IInterface*)argument);
+                IInterface.release((IInterface*)value);
+                IInterface.release((IInterface*)values);
+            }
+            IInterface.release(profile);
+        }
+        IInterface.release(shader);
     }
 
     internal static void ikr(TransactionApi* self, sbyte* projectorName, sbyte* instanceName, sbyte* coordinateTransformShaderName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (!HasElement(self, coordinateTransformShaderName))
+        {
+            return;
+        }
+        IInterface* instance = EditElement(self, instanceName);
+        if (instance == null)
+        {
+            return;
+        }
+        fixed (byte* type = "Projector\0"u8, name = "projector\0"u8)
+        {
+            IInterface* projector = ITransaction.create(TransactionOf(self), (sbyte*)type);
+            IProjector.set_function((IProjector*)projector, coordinateTransformShaderName);
+            ITransaction.store(TransactionOf(self), projector, projectorName);
+            IInterface.release(projector);
+            IData* data = CreateAttribute(instance, (sbyte*)name, "Ref\0"u8);
+            IRef.set_reference((IRef*)data, projectorName);
+            IInterface.release((IInterface*)data);
+        }
+        IInterface.release(instance);
     }
 
     internal static void ijr(TransactionApi* self, sbyte* optionsName, float minTime, float maxTime)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* options = EditElement(self, optionsName);
+        if (options != null)
+        {
+            SetFloatAttribute(options, "shutter_open\0"u8, minTime);
+            SetFloatAttribute(options, "shutter_close\0"u8, maxTime);
+            IInterface.release(options);
+        }
     }
 
     internal static void ijs(TransactionApi* self, sbyte* objectName, AttributeSet* attributeSet)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* element = EditElement(self, objectName);
+        if (element == null)
+        {
+            return;
+        }
+        for (byte* entry = *(byte**)attributeSet; entry != *(byte**)((byte*)attributeSet + 8); entry += 24)
+        {
+            SetAttribute(element, *(sbyte**)entry, *(eAttributeType*)(entry + 8), *(void**)(entry + 16));
+        }
+        IInterface.release(element);
     }
 
     internal static void ijz(TransactionApi* self, sbyte* objectName, sbyte* attribute)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* element = EditElement(self, objectName);
+        if (element != null)
+        {
+            if (!IAttribute_set.destroy_attribute((IAttribute_set*)element, attribute))
+            {
+                LogError("No attribute " + new string(attribute) + " on " + new string(objectName) + ".");
+            }
+            IInterface.release(element);
+        }
     }
 
     internal static void iki(TransactionApi* self, sbyte* functionName, sbyte* targetFunction, sbyte* parameterLinked, sbyte* resultParameter)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (!HasElement(self, functionName))
+        {
+            return;
+        }
+        IInterface* target = EditElement(self, targetFunction);
+        if (target == null)
+        {
+            return;
+        }
+        // A connection to one field of the result names it after the function: "function.field".
+        string call = resultParameter == null || *resultParameter == 0 ? new string(functionName) : new string(functionName) + "." + new string(resultParameter);
+        IntPtr callName = Marshal.StringToHGlobalAnsi(call);
+        IExpression_call* argument = IExpression_factory.create_call(*(IExpression_factory**)((byte*)self + 32), (sbyte*)callName);
+        Marshal.FreeHGlobal(callName);
+        IFunction_call.set_argument((IFunction_call*)target, parameterLinked, (IExpression*)argument);
+        IInterface.release((IInterface*)argument);
+        IInterface.release(target);
     }
 
     internal static void ikl(TransactionApi* self, sbyte* targetFunction, sbyte* parameterLinked)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* target = EditElement(self, targetFunction);
+        if (target != null)
+        {
+            if (IFunction_call.reset_argument((IFunction_call*)target, parameterLinked) != 0)
+            {
+                LogError("No connection to " + new string(parameterLinked) + " of " + new string(targetFunction) + ".");
+            }
+            IInterface.release(target);
+        }
     }
 
+    /// <summary>
+    /// Distils the material and bakes each channel that it gives at width by height.
+    /// </summary>
     internal static void ikg(TransactionApi* self, sbyte* materialName, int width, int height, MDLDistillerData* mdlDistiller)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* material = ITransaction.access(TransactionOf(self), materialName);
+        if (material == null)
+        {
+            LogError("No material " + new string(materialName) + " to distill.");
+            return;
+        }
+        INeuray* neuray = *(INeuray**)((byte*)self + 16);
+        IMdl_distiller_api* distiller = INeuray.get_api_component<IMdl_distiller_api>(neuray);
+        IImage_api* imageApi = INeuray.get_api_component<IImage_api>(neuray);
+        ICompiled_material* compiled = IMaterial_instance.create_compiled_material((IMaterial_instance*)material);
+        ICompiled_material* distilled;
+        fixed (byte* target = "transmissive_pbr\0"u8, pixelType = "Color\0"u8)
+        {
+            distilled = IMdl_distiller_api.distill_material(distiller, compiled, (sbyte*)target);
+            *(int*)mdlDistiller = width;
+            *(int*)((byte*)mdlDistiller + 4) = height;
+            for (int i = 0; i < distillerChannels.Length; i++)
+            {
+                IntPtr path = Marshal.StringToHGlobalAnsi(distillerChannels[i]);
+                IBaker* baker = IMdl_distiller_api.create_baker(distiller, distilled, (sbyte*)path);
+                Marshal.FreeHGlobal(path);
+                if (baker == null)
+                {
+                    continue;
+                }
+                ITile* tile = IImage_api.create_tile(imageApi, (sbyte*)pixelType, (uint)width, (uint)height);
+                IBaker.bake_texture(baker, tile);
+                ulong size = (ulong)width * (ulong)height * 16;
+                void* pixels = @new(size);
+                Buffer.MemoryCopy(ITile.get_data(tile), pixels, size, size);
+                *(void**)((byte*)mdlDistiller + 8 + i * 16) = pixels;
+                *(ulong*)((byte*)mdlDistiller + 16 + i * 16) = size;
+                IInterface.release((IInterface*)tile);
+                IInterface.release((IInterface*)baker);
+            }
+        }
+        IInterface.release((IInterface*)distilled);
+        IInterface.release((IInterface*)compiled);
+        IInterface.release((IInterface*)imageApi);
+        IInterface.release((IInterface*)distiller);
+        IInterface.release(material);
     }
 
     internal static void ikv(TransactionApi* self, sbyte* meshName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        sbyte* type = ITransaction.get_element_type_name(TransactionOf(self), meshName);
+        if (type == null || new string(type) != "Triangle_mesh")
+        {
+            LogError("No triangle mesh " + new string(meshName) + " to delete.");
+            return;
+        }
+        ITransaction.remove(TransactionOf(self), meshName);
     }
 
-    internal static void iks(TransactionApi* self, sbyte* meshName, bool displacable)
+    internal static void iks(TransactionApi* self, sbyte* meshName, [MarshalAs(UnmanagedType.U1)] bool displacable)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* mesh = EditElement(self, meshName);
+        if (mesh != null)
+        {
+            fixed (byte* name = "displace\0"u8)
+            {
+                IData* data = CreateAttribute(mesh, (sbyte*)name, "Boolean\0"u8);
+                IBoolean.set_value((IBoolean*)data, displacable);
+                IInterface.release((IInterface*)data);
+            }
+            IInterface.release(mesh);
+        }
     }
 
     internal static void ikt(TransactionApi* self, sbyte* meshName, float maxEdgeLength)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* mesh = EditElement(self, meshName);
+        if (mesh != null)
+        {
+            SetFloatAttribute(mesh, "approx_max_edge_length\0"u8, maxEdgeLength);
+            IInterface.release(mesh);
+        }
     }
 
     internal static void ilc(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (!HasElement(self, instanceName))
+        {
+            return;
+        }
+        IInterface* group = EditElement(self, groupName);
+        if (group != null)
+        {
+            if (IGroup.attach((IGroup*)group, instanceName) != 0)
+            {
+                LogError(new string(instanceName) + " is already in " + new string(groupName) + ".");
+            }
+            IInterface.release(group);
+        }
     }
 
     internal static void ild(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IInterface* group = EditElement(self, groupName);
+        if (group != null)
+        {
+            if (IGroup.detach((IGroup*)group, instanceName) != 0)
+            {
+                LogError(new string(instanceName) + " is not in " + new string(groupName) + ".");
+            }
+            IInterface.release(group);
+        }
     }
 
     internal static void ili(TransactionApi* self, sbyte* filename, sbyte* worldName, sbyte* cameraInstanceName, sbyte* optionsName)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        IExport_api* exportApi = INeuray.get_api_component<IExport_api>(*(INeuray**)((byte*)self + 16));
+        int result = IExport_api.export_scene(exportApi, TransactionOf(self), filename, worldName, cameraInstanceName, optionsName);
+        if (result != 0)
+        {
+            LogError("Exporting the scene to " + new string(filename) + " failed with " + result + ".");
+        }
+        IInterface.release((IInterface*)exportApi);
     }
 
     internal static AttributeSet* gue(AttributeSet* self, int count)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        // AttributeSet: a vector of 24-byte AttributeEntry records (first 0, last 8, end 16); an
+        // entry holds its name 0 (a _strdup string), its eAttributeType 8 and its value 16 (gqt's).
+        byte* storage = count > 0 ? (byte*)@new((ulong)count * 24) : null;
+        *(byte**)self = storage;
+        *(byte**)((byte*)self + 8) = storage;
+        *(byte**)((byte*)self + 16) = storage + (long)count * 24;
+        return self;
     }
 
     internal static void gub(AttributeSet* self, sbyte* name, eAttributeType type, void* value)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        byte** v = (byte**)self;
+        GrowVector(v, 24);
+        AttributeEntry* entry = PassThroughAttributeEntry((AttributeEntry*)v[1]);
+        *(sbyte**)entry = name;
+        *(eAttributeType*)((byte*)entry + 8) = type;
+        *(void**)((byte*)entry + 16) = value;
+        v[1] += 24;
     }
 
+    /// <summary>
+    /// A copy of the value that the set owns: a string is duplicated, other types are copied by
+    /// their size.
+    /// </summary>
     internal static void* gqt(eAttributeType type, void* value)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        if (type == eAttributeType.String)
+        {
+            return _strdup((sbyte*)value);
+        }
+        ulong size = type switch
+        {
+            eAttributeType.Bool => 1,
+            eAttributeType.Int or eAttributeType.Float => 4,
+            eAttributeType.Double => 8,
+            eAttributeType.Color => 16,
+            _ => 12
+        };
+        void* copy = @new(size);
+        Buffer.MemoryCopy(value, copy, size, size);
+        return copy;
     }
 
     internal static void* gtn(AttributeSet* self, uint flags)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        byte** v = (byte**)self;
+        for (byte* entry = v[0]; entry != v[1]; entry += 24)
+        {
+            free(*(void**)entry);
+            free(*(void**)(entry + 16));
+        }
+        FreeVector(v);
+        if ((flags & 1) != 0)
+        {
+            delete(self, 24uL);
+        }
+        return self;
     }
 
     internal static MDLDistillerData* gug(MDLDistillerData* self)
     {
-        throw new NotImplementedException("Scene edits through transactions, attribute sets, MDL distilling, scene export (jobs 7 to 9)");
+        // MDLDistillerData: width 0 and height 4 of the bake, then for each of the eight
+        // distillerChannels at 8 + 16 * i its pixels (RGBA floats, null when the material gives no
+        // such channel) and their byte count.
+        new Span<byte>(self, 136).Clear();
+        return self;
     }
 }

@@ -221,6 +221,13 @@ internal struct rf
 
 internal enum eAttributeType
 {
+    Bool,
+    Int,
+    Float,
+    Double,
+    String,
+    Color,
+    Vector3
 }
 
 internal enum Progress

@@ -149,31 +149,3 @@ namespace Rendering2.Core
         }
     }
 }
-
-namespace Rendering2
-{
-    using Rendering2.Core;
-
-    internal sealed unsafe class StringValue : Base
-    {
-        public readonly IntPtr Text;
-
-        public StringValue(string text)
-        {
-            Text = Marshal.StringToHGlobalAnsi(text);
-        }
-
-        protected override void Released()
-        {
-            Marshal.FreeHGlobal(Text);
-        }
-    }
-
-    public unsafe partial struct IString
-    {
-        public static sbyte* get_c_str(IString* self)
-        {
-            return (sbyte*)Base.From<StringValue>(self).Text;
-        }
-    }
-}

@@ -44,6 +44,8 @@ namespace Rendering2.neuraylib
             Add<IFactory>(new Component());
             Add<bridge.IIray_bridge_client>(new Component());
             Add<bridge.IBridge_client>(new Component());
+            Add<IExport_api>(new Component());
+            Add<IMdl_distiller_api>(new Component());
         }
 
         private void Add<T>(Component component)
@@ -197,7 +199,7 @@ namespace Rendering2.neuraylib
         public static IString* get_mdl_path(IMdl_configuration* self, ulong index)
         {
             List<string> paths = Base.From<Component>(self).Neuray.MdlPaths;
-            return index < (ulong)paths.Count ? new StringValue(paths[(int)index]).Pointer<IString>() : null;
+            return index < (ulong)paths.Count ? new Data("String", paths[(int)index]).Pointer<IString>() : null;
         }
 
         public static ulong get_resource_paths_length(IMdl_configuration* self)
@@ -208,7 +210,7 @@ namespace Rendering2.neuraylib
         public static IString* get_resource_path(IMdl_configuration* self, ulong index)
         {
             List<string> paths = Base.From<Component>(self).Neuray.ResourcePaths;
-            return index < (ulong)paths.Count ? new StringValue(paths[(int)index]).Pointer<IString>() : null;
+            return index < (ulong)paths.Count ? new Data("String", paths[(int)index]).Pointer<IString>() : null;
         }
     }
 

@@ -4,6 +4,9 @@ using System.Runtime.InteropServices;
 
 namespace Rendering2
 {
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IColor { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat64 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ISint32 { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBoolean { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ICompound { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IData { }
@@ -134,6 +137,7 @@ namespace Rendering2.bridge
 
 namespace Rendering2.neuraylib
 {
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_light_profile { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMdl_configuration { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILogging_configuration { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IDatabase { }
