@@ -44,6 +44,7 @@ namespace Rendering2.neuraylib
             Add<IFactory>(new Component());
             Add<bridge.IIray_bridge_client>(new Component());
             Add<bridge.IBridge_client>(new Component());
+            Add<IRendering_configuration>(new RenderingConfiguration());
         }
 
         private void Add<T>(Component component)

@@ -162,6 +162,7 @@ namespace Rendering2.neuraylib
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IExpression_temporary { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFactory { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFunction_call { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IGpu_description { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IGroup { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IImage { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IImage_api { }
