@@ -1,73 +1,170 @@
 using System;
 using System.Runtime.InteropServices;
 using Cuda;
+using Rendering2.Core;
+using Rendering2.neuraylib;
 using static Cuda.CudaRuntime;
 
 public unsafe partial class Api
 {
+    /// <summary>
+    /// Memory in megabytes. Without neuray there is no rendering configuration to count the GPUs,
+    /// so their count stays unknown.
+    /// </summary>
     private static void InitHardware()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        Module1.aqd = (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+        Module1.aqf = Environment.ProcessorCount;
+        if (Module1.aqm != null)
+        {
+            IRendering_configuration* configuration = RenderingConfiguration();
+            Module1.aqe = (int)IRendering_configuration.get_gpu_count(configuration);
+            Release(configuration);
+        }
+    }
+
+    private static IRendering_configuration* RenderingConfiguration()
+    {
+        return INeuray.get_api_component<IRendering_configuration>(Module1.aqm);
+    }
+
+    private static void Release(void* handle)
+    {
+        IInterface.release((IInterface*)handle);
     }
 
     public static uint GetHighestGpuId()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        uint id = IRendering_configuration.get_highest_gpu_id(configuration);
+        Release(configuration);
+        return id;
     }
 
+    private static IGpu_description* GpuDescription(uint index)
+    {
+        IRendering_configuration* configuration = RenderingConfiguration();
+        IGpu_description* gpu = IRendering_configuration.get_gpu_description(configuration, index);
+        Release(configuration);
+        return gpu;
+    }
+
+    /// <summary>
+    /// One figure of the GPU that index names; -1 when it names none.
+    /// </summary>
+    private static long ReadGpu(uint index, delegate*<IGpu_description*, long> read)
+    {
+        IGpu_description* gpu = GpuDescription(index);
+        if (gpu == null)
+        {
+            return -1;
+        }
+        long value = read(gpu);
+        Release(gpu);
+        return value;
+    }
+
+    /// <summary>
+    /// Null for an index that names no GPU.
+    /// </summary>
     public static void GetGpuName(uint index, sbyte** name)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IGpu_description* gpu = GpuDescription(index);
+        *name = null;
+        if (gpu != null)
+        {
+            *name = IGpu_description.get_name(gpu);
+            Release(gpu);
+        }
     }
 
     public static int GetGpuProcessourCount(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &ProcessorCount);
+        static long ProcessorCount(IGpu_description* gpu) => IGpu_description.get_processor_count(gpu);
     }
 
+    /// <summary>
+    /// In bytes.
+    /// </summary>
     public static long GetGpuMemorySize(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return ReadGpu(index, &MemorySize);
+        static long MemorySize(IGpu_description* gpu) => (long)IGpu_description.get_memory_size(gpu);
     }
 
     public static int GetGpuCudaDeviceId(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &CudaDeviceId);
+        static long CudaDeviceId(IGpu_description* gpu) => IGpu_description.get_cuda_device_id(gpu);
     }
 
     public static int GetGpuCudaComputeCapabilityMajor(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &Major);
+        static long Major(IGpu_description* gpu) => IGpu_description.get_compute_capability_major(gpu);
     }
 
     public static int GetGpuCudaComputeCapabilityMinor(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &Minor);
+        static long Minor(IGpu_description* gpu) => IGpu_description.get_compute_capability_minor(gpu);
     }
 
     public static void EnableResource(uint index, sbyte* renderer, bool enable)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        int result = index == 0xFFFFFFFF ? IRendering_configuration.set_cpu_enabled(configuration, renderer, enable) : IRendering_configuration.set_gpu_enabled(configuration, renderer, index, enable);
+        Release(configuration);
+        if (result != 0)
+        {
+            log.Error((enable ? "Enabling" : "Disabling") + " GPU " + index + " for " + new string(renderer) + " failed.");
+        }
     }
 
     public static bool IsResourceEnabled(uint index, sbyte* renderer)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        bool enabled = index == 0xFFFFFFFF ? IRendering_configuration.get_cpu_enabled(configuration, renderer) : IRendering_configuration.get_gpu_enabled(configuration, renderer, index);
+        Release(configuration);
+        return enabled;
     }
 
     public static void ChangeRenderDevice(bool enableGpu, bool enableCpu)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        // Every GPU and the CPU, for the photoreal ("iray") and the interactive ("irt") renderer.
+        fixed (byte* iray = "iray\0"u8, irt = "irt\0"u8)
+        {
+            ChangeRenderDevice((sbyte*)iray, enableGpu, enableCpu);
+            ChangeRenderDevice((sbyte*)irt, enableGpu, enableCpu);
+        }
     }
 
+    private static void ChangeRenderDevice(sbyte* renderer, bool enableGpu, bool enableCpu)
+    {
+        EnableCpu(renderer, enableCpu);
+        for (uint id = GetHighestGpuId(); id > 0; id--)
+        {
+            EnableGpu(id, renderer, enableGpu);
+        }
+    }
+
+    /// <summary>
+    /// The load is how many CPU cores rendering may use.
+    /// </summary>
     public static void SetCpuLoad(float limit)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        IRendering_configuration.set_cpu_load(configuration, limit);
+        Release(configuration);
     }
 
     public static float GetCpuLoad()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        float load = IRendering_configuration.get_cpu_load(configuration);
+        Release(configuration);
+        return load;
     }
 }
 

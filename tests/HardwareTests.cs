@@ -33,6 +33,50 @@ public unsafe class HardwareTests : IDisposable
     }
 
     [Fact]
+    public void HardwareFiguresComeFromTheMachineAndTheGpuDescriptions()
+    {
+        CudaRuntime.Devices.Add(gpu);
+        Module1.Api_InitializeNeuray();
+        long memTotalKb = long.Parse(File.ReadLines("/proc/meminfo").First().Split(' ', StringSplitOptions.RemoveEmptyEntries)[1]);
+        Assert.Equal(memTotalKb / 1024, Module1.Api_GetPhysicalMemory());
+        Assert.Equal(Environment.ProcessorCount, Module1.Api_GetCpuProcessourCount());
+        Assert.Equal(1, Module1.Api_GetNumberOfGpus());
+
+        uint id = Module1.Api_GetHighestGpuId();
+        sbyte* name;
+        Module1.Api_GetGpuName(id, &name);
+        Assert.Equal("Test GPU 8GB", new string(name));
+        Assert.Equal(28, Module1.Api_GetGpuProcessourCount(id));
+        Assert.Equal(8L << 30, Module1.Api_GetGpuMemorySize(id));
+        Assert.Equal(0, Module1.Api_GetGpuCudaDeviceId(id));
+        Assert.Equal(8, Module1.Api_GetGpuCudaComputeCapabilityMajor(id));
+        Assert.Equal(6, Module1.Api_GetGpuCudaComputeCapabilityMinor(id));
+    }
+
+    [Fact]
+    public void RenderResourcesAreSwitchedPerRenderer()
+    {
+        CudaRuntime.Devices.Add(gpu);
+        Module1.Api_InitializeNeuray();
+        uint id = Module1.Api_GetHighestGpuId();
+        fixed (byte* iray = "iray\0"u8, irt = "irt\0"u8)
+        {
+            Module1.Api_EnableGpu(id, (sbyte*)iray, false);
+            Module1.Api_EnableCpu((sbyte*)irt, false);
+            Assert.False(Module1.Api_IsGpuEnabled(id, (sbyte*)iray));
+            Assert.True(Module1.Api_IsGpuEnabled(id, (sbyte*)irt));
+            Assert.True(Module1.Api_IsCpuEnabled((sbyte*)iray));
+            Assert.False(Module1.Api_IsCpuEnabled((sbyte*)irt));
+
+            Module1.Api_ChangeRenderDevice(false, true);
+            Assert.False(Module1.Api_IsGpuEnabled(id, (sbyte*)iray) || Module1.Api_IsGpuEnabled(id, (sbyte*)irt));
+            Assert.True(Module1.Api_IsCpuEnabled((sbyte*)iray) && Module1.Api_IsCpuEnabled((sbyte*)irt));
+        }
+        Module1.Api_SetCpuLoad(1.5f);
+        Assert.Equal(1.5f, Module1.Api_GetCpuLoad());
+    }
+
+    [Fact]
     public void CudaCheckReadsTheRuntimeAndItsDevices()
     {
         CudaRuntime.Devices.Add(gpu);
@@ -56,12 +100,35 @@ public unsafe class HardwareTests : IDisposable
     }
 
     [Fact]
-    public void WithoutADeviceCudaIsNotValid()
+    public void WithoutADeviceThereIsNoGpuAndCudaIsNotValid()
     {
+        Module1.Api_InitializeNeuray();
+        Assert.Equal(0, Module1.Api_GetNumberOfGpus());
+        Assert.Equal(0u, Module1.Api_GetHighestGpuId());
         Assert.False(Module1.CudaCheck_IsValid());
         Assert.Equal(0, Module1.CudaCheck_GetDriverVersion());
         Assert.Equal(0, Module1.CudaCheck_GetDeviceCount());
         Assert.Equal(-1, Module1.CudaCheck_GetComputeCapabilityMajorVersion(0));
+    }
+
+    [Fact]
+    public void AnUnknownGpuIndexHasNoFiguresAndCannotBeEnabled()
+    {
+        CudaRuntime.Devices.Add(gpu);
+        Module1.Api_InitializeNeuray();
+        sbyte* name;
+        Module1.Api_GetGpuName(2, &name);
+        Assert.True(name == null);
+        Assert.Equal(-1, Module1.Api_GetGpuProcessourCount(2));
+        Assert.Equal(-1L, Module1.Api_GetGpuMemorySize(2));
+        Assert.Equal(-1, Module1.CudaCheck_ComputeCapabilityMinorVersion(1));
+        LogCapture.Clear();
+        fixed (byte* iray = "iray\0"u8)
+        {
+            Module1.Api_EnableGpu(2, (sbyte*)iray, true);
+            Assert.False(Module1.Api_IsGpuEnabled(2, (sbyte*)iray));
+        }
+        Assert.Equal(Level.Error, LogCapture.LevelOf("Enabling GPU 2 for iray failed."));
     }
 
     [Fact]
