@@ -1,70 +1,170 @@
 using System;
+using System.Runtime.InteropServices;
+using Cuda;
+using Rendering2.Core;
+using Rendering2.neuraylib;
+using static Cuda.CudaRuntime;
 
 public unsafe partial class Api
 {
+    /// <summary>
+    /// Memory in megabytes. Without neuray there is no rendering configuration to count the GPUs,
+    /// so their count stays unknown.
+    /// </summary>
     private static void InitHardware()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        Module1.aqd = (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+        Module1.aqf = Environment.ProcessorCount;
+        if (Module1.aqm != null)
+        {
+            IRendering_configuration* configuration = RenderingConfiguration();
+            Module1.aqe = (int)IRendering_configuration.get_gpu_count(configuration);
+            Release(configuration);
+        }
+    }
+
+    private static IRendering_configuration* RenderingConfiguration()
+    {
+        return INeuray.get_api_component<IRendering_configuration>(Module1.aqm);
+    }
+
+    private static void Release(void* handle)
+    {
+        IInterface.release((IInterface*)handle);
     }
 
     public static uint GetHighestGpuId()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        uint id = IRendering_configuration.get_highest_gpu_id(configuration);
+        Release(configuration);
+        return id;
     }
 
+    private static IGpu_description* GpuDescription(uint index)
+    {
+        IRendering_configuration* configuration = RenderingConfiguration();
+        IGpu_description* gpu = IRendering_configuration.get_gpu_description(configuration, index);
+        Release(configuration);
+        return gpu;
+    }
+
+    /// <summary>
+    /// One figure of the GPU that index names; -1 when it names none.
+    /// </summary>
+    private static long ReadGpu(uint index, delegate*<IGpu_description*, long> read)
+    {
+        IGpu_description* gpu = GpuDescription(index);
+        if (gpu == null)
+        {
+            return -1;
+        }
+        long value = read(gpu);
+        Release(gpu);
+        return value;
+    }
+
+    /// <summary>
+    /// Null for an index that names no GPU.
+    /// </summary>
     public static void GetGpuName(uint index, sbyte** name)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IGpu_description* gpu = GpuDescription(index);
+        *name = null;
+        if (gpu != null)
+        {
+            *name = IGpu_description.get_name(gpu);
+            Release(gpu);
+        }
     }
 
     public static int GetGpuProcessourCount(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &ProcessorCount);
+        static long ProcessorCount(IGpu_description* gpu) => IGpu_description.get_processor_count(gpu);
     }
 
+    /// <summary>
+    /// In bytes.
+    /// </summary>
     public static long GetGpuMemorySize(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return ReadGpu(index, &MemorySize);
+        static long MemorySize(IGpu_description* gpu) => (long)IGpu_description.get_memory_size(gpu);
     }
 
     public static int GetGpuCudaDeviceId(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &CudaDeviceId);
+        static long CudaDeviceId(IGpu_description* gpu) => IGpu_description.get_cuda_device_id(gpu);
     }
 
     public static int GetGpuCudaComputeCapabilityMajor(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &Major);
+        static long Major(IGpu_description* gpu) => IGpu_description.get_compute_capability_major(gpu);
     }
 
     public static int GetGpuCudaComputeCapabilityMinor(uint index)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return (int)ReadGpu(index, &Minor);
+        static long Minor(IGpu_description* gpu) => IGpu_description.get_compute_capability_minor(gpu);
     }
 
     public static void EnableResource(uint index, sbyte* renderer, bool enable)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        int result = index == 0xFFFFFFFF ? IRendering_configuration.set_cpu_enabled(configuration, renderer, enable) : IRendering_configuration.set_gpu_enabled(configuration, renderer, index, enable);
+        Release(configuration);
+        if (result != 0)
+        {
+            log.Error((enable ? "Enabling" : "Disabling") + " GPU " + index + " for " + new string(renderer) + " failed.");
+        }
     }
 
     public static bool IsResourceEnabled(uint index, sbyte* renderer)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        bool enabled = index == 0xFFFFFFFF ? IRendering_configuration.get_cpu_enabled(configuration, renderer) : IRendering_configuration.get_gpu_enabled(configuration, renderer, index);
+        Release(configuration);
+        return enabled;
     }
 
     public static void ChangeRenderDevice(bool enableGpu, bool enableCpu)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        // Every GPU and the CPU, for the photoreal ("iray") and the interactive ("irt") renderer.
+        fixed (byte* iray = "iray\0"u8, irt = "irt\0"u8)
+        {
+            ChangeRenderDevice((sbyte*)iray, enableGpu, enableCpu);
+            ChangeRenderDevice((sbyte*)irt, enableGpu, enableCpu);
+        }
     }
 
+    private static void ChangeRenderDevice(sbyte* renderer, bool enableGpu, bool enableCpu)
+    {
+        EnableCpu(renderer, enableCpu);
+        for (uint id = GetHighestGpuId(); id > 0; id--)
+        {
+            EnableGpu(id, renderer, enableGpu);
+        }
+    }
+
+    /// <summary>
+    /// The load is how many CPU cores rendering may use.
+    /// </summary>
     public static void SetCpuLoad(float limit)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        IRendering_configuration.set_cpu_load(configuration, limit);
+        Release(configuration);
     }
 
     public static float GetCpuLoad()
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        IRendering_configuration* configuration = RenderingConfiguration();
+        float load = IRendering_configuration.get_cpu_load(configuration);
+        Release(configuration);
+        return load;
     }
 }
 
@@ -79,46 +179,98 @@ internal unsafe partial class Module1
 
     internal static CudaCheck* gra(CudaCheck* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        // Valid flag 0, driver version 4, runtime version 8, device count 12, the vector of
+        // CudaDeviceProperties records 16..40. Valid: a device and a driver as new as the runtime.
+        byte* block = (byte*)self;
+        NativeMemory.Clear(block, 40);
+        cudaDriverGetVersion((int*)(block + 4));
+        cudaRuntimeGetVersion((int*)(block + 8));
+        if (cudaGetDeviceCount((int*)(block + 12)) != cudaError.cudaSuccess)
+        {
+            *(int*)(block + 12) = 0;
+        }
+        // A record: compute capability major 0 and minor 4, multiprocessor count 8, global memory
+        // in bytes 16; 24..40 unused.
+        byte* record = stackalloc byte[40];
+        cudaDeviceProp properties;
+        for (int device = 0; device < *(int*)(block + 12); device++)
+        {
+            cudaGetDeviceProperties(&properties, device);
+            NativeMemory.Clear(record, 40);
+            *(int*)record = properties.major;
+            *(int*)(record + 4) = properties.minor;
+            *(int*)(record + 8) = properties.multiProcessorCount;
+            *(ulong*)(record + 16) = properties.totalGlobalMem;
+            PushDeviceProperties((Native.NativeSlot*)(block + 16), (CudaDeviceProperties*)record);
+        }
+        *block = (byte)(grg(self) > 0 && grf(self) >= grh(self) ? 1 : 0);
+        return self;
     }
 
     internal static int grf(CudaCheck* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return *(int*)((byte*)self + 4);
     }
 
     internal static int grg(CudaCheck* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return *(int*)((byte*)self + 12);
     }
 
     internal static int grh(CudaCheck* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return *(int*)((byte*)self + 8);
     }
 
+    /// <summary>
+    /// -1, never a compute capability, for a device that the check has no record of.
+    /// </summary>
     internal static int gri(CudaCheck* self, int device)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        byte* record = CudaDeviceRecord(self, device);
+        return record == null ? -1 : *(int*)record;
     }
 
     internal static int grj(CudaCheck* self, int device)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        byte* record = CudaDeviceRecord(self, device);
+        return record == null ? -1 : *(int*)(record + 4);
+    }
+
+    internal static byte* CudaDeviceRecord(CudaCheck* self, int device)
+    {
+        return (uint)device < (uint)grg(self) ? (byte*)GetDevicePropertiesAt((Native.NativeSlot*)((byte*)self + 16), (ulong)device) : null;
     }
 
     internal static GpuInfo* gup(GpuInfo* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        // Driver version 0, SLI enabled 4, the driver's branch 8..72 (a string of
+        // NVAPI_SHORT_STRING_MAX bytes); the rest is unused.
+        NativeMemory.Clear(self, 1048);
+        return self;
     }
 
     internal static NvAPI_Status guv(GpuInfo* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        // SLI links physical GPUs into fewer logical ones.
+        IntPtr* gpus = stackalloc IntPtr[NVAPI_MAX_PHYSICAL_GPUS];
+        uint physical = 0;
+        uint logical = 0;
+        NvAPI_Status status = NvAPI_SYS_GetDriverAndBranchVersion((uint*)self, (sbyte*)self + 8);
+        if (status == NvAPI_Status.NVAPI_OK)
+        {
+            status = NvAPI_EnumPhysicalGPUs(gpus, &physical);
+        }
+        if (status == NvAPI_Status.NVAPI_OK)
+        {
+            status = NvAPI_EnumLogicalGPUs(gpus, &logical);
+        }
+        *((byte*)self + 4) = (byte)(logical < physical ? 1 : 0);
+        return status;
     }
 
     internal static bool gut(GpuInfo* self)
     {
-        throw new NotImplementedException("Hardware, CUDA check, GPU driver info and render resources (jobs 3 to 6)");
+        return *((byte*)self + 4) != 0;
     }
 }

@@ -46,6 +46,7 @@ namespace Rendering2.neuraylib
             Add<bridge.IBridge_client>(new Component());
             Add<IExport_api>(new Component());
             Add<IMdl_distiller_api>(new Component());
+            Add<IRendering_configuration>(new RenderingConfiguration());
         }
 
         private void Add<T>(Component component)
