@@ -129,6 +129,7 @@ namespace Rendering2.Maths
 namespace Rendering2.bridge
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBridge_client { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBridge_connection { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IIray_bridge_client { }
 }
 
