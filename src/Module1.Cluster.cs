@@ -1,14 +1,41 @@
-using System;
+using Rendering2.Core;
 
 internal unsafe partial class Module1
 {
+    /// <summary>
+    /// ClusterManager_Unmanaged: the cluster manager configuration handle (NativeBlock8_03) at 0,
+    /// the connection handle (NativeBlock8_04) at 8.
+    /// </summary>
     internal static void gnm(ClusterManager_Unmanaged* self)
     {
-        throw new NotImplementedException("Bridge clusters, and the missing parts of the VCA classes (job 13)");
+        ReleaseClusterConnection((NativeBlock8_04*)((byte*)self + 8));
+        IInterface* configuration = *(IInterface**)self;
+        if (configuration != null)
+        {
+            IInterface.release(configuration);
+            AssignClusterConfiguration((NativeBlock8_03*)self, null);
+        }
     }
 
+    internal static void ReleaseClusterConnection(NativeBlock8_04* handle)
+    {
+        IInterface* connection = *(IInterface**)handle;
+        if (connection != null)
+        {
+            IInterface.release(connection);
+            AssignClusterConnection(handle, null);
+        }
+    }
+
+    /// <summary>
+    /// VcaCluster_unmanaged: a ClusterManager_Unmanaged at 0, then the cluster manager's address,
+    /// user and password as char* at 16, 24 and 32; the bytes from 40 on are not used.
+    /// </summary>
     internal static void gnj(VcaCluster_unmanaged* self)
     {
-        throw new NotImplementedException("Bridge clusters, and the missing parts of the VCA classes (job 13)");
+        gnm((ClusterManager_Unmanaged*)self);
+        free(*(sbyte**)((byte*)self + 16));
+        free(*(sbyte**)((byte*)self + 24));
+        free(*(sbyte**)((byte*)self + 32));
     }
 }

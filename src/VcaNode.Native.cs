@@ -1,9 +1,21 @@
-using System;
+using Rendering2.Core;
 
 unsafe partial class VcaNode
 {
+    /// <summary>
+    /// Takes over a reference to the node.
+    /// </summary>
+    internal VcaNode(mi.neuraylib.ICluster_manager_node* node)
+    {
+        this.node = node;
+    }
+
     private void UnmanagedDisposeofObject()
     {
-        throw new NotImplementedException("Bridge clusters, and the missing parts of the VCA classes (job 13)");
+        if (node != null)
+        {
+            IInterface.release((IInterface*)node);
+            node = null;
+        }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the Iray library's bridge client, not the renderer: a connection test opens a TCP
-// connection to the address's host and port (ws://host:port/...), held until it is released.
+// Stand-in for the Iray library's bridge client and cluster manager connection, not the renderer:
+// a connection test or a connection opens a TCP connection to the address's host and port
+// (ws://host:port/...), held until it is released. Its cluster manager lends no nodes.
 using System;
 using System.Net.Sockets;
 using Rendering2.Core;
@@ -67,6 +68,38 @@ namespace Rendering2.bridge
             int result = RemoteConnection.Open(address, out RemoteConnection opened);
             *connection = opened == null ? null : opened.Pointer<IBridge_connection>();
             return result;
+        }
+    }
+}
+
+namespace Rendering2.neuraylib
+{
+    public unsafe partial struct ICluster_manager_configuration
+    {
+        /// <summary>
+        /// Connects to the cluster manager at the address: the open connection, or null with the
+        /// error code (see RemoteConnection.Open) in *errors. The stand-in checks no credentials.
+        /// </summary>
+        public static ICluster_manager_connection* connect(ICluster_manager_configuration* self, sbyte* address, sbyte* user, sbyte* password, int* errors)
+        {
+            *errors = RemoteConnection.Open(address, out RemoteConnection connection);
+            return connection == null ? null : connection.Pointer<ICluster_manager_connection>();
+        }
+    }
+
+    /// <summary>
+    /// The stand-in's cluster manager has no render nodes to lend, so a connection has none.
+    /// </summary>
+    public unsafe partial struct ICluster_manager_connection
+    {
+        public static ulong get_number_of_nodes(ICluster_manager_connection* self)
+        {
+            return 0;
+        }
+
+        public static ICluster_manager_node* get_node(ICluster_manager_connection* self, ulong index)
+        {
+            return null;
         }
     }
 }
