@@ -1,281 +1,544 @@
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using Rendering2.Core;
 using Rendering2.neuraylib;
 
 internal unsafe partial class Module1
 {
-    internal static void hxs(RenderTarget* self, int width, int height)
+    private static void** renderTargetTable;
+    private static void** canvasTable;
+    private static void** progressCallbackTable;
+
+    /// <summary>
+    /// The address of a u8 literal, which stays where the module's data is.
+    /// </summary>
+    internal static sbyte* Literal(ReadOnlySpan<byte> text)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        return (sbyte*)Unsafe.AsPointer(ref MemoryMarshal.GetReference(text));
     }
 
-    internal static int hxt(RenderTarget* self)
+    /// <summary>
+    /// The object answers for its own interface and IInterface, and for nothing else.
+    /// </summary>
+    internal static IInterface* AnswerInterface(IInterface* self, InterfaceId* interface_id, InterfaceId own)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        if (interface_id->Equals(own) || interface_id->Equals(IInterface.IID))
+        {
+            ((delegate*<IInterface*, uint>)(*(void***)self)[0])(self);
+            return self;
+        }
+        return null;
     }
 
-    internal static int hxu(RenderTarget* self)
+    #region Canvas
+    internal static Canvas* CreateCanvas(sbyte* pixelType, uint width, uint height, uint layers)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        // Canvas: its ICanvas table 0, references 8, width 12, height 16, layers 20, pixel type 24,
+        // a tile of the image API for each layer at 32 and 40.
+        if (canvasTable == null)
+        {
+            canvasTable = (void**)@new(72uL);
+            canvasTable[0] = (delegate*<Canvas*, uint>)&CanvasRetain;
+            canvasTable[1] = (delegate*<Canvas*, uint>)&CanvasRelease;
+            canvasTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxr;
+            canvasTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ifo;
+            canvasTable[4] = (delegate*<Canvas*, uint>)&CanvasResolutionX;
+            canvasTable[5] = (delegate*<Canvas*, uint>)&CanvasResolutionY;
+            canvasTable[6] = (delegate*<Canvas*, uint>)&CanvasLayers;
+            canvasTable[7] = (delegate*<Canvas*, uint, ITile*>)&CanvasTile;
+            canvasTable[8] = (delegate*<Canvas*, sbyte*>)&CanvasType;
+        }
+        byte* canvas = (byte*)@new(88uL);
+        new Span<byte>(canvas, 88).Clear();
+        *(void***)canvas = canvasTable;
+        *(int*)(canvas + 8) = 1;
+        *(uint*)(canvas + 12) = width;
+        *(uint*)(canvas + 16) = height;
+        *(uint*)(canvas + 20) = layers;
+        *(sbyte**)(canvas + 24) = pixelType;
+        for (uint layer = 0; layer < layers; layer++)
+        {
+            *(ITile**)(canvas + 32 + layer * 8) = IImage_api.create_tile(Module1.aqi, pixelType, width, height);
+        }
+        return (Canvas*)canvas;
     }
 
-    internal static int hxv(RenderTarget* self)
+    internal static uint CanvasRetain(Canvas* self)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        return (uint)++*(int*)((byte*)self + 8);
     }
 
-    internal static int hxw(RenderTarget* self)
+    internal static uint CanvasRelease(Canvas* self)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        int references = --*(int*)((byte*)self + 8);
+        if (references == 0)
+        {
+            for (uint layer = 0; layer < CanvasLayers(self); layer++)
+            {
+                IInterface.release(*(IInterface**)((byte*)self + 32 + layer * 8));
+            }
+            delete(self, 88uL);
+        }
+        return (uint)references;
     }
 
-    internal static void hxx(RenderTarget* self, int divisor)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
+    internal static uint CanvasResolutionX(Canvas* self) => *(uint*)((byte*)self + 12);
 
-    internal static int hxy(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
+    internal static uint CanvasResolutionY(Canvas* self) => *(uint*)((byte*)self + 16);
 
-    internal static void hxz(RenderTarget* self, bool stereo)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
+    internal static uint CanvasLayers(Canvas* self) => *(uint*)((byte*)self + 20);
 
-    internal static bool hya(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
+    internal static sbyte* CanvasType(Canvas* self) => *(sbyte**)((byte*)self + 24);
 
-    internal static int hyb(RenderTarget* self)
+    internal static ITile* CanvasTile(Canvas* self, uint layer)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void hye(RenderTarget* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int hyj(RenderTarget* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int hyk(RenderTarget* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int hyl(RenderTarget* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool hyn(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool hyo(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void hyp(RenderTarget* self, bool on)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static float hyu(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void hyv(RenderTarget* self, float level)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static byte* hyy(RenderTarget* self, int canvasIndex, int layerIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void hyz(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void hxr(RenderTarget* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static uint idf(Render_target* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static uint idg(Render_target* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static uint idq(Render_target* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static RenderTargetBuffer* ibt(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void ibu(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int ibv(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int ibw(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int ibx(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int iby(RenderTargetBuffer* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static byte* ibz(RenderTargetBuffer* self, int canvasIndex, int layerIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int ica(RenderTargetBuffer* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static int icb(RenderTargetBuffer* self, int canvasIndex)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool icd(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void ice(RenderTargetBuffer* self, RenderTarget* renderTarget)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void icf(RenderTargetBuffer* self)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool icl(RenderTargetBuffer* self, RenderTarget* renderTarget)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void ici(RenderTargetBuffer* self, RenderTarget* renderTarget)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static void ick(RenderTargetBuffer* self, RenderTarget* renderTarget)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool hkn(Canvas_parameters* self, Canvas_parameter param, sbyte** value)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool hko(Canvas_parameters* self, Canvas_parameter param, uint* value)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool iaz(Canvas_parameters* self, Canvas_parameter param, float* value)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static bool iba(Canvas_parameters* self, Canvas_parameter param, MatrixHandle* value)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* hkb(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* kwr(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* hsu(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* kxf(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* hva(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
-    }
-
-    internal static IInterface* kxi(IInterface* self, InterfaceId* interface_id)
-    {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        ITile* tile = *(ITile**)((byte*)self + 32 + layer * 8);
+        IInterface.retain((IInterface*)tile);
+        return tile;
     }
 
     internal static IInterface* ifo(IInterface* self, InterfaceId* interface_id)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        return AnswerInterface(self, interface_id, ICanvas.IID);
     }
 
     internal static IInterface* kxr(IInterface* self, InterfaceId* interface_id)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        return ifo(self, interface_id);
+    }
+    #endregion Canvas
+
+    #region Canvas parameters
+    // Canvas_parameters: its table 0, references 8, a bit for each parameter that is set 12, the
+    // string or uint of CP_GAMMA to CP_POSTFILTER at 16 + 8 * parameter, the float of FRAME_ID to
+    // GAMMA at 56 + 4 * (parameter - FRAME_ID). It holds no matrices.
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsCanvasParameterSet(Canvas_parameters* self, Canvas_parameter param)
+    {
+        return (*(uint*)((byte*)self + 12) & (1u << (int)param)) != 0;
     }
 
-    internal static int htn(RendererExternal* self, RenderTarget* target, bool invalidate)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hkn(Canvas_parameters* self, Canvas_parameter param, sbyte** value)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        if (!IsCanvasParameterSet(self, param))
+        {
+            return false;
+        }
+        *value = *(sbyte**)((byte*)self + 16 + (int)param * 8);
+        return true;
     }
 
-    internal static void hto(RendererExternal* self, bool quickStop)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hko(Canvas_parameters* self, Canvas_parameter param, uint* value)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        if (!IsCanvasParameterSet(self, param))
+        {
+            return false;
+        }
+        *value = *(uint*)((byte*)self + 16 + (int)param * 8);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool iaz(Canvas_parameters* self, Canvas_parameter param, float* value)
+    {
+        if (!IsCanvasParameterSet(self, param))
+        {
+            return false;
+        }
+        *value = *(float*)((byte*)self + 56 + ((int)param - (int)Canvas_parameter.FRAME_ID) * 4);
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool iba(Canvas_parameters* self, Canvas_parameter param, MatrixHandle* value)
+    {
+        return TryGetMatrixDefault(null, value);
+    }
+
+    internal static IInterface* hkb(IInterface* self, InterfaceId* interface_id)
+    {
+        return AnswerInterface(self, interface_id, ICanvas_parameters.IID);
+    }
+
+    internal static IInterface* kwr(IInterface* self, InterfaceId* interface_id)
+    {
+        return hkb(self, interface_id);
+    }
+    #endregion Canvas parameters
+
+    #region Render target
+    internal static Render_target* ConstructRender_target(Render_target* self)
+    {
+        // Render_target: its IRender_target table 0, references 8, the Canvas_info vector 16, the
+        // descaled width 40 and height 44, the descaling factor 48.
+        if (renderTargetTable == null)
+        {
+            renderTargetTable = (void**)@new(56uL);
+            renderTargetTable[0] = (delegate*<Render_target*, uint>)&RenderTargetRetain;
+            renderTargetTable[1] = (delegate*<Render_target*, uint>)&RenderTargetRelease;
+            renderTargetTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxi;
+            renderTargetTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&hva;
+            renderTargetTable[4] = (delegate*<Render_target*, uint>)&RenderTargetCanvasCount;
+            renderTargetTable[5] = (delegate*<Render_target*, uint, sbyte*>)&RenderTargetCanvasName;
+            renderTargetTable[6] = (delegate*<Render_target*, uint, Canvas*>)&RenderTargetCanvas;
+        }
+        new Span<byte>(self, 64).Clear();
+        *(void***)self = renderTargetTable;
+        *(int*)((byte*)self + 8) = 1;
+        *(uint*)((byte*)self + 48) = 1;
+        return self;
+    }
+
+    internal static Native.NativeCursor* CanvasInfos(Render_target* self)
+    {
+        return (Native.NativeCursor*)((byte*)self + 16);
+    }
+
+    internal static uint RenderTargetRetain(Render_target* self)
+    {
+        return (uint)++*(int*)((byte*)self + 8);
+    }
+
+    internal static uint RenderTargetRelease(Render_target* self)
+    {
+        int references = --*(int*)((byte*)self + 8);
+        if (references == 0)
+        {
+            ClearCanvasInfos(CanvasInfos(self));
+            delete(self, 64uL);
+        }
+        return (uint)references;
+    }
+
+    internal static uint RenderTargetCanvasCount(Render_target* self)
+    {
+        return (uint)((*(byte**)((byte*)self + 24) - *(byte**)((byte*)self + 16)) / 48);
+    }
+
+    internal static sbyte* RenderTargetCanvasName(Render_target* self, uint index)
+    {
+        return *(sbyte**)CanvasInfoAt(CanvasInfos(self), index);
+    }
+
+    internal static Canvas* RenderTargetCanvas(Render_target* self, uint index)
+    {
+        Canvas* canvas = *(Canvas**)((byte*)CanvasInfoAt(CanvasInfos(self), index) + 8);
+        CanvasRetain(canvas);
+        return canvas;
+    }
+
+    internal static uint idf(Render_target* self) => *(uint*)((byte*)self + 40);
+
+    internal static uint idg(Render_target* self) => *(uint*)((byte*)self + 44);
+
+    internal static uint idq(Render_target* self) => *(uint*)((byte*)self + 48);
+
+    internal static IInterface* hva(IInterface* self, InterfaceId* interface_id)
+    {
+        return AnswerInterface(self, interface_id, IRender_target.IID);
+    }
+
+    internal static IInterface* kxi(IInterface* self, InterfaceId* interface_id)
+    {
+        return hva(self, interface_id);
+    }
+
+    internal static RenderTarget* ConstructRenderTarget(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool hdr)
+    {
+        // RenderTarget: its Render_target 0, width 8, height 12, active canvas 16, toon detail
+        // level 20, HDR 24, stereo 25, toon 26.
+        new Span<byte>(self, 32).Clear();
+        *(Render_target**)self = ConstructRender_target((Render_target*)@new(64uL));
+        *((byte*)self + 24) = (byte)(hdr ? 1 : 0);
+        return self;
+    }
+
+    internal static Render_target* TargetOf(RenderTarget* self)
+    {
+        return *(Render_target**)self;
+    }
+
+    internal static Canvas* CanvasOf(RenderTarget* self, int canvasIndex)
+    {
+        return *(Canvas**)((byte*)CanvasInfoAt(CanvasInfos(TargetOf(self)), (ulong)canvasIndex) + 8);
+    }
+
+    /// <summary>
+    /// Makes the target's canvas anew at the descaled size: "result", a layer per eye when stereo.
+    /// </summary>
+    internal static void RebuildCanvases(RenderTarget* self)
+    {
+        Render_target* target = TargetOf(self);
+        *(uint*)((byte*)target + 40) = (uint)hxt(self) / idq(target);
+        *(uint*)((byte*)target + 44) = (uint)hxu(self) / idq(target);
+        ClearCanvasInfos(CanvasInfos(target));
+        byte* info = stackalloc byte[48];
+        new Span<byte>(info, 48).Clear();
+        *(sbyte**)info = Literal("result\0"u8);
+        *(Canvas**)(info + 8) = CreateCanvas(hyn(self) ? Literal("Color\0"u8) : Literal("Rgba\0"u8), idf(target), idg(target), hya(self) ? 2u : 1u);
+        AddCanvasInfo(CanvasInfos(target), (Render_target.Canvas_info*)info);
+        CanvasRelease(*(Canvas**)(info + 8));
+    }
+
+    internal static void hxs(RenderTarget* self, int width, int height)
+    {
+        *(int*)((byte*)self + 8) = width;
+        *(int*)((byte*)self + 12) = height;
+        RebuildCanvases(self);
+    }
+
+    internal static int hxt(RenderTarget* self) => *(int*)((byte*)self + 8);
+
+    internal static int hxu(RenderTarget* self) => *(int*)((byte*)self + 12);
+
+    internal static int hxv(RenderTarget* self) => (int)idf(TargetOf(self));
+
+    internal static int hxw(RenderTarget* self) => (int)idg(TargetOf(self));
+
+    internal static void hxx(RenderTarget* self, int divisor)
+    {
+        *(uint*)((byte*)TargetOf(self) + 48) = (uint)divisor;
+        RebuildCanvases(self);
+    }
+
+    internal static int hxy(RenderTarget* self) => (int)idq(TargetOf(self));
+
+    internal static void hxz(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool stereo)
+    {
+        *((byte*)self + 25) = (byte)(stereo ? 1 : 0);
+        RebuildCanvases(self);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hya(RenderTarget* self) => *((byte*)self + 25) != 0;
+
+    internal static int hyb(RenderTarget* self) => (int)RenderTargetCanvasCount(TargetOf(self));
+
+    internal static void hye(RenderTarget* self, int canvasIndex)
+    {
+        *(int*)((byte*)self + 16) = canvasIndex;
+    }
+
+    internal static int hyj(RenderTarget* self, int canvasIndex) => (int)CanvasLayers(CanvasOf(self, canvasIndex));
+
+    internal static int hyk(RenderTarget* self, int canvasIndex) => 4;
+
+    internal static int hyl(RenderTarget* self, int canvasIndex) => hyn(self) ? 4 : 1;
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hyn(RenderTarget* self) => *((byte*)self + 24) != 0;
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hyo(RenderTarget* self) => *((byte*)self + 26) != 0;
+
+    internal static void hyp(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool on)
+    {
+        *((byte*)self + 26) = (byte)(on ? 1 : 0);
+    }
+
+    internal static float hyu(RenderTarget* self) => *(float*)((byte*)self + 20);
+
+    internal static void hyv(RenderTarget* self, float level)
+    {
+        *(float*)((byte*)self + 20) = level;
+    }
+
+    internal static byte* hyy(RenderTarget* self, int canvasIndex, int layerIndex)
+    {
+        return (byte*)ITile.get_data(*(ITile**)((byte*)CanvasOf(self, canvasIndex) + 32 + layerIndex * 8));
+    }
+
+    internal static void hyz(RenderTarget* self)
+    {
+        if (hyn(self))
+        {
+            DisposeRenderTargetHdr((RenderTargetHDR*)self);
+        }
+        else
+        {
+            DisposeRenderTargetLdr((RenderTargetLDR*)self);
+        }
+        delete(self, 32uL);
+    }
+
+    internal static void hxr(RenderTarget* self)
+    {
+        RenderTargetRelease(TargetOf(self));
+        *(Render_target**)self = null;
+    }
+    #endregion Render target
+
+    #region Render target buffer
+    internal static RenderTargetBuffer* ibt(RenderTargetBuffer* self)
+    {
+        // RenderTargetBuffer: its pixels 0 (null when empty: each canvas's layers in turn), width 8,
+        // height 12, canvas count 16, layers per canvas 20, HDR 21.
+        new Span<byte>(self, 24).Clear();
+        return self;
+    }
+
+    internal static void ibu(RenderTargetBuffer* self)
+    {
+        ReleaseBuffer(self);
+    }
+
+    internal static int ibv(RenderTargetBuffer* self) => *(int*)((byte*)self + 8);
+
+    internal static int ibw(RenderTargetBuffer* self) => *(int*)((byte*)self + 12);
+
+    internal static int ibx(RenderTargetBuffer* self) => *(int*)((byte*)self + 16);
+
+    internal static int iby(RenderTargetBuffer* self, int canvasIndex) => *((byte*)self + 20);
+
+    internal static int ica(RenderTargetBuffer* self, int canvasIndex) => 4;
+
+    internal static int icb(RenderTargetBuffer* self, int canvasIndex) => icd(self) ? 4 : 1;
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool icd(RenderTargetBuffer* self) => *((byte*)self + 21) != 0;
+
+    internal static ulong LayerBytes(RenderTargetBuffer* self)
+    {
+        return (ulong)ibv(self) * (ulong)ibw(self) * 4 * (ulong)icb(self, 0);
+    }
+
+    internal static byte* ibz(RenderTargetBuffer* self, int canvasIndex, int layerIndex)
+    {
+        return *(byte**)self + (ulong)(canvasIndex * iby(self, 0) + layerIndex) * LayerBytes(self);
+    }
+
+    internal static void ice(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    {
+        PrepareBuffer(self, renderTarget);
+    }
+
+    internal static void icf(RenderTargetBuffer* self)
+    {
+        free(*(void**)self);
+        *(void**)self = null;
+    }
+
+    /// <summary>
+    /// True when the buffer holds pixels of another shape than the target's.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool icl(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    {
+        return *(void**)self != null && (ibv(self) != hxv(renderTarget) || ibw(self) != hxw(renderTarget) || ibx(self) != hyb(renderTarget)
+            || iby(self, 0) != (hyb(renderTarget) == 0 ? 1 : hyj(renderTarget, 0)) || icd(self) != hyn(renderTarget));
+    }
+
+    internal static void ici(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    {
+        *(int*)((byte*)self + 8) = hxv(renderTarget);
+        *(int*)((byte*)self + 12) = hxw(renderTarget);
+        *(int*)((byte*)self + 16) = hyb(renderTarget);
+        *((byte*)self + 20) = (byte)(hyb(renderTarget) == 0 ? 1 : hyj(renderTarget, 0));
+        *((byte*)self + 21) = (byte)(hyn(renderTarget) ? 1 : 0);
+        ulong size = LayerBytes(self) * (ulong)(ibx(self) * iby(self, 0));
+        *(void**)self = size == 0 ? null : @new(size);
+    }
+
+    internal static void ick(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    {
+        for (int canvas = 0; canvas < ibx(self); canvas++)
+        {
+            for (int layer = 0; layer < iby(self, canvas); layer++)
+            {
+                Buffer.MemoryCopy(hyy(renderTarget, canvas, layer), ibz(self, canvas, layer), LayerBytes(self), LayerBytes(self));
+            }
+        }
+    }
+    #endregion Render target buffer
+
+    #region Renderer
+    internal static Daldarix.cpp.WrappedDelegates* ConstructWrappedDelegates(Daldarix.cpp.WrappedDelegates* self, Daldarix.Raytrace.Iray.Renderer renderer)
+    {
+        // WrappedDelegates: its IProgress_callback table 0, a weak GCHandle to the renderer 8.
+        if (progressCallbackTable == null)
+        {
+            progressCallbackTable = (void**)@new(40uL);
+            progressCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&AddRefWa;
+            progressCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseWa;
+            progressCallbackTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxf;
+            progressCallbackTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&hsu;
+            progressCallbackTable[4] = (delegate*<Daldarix.cpp.WrappedDelegates*, double, sbyte*, void>)&WrappedProgress;
+        }
+        *(void***)self = progressCallbackTable;
+        *(IntPtr*)((byte*)self + 8) = GCHandle.ToIntPtr(GCHandle.Alloc(renderer, GCHandleType.Weak));
+        return self;
+    }
+
+    internal static void WrappedProgress(Daldarix.cpp.WrappedDelegates* self, double value, sbyte* area)
+    {
+        var renderer = (Daldarix.Raytrace.Iray.Renderer)GCHandle.FromIntPtr(*(IntPtr*)((byte*)self + 8)).Target;
+        renderer?.ProgressCallback(Daldarix.Common.Base.Renderer.RenderProgressEventArgs.ProgressEnum.Progress, value);
     }
 
     internal static void hww(Daldarix.cpp.WrappedDelegates* self)
     {
-        throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+        GCHandle.FromIntPtr(*(IntPtr*)((byte*)self + 8)).Free();
     }
+
+    internal static IInterface* hsu(IInterface* self, InterfaceId* interface_id)
+    {
+        return AnswerInterface(self, interface_id, IProgress_callback.IID);
+    }
+
+    internal static IInterface* kxf(IInterface* self, InterfaceId* interface_id)
+    {
+        return hsu(self, interface_id);
+    }
+
+    internal static RendererExternal* ConstructRendererExternal(RendererExternal* self, sbyte* rootGroup, sbyte* cameraInstance, sbyte* options, sbyte* rendererName, Daldarix.cpp.WrappedDelegates* progress)
+    {
+        // RendererExternal: the scene 0, its render context 8, the progress callback 16, the
+        // creating thread 24.
+        ITransaction* transaction = IScope.create_transaction(Api.m_scope);
+        IScene* scene = (IScene*)ITransaction.create(transaction, Literal("Scene\0"u8));
+        IScene.set_rootgroup(scene, rootGroup);
+        IScene.set_camera_instance(scene, cameraInstance);
+        IScene.set_options(scene, options);
+        InitSceneHandle((NativeBlock8_55*)self, scene);
+        InitRenderContextHandle((NativeBlock8_52*)((byte*)self + 8), IScene.create_render_context(scene, transaction, rendererName));
+        *(Daldarix.cpp.WrappedDelegates**)((byte*)self + 16) = progress;
+        *(int*)((byte*)self + 24) = Environment.CurrentManagedThreadId;
+        ITransaction.commit(transaction);
+        IInterface.release((IInterface*)transaction);
+        return self;
+    }
+
+    internal static void DestroyRendererExternal(RendererExternal* self)
+    {
+        IInterface.release((IInterface*)GetRenderContext((NativeBlock8_52*)((byte*)self + 8)));
+        IInterface.release((IInterface*)GetScene((NativeBlock8_55*)self));
+        delete(self, 32uL);
+    }
+
+    /// <summary>
+    /// Renders the scene into the target in a transaction of its own; -2 on another thread than
+    /// the one that created the renderer.
+    /// </summary>
+    internal static int htn(RendererExternal* self, RenderTarget* target, [MarshalAs(UnmanagedType.U1)] bool invalidate)
+    {
+        if (*(int*)((byte*)self + 24) != Environment.CurrentManagedThreadId)
+        {
+            return -2;
+        }
+        ITransaction* transaction = IScope.create_transaction(Api.m_scope);
+        int result = IRender_context.render(GetRenderContext((NativeBlock8_52*)((byte*)self + 8)), transaction, (IRender_target*)TargetOf(target), *(IProgress_callback**)((byte*)self + 16));
+        ITransaction.commit(transaction);
+        IInterface.release((IInterface*)transaction);
+        return result;
+    }
+
+    internal static void hto(RendererExternal* self, [MarshalAs(UnmanagedType.U1)] bool quickStop)
+    {
+        IRender_context.cancel_render(GetRenderContext((NativeBlock8_52*)((byte*)self + 8)), quickStop ? 1 : 0);
+    }
+    #endregion Renderer
 }

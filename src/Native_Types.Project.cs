@@ -121,7 +121,7 @@ internal struct RenderBuffer
     private long data;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 internal struct RenderTarget
 {
@@ -135,14 +135,14 @@ internal struct RenderTargetBuffer
     private long data;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 internal struct RenderTargetHDR
 {
     private long data;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 internal struct RenderTargetLDR
 {
@@ -163,7 +163,7 @@ internal struct Render_target
     }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 [NativeCppClass]
 internal struct RendererExternal
 {

@@ -138,6 +138,7 @@ namespace Rendering2.bridge
 
 namespace Rendering2.neuraylib
 {
+    [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IProgress_callback { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_light_profile { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IMdl_configuration { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct ILogging_configuration { }

@@ -1,12 +1,44 @@
 using System;
+using System.Runtime.InteropServices;
+using Daldarix.cpp;
 
 namespace Daldarix.Raytrace.Iray
 {
     public partial class Renderer
     {
-        private void kfm()
+        /// <summary>
+        /// Renders the scene of the root group, camera instance and options with the named
+        /// renderer. Render must be called on the thread that creates it.
+        /// </summary>
+        public unsafe Renderer(string rootGroup, string cameraInstance, string options, string rendererName)
         {
-            throw new NotImplementedException("Render targets, render target buffers and the renderer (jobs 10 to 12)");
+            log.DebugFormat("Renderer::Renderer");
+            wrappedDelegates = Module1.ConstructWrappedDelegates((WrappedDelegates*)Module1.@new(16uL), this);
+            IntPtr[] names = { Marshal.StringToHGlobalAnsi(rootGroup), Marshal.StringToHGlobalAnsi(cameraInstance), Marshal.StringToHGlobalAnsi(options), Marshal.StringToHGlobalAnsi(rendererName) };
+            renderer = Module1.ConstructRendererExternal((RendererExternal*)Module1.@new(32uL), (sbyte*)names[0], (sbyte*)names[1], (sbyte*)names[2], (sbyte*)names[3], wrappedDelegates);
+            Array.ForEach(names, Marshal.FreeHGlobal);
+        }
+
+        ~Renderer()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Releases the native renderer and the progress callback; a second call does nothing.
+        /// </summary>
+        private unsafe void kfm()
+        {
+            if (renderer != null)
+            {
+                Module1.DestroyRendererExternal(renderer);
+                renderer = null;
+            }
+            if (wrappedDelegates != null)
+            {
+                Module1.DestroyWrappedDelegates(wrappedDelegates, 1u);
+                wrappedDelegates = null;
+            }
         }
     }
 }
