@@ -75,8 +75,11 @@ internal unsafe partial class Module1
         fixed (byte* attribute = name)
         {
             IData* data = CreateAttribute(element, (sbyte*)attribute, "Float32\0"u8);
-            IFloat32.set_value((IFloat32*)data, value);
-            IInterface.release((IInterface*)data);
+            if (data != null)
+            {
+                IFloat32.set_value((IFloat32*)data, value);
+                IInterface.release((IInterface*)data);
+            }
         }
     }
 
@@ -85,29 +88,42 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SetAttribute(IInterface* element, sbyte* name, eAttributeType type, void* value)
     {
-        IData* data;
+        IData* data = CreateAttribute(element, name, type switch
+        {
+            eAttributeType.Bool => "Boolean\0"u8,
+            eAttributeType.Int => "Sint32\0"u8,
+            eAttributeType.Float => "Float32\0"u8,
+            eAttributeType.Double => "Float64\0"u8,
+            eAttributeType.String => "String\0"u8,
+            eAttributeType.Color => "Color\0"u8,
+            _ => "Float32<3>\0"u8,
+        });
+        if (data == null)
+        {
+            return;
+        }
         switch (type)
         {
             case eAttributeType.Bool:
-                IBoolean.set_value((IBoolean*)(data = CreateAttribute(element, name, "Boolean\0"u8)), *(bool*)value);
+                IBoolean.set_value((IBoolean*)data, *(bool*)value);
                 break;
             case eAttributeType.Int:
-                ISint32.set_value((ISint32*)(data = CreateAttribute(element, name, "Sint32\0"u8)), *(int*)value);
+                ISint32.set_value((ISint32*)data, *(int*)value);
                 break;
             case eAttributeType.Float:
-                IFloat32.set_value((IFloat32*)(data = CreateAttribute(element, name, "Float32\0"u8)), *(float*)value);
+                IFloat32.set_value((IFloat32*)data, *(float*)value);
                 break;
             case eAttributeType.Double:
-                IFloat64.set_value((IFloat64*)(data = CreateAttribute(element, name, "Float64\0"u8)), *(double*)value);
+                IFloat64.set_value((IFloat64*)data, *(double*)value);
                 break;
             case eAttributeType.String:
-                IString.set_c_str((IString*)(data = CreateAttribute(element, name, "String\0"u8)), (sbyte*)value);
+                IString.set_c_str((IString*)data, (sbyte*)value);
                 break;
             case eAttributeType.Color:
-                IColor.set_value((IColor*)(data = CreateAttribute(element, name, "Color\0"u8)), ((float*)value)[0], ((float*)value)[1], ((float*)value)[2], ((float*)value)[3]);
+                IColor.set_value((IColor*)data, ((float*)value)[0], ((float*)value)[1], ((float*)value)[2], ((float*)value)[3]);
                 break;
             default:
-                IFloat32_3.set_value((IFloat32_3*)(data = CreateAttribute(element, name, "Float32<3>\0"u8)), ((float*)value)[0], ((float*)value)[1], ((float*)value)[2]);
+                IFloat32_3.set_value((IFloat32_3*)data, ((float*)value)[0], ((float*)value)[1], ((float*)value)[2]);
                 break;
         }
         IInterface.release((IInterface*)data);
@@ -170,8 +186,11 @@ internal unsafe partial class Module1
             fixed (byte* name = "backplate_function\0"u8)
             {
                 IData* data = CreateAttribute(camera, (sbyte*)name, "Ref\0"u8);
-                IRef.set_reference((IRef*)data, environmentShader);
-                IInterface.release((IInterface*)data);
+                if (data != null)
+                {
+                    IRef.set_reference((IRef*)data, environmentShader);
+                    IInterface.release((IInterface*)data);
+                }
             }
             IInterface.release(camera);
         }
@@ -185,8 +204,11 @@ internal unsafe partial class Module1
             fixed (byte* name = "backplate_color\0"u8)
             {
                 IData* data = CreateAttribute(camera, (sbyte*)name, "Color\0"u8);
-                IColor.set_value((IColor*)data, r, g, b, a);
-                IInterface.release((IInterface*)data);
+                if (data != null)
+                {
+                    IColor.set_value((IColor*)data, r, g, b, a);
+                    IInterface.release((IInterface*)data);
+                }
             }
             IInterface.release(camera);
         }
@@ -242,8 +264,11 @@ internal unsafe partial class Module1
             ITransaction.store(TransactionOf(self), projector, projectorName);
             IInterface.release(projector);
             IData* data = CreateAttribute(instance, (sbyte*)name, "Ref\0"u8);
-            IRef.set_reference((IRef*)data, projectorName);
-            IInterface.release((IInterface*)data);
+            if (data != null)
+            {
+                IRef.set_reference((IRef*)data, projectorName);
+                IInterface.release((IInterface*)data);
+            }
         }
         IInterface.release(instance);
     }
@@ -348,6 +373,8 @@ internal unsafe partial class Module1
                 Marshal.FreeHGlobal(path);
                 if (baker == null)
                 {
+                    *(void**)((byte*)mdlDistiller + 8 + i * 16) = null;
+                    *(ulong*)((byte*)mdlDistiller + 16 + i * 16) = 0;
                     continue;
                 }
                 ITile* tile = IImage_api.create_tile(imageApi, (sbyte*)pixelType, (uint)width, (uint)height);
@@ -387,8 +414,11 @@ internal unsafe partial class Module1
             fixed (byte* name = "displace\0"u8)
             {
                 IData* data = CreateAttribute(mesh, (sbyte*)name, "Boolean\0"u8);
-                IBoolean.set_value((IBoolean*)data, displacable);
-                IInterface.release((IInterface*)data);
+                if (data != null)
+                {
+                    IBoolean.set_value((IBoolean*)data, displacable);
+                    IInterface.release((IInterface*)data);
+                }
             }
             IInterface.release(mesh);
         }

@@ -68,6 +68,33 @@ public unsafe class TransactionTests : IDisposable
     }
 
     [Fact]
+    public void AnAttributeOfAnotherTypeIsLoggedAndTheOthersAreStillSet()
+    {
+        AttributeSet* attributes = Module1.CreateAttributeSet(2);
+        float label = 1.5f;
+        int count = 7;
+        Module1.AttributeSet_AddAttribute(attributes, S("label_id"), eAttributeType.Float, &label);
+        Module1.AttributeSet_AddAttribute(attributes, S("count"), eAttributeType.Int, &count);
+        ITransaction* setup = IScope.create_transaction(Api.m_scope);
+        ISint32.set_value((ISint32*)IAttribute_set.create_attribute((IAttribute_set*)ITransaction.edit(setup, S("inst")), S("label_id"), S("Sint32")), 3);
+        IAttribute_set.create_attribute((IAttribute_set*)ITransaction.edit(setup, S("opt")), S("shutter_open"), S("Float64"));
+        ITransaction.commit(setup);
+
+        TransactionApi* transaction = Module1.Api_CreateTransaction();
+        LogCapture.Clear();
+        Module1.TransactionApi_ModifyAttributes(transaction, S("inst"), attributes);
+        Module1.TransactionApi_SetCameraShutterTime(transaction, S("opt"), 0.25f, 0.75f);
+        Module1.TransactionApi_Commit(transaction);
+        Module1.TransactionApi_Destructor(transaction);
+        Module1.DeleteAttributeSet(attributes);
+
+        Assert.Equal(2, LogCapture.Events().Count(e => e.Level == log4net.Core.Level.Error));
+        Assert.Equal(3, ISint32.get_value((ISint32*)Attribute("inst", "label_id")));
+        Assert.Equal(7, ISint32.get_value((ISint32*)Attribute("inst", "count")));
+        Assert.Equal(0.75f, IFloat32.get_value((IFloat32*)Attribute("opt", "shutter_close")));
+    }
+
+    [Fact]
     public void AttributeSetCopiesEveryTypeByValue()
     {
         AttributeSet* attributes = Module1.CreateAttributeSet(2);
@@ -111,6 +138,7 @@ public unsafe class TransactionTests : IDisposable
         IExpression_factory* expressions = IMdl_factory.create_expression_factory(Api.m_mdlFactory, transaction);
         IFunction_call.set_argument((IFunction_call*)material, S("base_color"), (IExpression*)IExpression_factory.create_constant(expressions, (IValue*)IValue_factory.create_color(values, 0.2f, 0.4f, 0.6f)));
         IFunction_call.set_argument((IFunction_call*)material, S("roughness"), (IExpression*)IExpression_factory.create_constant(expressions, (IValue*)IValue_factory.create_float(values, 0.3f)));
+        Store(transaction, "Material_instance", "plain");
         ITransaction.commit(transaction);
 
         MDLDistillerData* data = Module1.CreateMDLDistiller();
@@ -124,6 +152,11 @@ public unsafe class TransactionTests : IDisposable
         Assert.Equal(new[] { 0.2f, 0.4f, 0.6f, 1f }, new[] { baseColor[28], baseColor[29], baseColor[30], baseColor[31] });
         Assert.True(*(void**)((byte*)data + 8 + 16) == null);
         Assert.Equal(0.3f, (*(float**)((byte*)data + 8 + 32))[0]);
+
+        api = Module1.Api_CreateTransaction();
+        Module1.TransactionApi_ProcessMDLDistiller(api, S("plain"), 1, 1, data);
+        Module1.TransactionApi_Destructor(api);
+        Assert.True(*(void**)((byte*)data + 8 + 32) == null && *(ulong*)((byte*)data + 16 + 32) == 0);
         Module1.DeleteMDLDistiller(data);
     }
 
