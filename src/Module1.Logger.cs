@@ -42,17 +42,9 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>
-    /// The logger answers for ILogger and IInterface, and for nothing else.
-    /// </summary>
     internal static IInterface* iio(IInterface* self, InterfaceId* interface_id)
     {
-        if (interface_id->Equals(ILogger.IID) || interface_id->Equals(IInterface.IID))
-        {
-            AddRefWa((NativeBlock8_118*)self);
-            return self;
-        }
-        return null;
+        return AnswerInterface(self, interface_id, ILogger.IID);
     }
 
     internal static IInterface* kxw(IInterface* self, InterfaceId* interface_id)

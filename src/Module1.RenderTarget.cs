@@ -247,6 +247,33 @@ internal unsafe partial class Module1
         return hva(self, interface_id);
     }
 
+    internal static RenderTarget* RenderTargetLDR_Constructor()
+    {
+        return RenderTarget_Constructor(false);
+    }
+
+    internal static RenderTarget* RenderTargetHDR_Constructor()
+    {
+        return RenderTarget_Constructor(true);
+    }
+
+    internal static RenderTarget* RenderTarget_Constructor([MarshalAs(UnmanagedType.U1)] bool hdr)
+    {
+        RenderTarget* ptr = (RenderTarget*)@new(32uL);
+        RenderTarget* result;
+        try
+        {
+            result = ((ptr == null) ? null : ConstructRenderTarget(ptr, hdr));
+        }
+        catch
+        {
+            delete(ptr, 32uL);
+            throw;
+        }
+
+        return result;
+    }
+
     internal static RenderTarget* ConstructRenderTarget(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool hdr)
     {
         // RenderTarget: its Render_target 0, width 8, height 12, active canvas 16, toon detail

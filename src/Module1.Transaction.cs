@@ -74,17 +74,12 @@ internal unsafe partial class Module1
     {
         fixed (byte* attribute = name)
         {
-            IData* data = CreateAttribute(element, (sbyte*)attribute, "Float32\0"u8);
-            if (data != null)
-            {
-                IFloat32.set_value((IFloat32*)data, value);
-                IInterface.release((IInterface*)data);
-            }
+            SetAttribute(element, (sbyte*)attribute, eAttributeType.Float, &value);
         }
     }
 
     /// <summary>
-    /// Sets one attribute from a value that gqt copied, by its type.
+    /// Sets one attribute from a value of its type, as gqt copies it.
     /// </summary>
     internal static void SetAttribute(IInterface* element, sbyte* name, eAttributeType type, void* value)
     {
@@ -201,14 +196,10 @@ internal unsafe partial class Module1
         IInterface* camera = EditElement(self, cameraName);
         if (camera != null)
         {
+            float* color = stackalloc float[] { r, g, b, a };
             fixed (byte* name = "backplate_color\0"u8)
             {
-                IData* data = CreateAttribute(camera, (sbyte*)name, "Color\0"u8);
-                if (data != null)
-                {
-                    IColor.set_value((IColor*)data, r, g, b, a);
-                    IInterface.release((IInterface*)data);
-                }
+                SetAttribute(camera, (sbyte*)name, eAttributeType.Color, color);
             }
             IInterface.release(camera);
         }
@@ -413,12 +404,7 @@ internal unsafe partial class Module1
         {
             fixed (byte* name = "displace\0"u8)
             {
-                IData* data = CreateAttribute(mesh, (sbyte*)name, "Boolean\0"u8);
-                if (data != null)
-                {
-                    IBoolean.set_value((IBoolean*)data, displacable);
-                    IInterface.release((IInterface*)data);
-                }
+                SetAttribute(mesh, (sbyte*)name, eAttributeType.Bool, &displacable);
             }
             IInterface.release(mesh);
         }

@@ -747,33 +747,6 @@ internal unsafe partial class Module1
         hyz(renderTarget);
     }
 
-    internal static RenderTarget* RenderTargetLDR_Constructor()
-    {
-        return RenderTarget_Constructor(false);
-    }
-
-    internal static RenderTarget* RenderTargetHDR_Constructor()
-    {
-        return RenderTarget_Constructor(true);
-    }
-
-    internal static RenderTarget* RenderTarget_Constructor(bool hdr)
-    {
-        RenderTarget* ptr = (RenderTarget*)@new(32uL);
-        RenderTarget* result;
-        try
-        {
-            result = ((ptr == null) ? null : ConstructRenderTarget(ptr, hdr));
-        }
-        catch
-        {
-            delete(ptr, 32uL);
-            throw;
-        }
-
-        return result;
-    }
-
     internal static RenderTargetBuffer* RenderTargetBuffer_Constructor()
     {
         // If ibt throws, the 24-byte block is freed and the exception rethrown, so the constructor
