@@ -42,6 +42,7 @@ class ClusterManager : IClusterManager
                 Module1.gnm(unmanaged);
                 // The 16 must match the size the native block was allocated with.
                 Module1.delete((void*)unmanaged, 16ul);
+                um = null;
             } }
     }
 
