@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using Cuda;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi.Core;
+using mi.neuraylib;
 using static Cuda.CudaRuntime;
 
 public unsafe partial class Api

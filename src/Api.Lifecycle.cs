@@ -1,8 +1,8 @@
 using System.IO;
 using System.Runtime.InteropServices;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.neuraylib;
 
 public unsafe partial class Api
 {
@@ -128,13 +128,13 @@ internal unsafe partial class Module1
     internal static IFactory* aqj;
     internal static bool AllowLeaks;
 
-    internal static Rendering2.bridge.IIray_bridge_client* gam(INeuray* neuray)
+    internal static mi.bridge.IIray_bridge_client* gam(INeuray* neuray)
     {
-        return INeuray.get_api_component<Rendering2.bridge.IIray_bridge_client>(neuray);
+        return INeuray.get_api_component<mi.bridge.IIray_bridge_client>(neuray);
     }
 
-    internal static Rendering2.bridge.IBridge_client* gan(INeuray* neuray)
+    internal static mi.bridge.IBridge_client* gan(INeuray* neuray)
     {
-        return INeuray.get_api_component<Rendering2.bridge.IBridge_client>(neuray);
+        return INeuray.get_api_component<mi.bridge.IBridge_client>(neuray);
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Rendering2.Core;
+using mi.Core;
 
 unsafe partial class BridgeCluster
 {

@@ -7,7 +7,7 @@ internal partial class Module1
     /// The handle slot is the first 8 bytes of the block. The old pointer is overwritten without
     /// being released, so the caller must release it first if it owns a reference.
     /// </summary>
-    internal static unsafe Rendering2.Core.NativeBlock8_63* SetTileHandle(Rendering2.Core.NativeBlock8_63* self, Rendering2.neuraylib.ITile* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_63* SetTileHandle(mi.Core.NativeBlock8_63* self, mi.neuraylib.ITile* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -18,7 +18,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullUu(Rendering2.Core.HandleUu* self) {
+    internal static unsafe bool IsNullUu(mi.Core.HandleUu* self) {
         return *(long*)self != 0L;
     }
 
@@ -56,7 +56,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void NoOpRangeFill(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last) {}
 
-    internal static unsafe void SwapUyHandles(Rendering2.Core.HandleUy* self, Rendering2.Core.HandleUy* other) {
+    internal static unsafe void SwapUyHandles(mi.Core.HandleUy* self, mi.Core.HandleUy* other) {
         // Exchanges only the stored pointers, so no reference count changes and each slot keeps
         // exactly one owner.
         Canvas* temp = *(Canvas**)self;
@@ -64,11 +64,11 @@ internal partial class Module1
         *(Canvas**)other = temp;
     }
 
-    internal static unsafe void SwapRcHandles(Rendering2.Core.NativeBlock8_01* self, Rendering2.Core.NativeBlock8_01* other) {
+    internal static unsafe void SwapRcHandles(mi.Core.NativeBlock8_01* self, mi.Core.NativeBlock8_01* other) {
         // Pointer-only exchange, as in SwapUyHandles.
-        Rendering2.neuraylib.ICanvas_parameters* temp = *(Rendering2.neuraylib.ICanvas_parameters**)self;
-        *(Rendering2.neuraylib.ICanvas_parameters**)self = *(Rendering2.neuraylib.ICanvas_parameters**)other;
-        *(Rendering2.neuraylib.ICanvas_parameters**)other = temp;
+        mi.neuraylib.ICanvas_parameters* temp = *(mi.neuraylib.ICanvas_parameters**)self;
+        *(mi.neuraylib.ICanvas_parameters**)self = *(mi.neuraylib.ICanvas_parameters**)other;
+        *(mi.neuraylib.ICanvas_parameters**)other = temp;
     }
 
     internal static unsafe void NoOpIteratorAssign(Native.UtIterator* self, Native.UtIterator* _Right) {}
@@ -178,7 +178,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe Canvas* GetCanvasFromUy(Rendering2.Core.HandleUy* self) {
+    internal static unsafe Canvas* GetCanvasFromUy(mi.Core.HandleUy* self) {
         return *(Canvas**)self;
     }
 
@@ -202,7 +202,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullUy(Rendering2.Core.HandleUy* self) {
+    internal static unsafe bool IsNullUy(mi.Core.HandleUy* self) {
         return *(long*)self != 0L;
     }
 
@@ -271,11 +271,11 @@ internal partial class Module1
         *(long*)self = 0L;
     }
 
-    internal static unsafe void DeallocateBlock(Rendering2.Core.Default_allocator* self, void* memory) {
+    internal static unsafe void DeallocateBlock(mi.Core.Default_allocator* self, void* memory) {
         jmx(memory);
     }
 
-    internal static unsafe Rendering2.neuraylib.Tag* ResetTag(Rendering2.neuraylib.Tag* self) {
+    internal static unsafe mi.neuraylib.Tag* ResetTag(mi.neuraylib.Tag* self) {
         *(int*)self = 0;
         return self;
     }
@@ -284,30 +284,30 @@ internal partial class Module1
     /// Forwards to iio with the block treated as an engine interface. The block must begin with an
     /// interface layout for this cast to hold.
     /// </summary>
-    internal static unsafe Rendering2.Core.IInterface* QueryInterfaceWa(Rendering2.Core.NativeBlock8_118* self, Rendering2.Core.InterfaceId* interface_id) {
-        return iio((Rendering2.Core.IInterface*)self, interface_id);
+    internal static unsafe mi.Core.IInterface* QueryInterfaceWa(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+        return iio((mi.Core.IInterface*)self, interface_id);
     }
 
     /// <summary>
     /// Same query as QueryInterfaceWa but through kxw. The two are not interchangeable unless kxw
     /// and iio behave alike.
     /// </summary>
-    internal static unsafe Rendering2.Core.IInterface* QueryInterfaceWaAlt(Rendering2.Core.NativeBlock8_118* self, Rendering2.Core.InterfaceId* interface_id) {
-        return kxw((Rendering2.Core.IInterface*)self, interface_id);
+    internal static unsafe mi.Core.IInterface* QueryInterfaceWaAlt(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+        return kxw((mi.Core.IInterface*)self, interface_id);
     }
 
     /// <summary>
     /// Always reports a count of 1 and changes nothing, so the object's lifetime is not governed by
     /// reference counting here.
     /// </summary>
-    internal static unsafe uint AddRefWa(Rendering2.Core.NativeBlock8_118* self) {
+    internal static unsafe uint AddRefWa(mi.Core.NativeBlock8_118* self) {
         return 1U;
     }
 
     /// <summary>
     /// Always reports 1 and never destroys the object. The owner has to free it by other means.
     /// </summary>
-    internal static unsafe uint ReleaseWa(Rendering2.Core.NativeBlock8_118* self) {
+    internal static unsafe uint ReleaseWa(mi.Core.NativeBlock8_118* self) {
         return 1U;
     }
 
@@ -358,136 +358,136 @@ internal partial class Module1
     /// it is missing.
     /// </summary>
     internal static unsafe void AddCameraToTransaction(TransactionApi* self, sbyte* cameraName, int width, int height) {
-        Rendering2.neuraylib.ITransaction* transaction = TransactionOf(self);
-        Rendering2.neuraylib.ICamera* camera = (Rendering2.neuraylib.ICamera*)Rendering2.neuraylib.ITransaction.edit(transaction, cameraName);
+        mi.neuraylib.ITransaction* transaction = TransactionOf(self);
+        mi.neuraylib.ICamera* camera = (mi.neuraylib.ICamera*)mi.neuraylib.ITransaction.edit(transaction, cameraName);
         bool created = camera == null;
         if (created) {
             fixed (byte* type = "Camera\0"u8) {
-                camera = (Rendering2.neuraylib.ICamera*)Rendering2.neuraylib.ITransaction.create(transaction, (sbyte*)type);
+                camera = (mi.neuraylib.ICamera*)mi.neuraylib.ITransaction.create(transaction, (sbyte*)type);
             }
         }
-        Rendering2.neuraylib.ICamera.set_resolution_x(camera, (uint)width);
-        Rendering2.neuraylib.ICamera.set_resolution_y(camera, (uint)height);
-        Rendering2.neuraylib.ICamera.set_aspect(camera, (double)width / height);
+        mi.neuraylib.ICamera.set_resolution_x(camera, (uint)width);
+        mi.neuraylib.ICamera.set_resolution_y(camera, (uint)height);
+        mi.neuraylib.ICamera.set_aspect(camera, (double)width / height);
         if (created) {
-            Rendering2.neuraylib.ITransaction.store(transaction, (Rendering2.Core.IInterface*)camera, cameraName);
+            mi.neuraylib.ITransaction.store(transaction, (mi.Core.IInterface*)camera, cameraName);
         }
-        Rendering2.Core.IInterface.release((Rendering2.Core.IInterface*)camera);
+        mi.Core.IInterface.release((mi.Core.IInterface*)camera);
     }
 
-    internal static unsafe Rendering2.neuraylib.IScene* GetSceneHandle(Rendering2.Core.NativeBlock8_55* self) {
+    internal static unsafe mi.neuraylib.IScene* GetSceneHandle(mi.Core.NativeBlock8_55* self) {
         // Reads the raw pointer in the first 8 bytes. The result may be null when nothing has been
         // set.
-        return (Rendering2.neuraylib.IScene*)*(long*)self;
+        return (mi.neuraylib.IScene*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IGroup* GetGroupHandle(Rendering2.Core.NativeBlock8_29* self) {
-        return (Rendering2.neuraylib.IGroup*)*(long*)self;
+    internal static unsafe mi.neuraylib.IGroup* GetGroupHandle(mi.Core.NativeBlock8_29* self) {
+        return (mi.neuraylib.IGroup*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IGroup* GetGroupHandleAlt(Rendering2.Core.NativeBlock8_29* self) {
-        return (Rendering2.neuraylib.IGroup*)*(long*)self;
+    internal static unsafe mi.neuraylib.IGroup* GetGroupHandleAlt(mi.Core.NativeBlock8_29* self) {
+        return (mi.neuraylib.IGroup*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_29* SetGroupHandle(Rendering2.Core.NativeBlock8_29* self, Rendering2.neuraylib.IGroup* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_29* SetGroupHandle(mi.Core.NativeBlock8_29* self, mi.neuraylib.IGroup* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ILight* GetLightHandle(Rendering2.Core.NativeBlock8_38* self) {
-        return (Rendering2.neuraylib.ILight*)*(long*)self;
+    internal static unsafe mi.neuraylib.ILight* GetLightHandle(mi.Core.NativeBlock8_38* self) {
+        return (mi.neuraylib.ILight*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ILight* GetLightHandleAlt(Rendering2.Core.NativeBlock8_38* self) {
-        return (Rendering2.neuraylib.ILight*)*(long*)self;
+    internal static unsafe mi.neuraylib.ILight* GetLightHandleAlt(mi.Core.NativeBlock8_38* self) {
+        return (mi.neuraylib.ILight*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_38* SetLightHandle(Rendering2.Core.NativeBlock8_38* self, Rendering2.neuraylib.ILight* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_38* SetLightHandle(mi.Core.NativeBlock8_38* self, mi.neuraylib.ILight* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IAttribute_vector* GetAttributeVectorHandle(Rendering2.Core.HandleAdw* self) {
-        return (Rendering2.neuraylib.IAttribute_vector*)*(long*)self;
+    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandle(mi.Core.HandleAdw* self) {
+        return (mi.neuraylib.IAttribute_vector*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IAttribute_vector* GetAttributeVectorHandleAlt(Rendering2.Core.HandleAdw* self) {
-        return (Rendering2.neuraylib.IAttribute_vector*)*(long*)self;
+    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandleAlt(mi.Core.HandleAdw* self) {
+        return (mi.neuraylib.IAttribute_vector*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAdw* SetAttributeVectorHandle(Rendering2.Core.HandleAdw* self, Rendering2.neuraylib.IAttribute_vector* ptr) {
+    internal static unsafe mi.Core.HandleAdw* SetAttributeVectorHandle(mi.Core.HandleAdw* self, mi.neuraylib.IAttribute_vector* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandle(Rendering2.Core.NativeBlock8_65* self) {
-        return (Rendering2.neuraylib.ITriangle_connectivity*)*(long*)self;
+    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandle(mi.Core.NativeBlock8_65* self) {
+        return (mi.neuraylib.ITriangle_connectivity*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandleAlt(Rendering2.Core.NativeBlock8_65* self) {
-        return (Rendering2.neuraylib.ITriangle_connectivity*)*(long*)self;
+    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandleAlt(mi.Core.NativeBlock8_65* self) {
+        return (mi.neuraylib.ITriangle_connectivity*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_65* SetTriangleConnectivityHandle(Rendering2.Core.NativeBlock8_65* self, Rendering2.neuraylib.ITriangle_connectivity* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_65* SetTriangleConnectivityHandle(mi.Core.NativeBlock8_65* self, mi.neuraylib.ITriangle_connectivity* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.ISint8* GetSint8Handle(Rendering2.Core.HandleAdy* self) {
-        return (Rendering2.ISint8*)*(long*)self;
+    internal static unsafe mi.ISint8* GetSint8Handle(mi.Core.HandleAdy* self) {
+        return (mi.ISint8*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAdy* SetSint8Handle(Rendering2.Core.HandleAdy* self, Rendering2.ISint8* ptr) {
+    internal static unsafe mi.Core.HandleAdy* SetSint8Handle(mi.Core.HandleAdy* self, mi.ISint8* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ITriangle_mesh* GetTriangleMeshHandle(Rendering2.Core.NativeBlock8_66* self) {
-        return (Rendering2.neuraylib.ITriangle_mesh*)*(long*)self;
+    internal static unsafe mi.neuraylib.ITriangle_mesh* GetTriangleMeshHandle(mi.Core.NativeBlock8_66* self) {
+        return (mi.neuraylib.ITriangle_mesh*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_66* SetTriangleMeshHandle(Rendering2.Core.NativeBlock8_66* self, Rendering2.neuraylib.ITriangle_mesh* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_66* SetTriangleMeshHandle(mi.Core.NativeBlock8_66* self, mi.neuraylib.ITriangle_mesh* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IProjector* GetProjectorHandle(Rendering2.Core.NativeBlock8_51* self) {
-        return (Rendering2.neuraylib.IProjector*)*(long*)self;
+    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandle(mi.Core.NativeBlock8_51* self) {
+        return (mi.neuraylib.IProjector*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IProjector* GetProjectorHandleAlt(Rendering2.Core.NativeBlock8_51* self) {
-        return (Rendering2.neuraylib.IProjector*)*(long*)self;
+    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandleAlt(mi.Core.NativeBlock8_51* self) {
+        return (mi.neuraylib.IProjector*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasProjector(Rendering2.Core.NativeBlock8_51* self) {
+    internal static unsafe bool HasProjector(mi.Core.NativeBlock8_51* self) {
         // Reports whether a projector pointer is stored.
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_51* SetProjectorHandle(Rendering2.Core.NativeBlock8_51* self, Rendering2.neuraylib.IProjector* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_51* SetProjectorHandle(mi.Core.NativeBlock8_51* self, mi.neuraylib.IProjector* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IImage_api* GetImageApiHandle(Rendering2.Core.NativeBlock8_34* self) {
-        return (Rendering2.neuraylib.IImage_api*)*(long*)self;
+    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandle(mi.Core.NativeBlock8_34* self) {
+        return (mi.neuraylib.IImage_api*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IImage_api* GetImageApiHandleAlt(Rendering2.Core.NativeBlock8_34* self) {
-        return (Rendering2.neuraylib.IImage_api*)*(long*)self;
+    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandleAlt(mi.Core.NativeBlock8_34* self) {
+        return (mi.neuraylib.IImage_api*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_34* SetImageApiHandle(Rendering2.Core.NativeBlock8_34* self, Rendering2.neuraylib.IImage_api* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_34* SetImageApiHandle(mi.Core.NativeBlock8_34* self, mi.neuraylib.IImage_api* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IMdl_distiller_api* GetDistillerApiHandle(Rendering2.Core.NativeBlock8_44* self) {
-        return (Rendering2.neuraylib.IMdl_distiller_api*)*(long*)self;
+    internal static unsafe mi.neuraylib.IMdl_distiller_api* GetDistillerApiHandle(mi.Core.NativeBlock8_44* self) {
+        return (mi.neuraylib.IMdl_distiller_api*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_44* SetDistillerApiHandle(Rendering2.Core.NativeBlock8_44* self, Rendering2.neuraylib.IMdl_distiller_api* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_44* SetDistillerApiHandle(mi.Core.NativeBlock8_44* self, mi.neuraylib.IMdl_distiller_api* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -508,124 +508,124 @@ internal partial class Module1
         ise(self);
     }
 
-    internal static unsafe Rendering2.neuraylib.IValue_factory* GetValueFactoryHandle(Rendering2.Core.NativeBlock8_86* self) {
-        return (Rendering2.neuraylib.IValue_factory*)*(long*)self;
+    internal static unsafe mi.neuraylib.IValue_factory* GetValueFactoryHandle(mi.Core.NativeBlock8_86* self) {
+        return (mi.neuraylib.IValue_factory*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_86* SetValueFactoryHandle(Rendering2.Core.NativeBlock8_86* self, Rendering2.neuraylib.IValue_factory* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_86* SetValueFactoryHandle(mi.Core.NativeBlock8_86* self, mi.neuraylib.IValue_factory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IExpression_factory* GetExpressionFactoryHandle(Rendering2.Core.NativeBlock8_18* self) {
-        return (Rendering2.neuraylib.IExpression_factory*)*(long*)self;
+    internal static unsafe mi.neuraylib.IExpression_factory* GetExpressionFactoryHandle(mi.Core.NativeBlock8_18* self) {
+        return (mi.neuraylib.IExpression_factory*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_18* SetExpressionFactoryHandle(Rendering2.Core.NativeBlock8_18* self, Rendering2.neuraylib.IExpression_factory* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_18* SetExpressionFactoryHandle(mi.Core.NativeBlock8_18* self, mi.neuraylib.IExpression_factory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe RefHandle* SetRefHandle(RefHandle* self, Rendering2.IRef* p) {
+    internal static unsafe RefHandle* SetRefHandle(RefHandle* self, mi.IRef* p) {
         *(long*)self = (long)p;
         return self;
     }
 
-    internal static unsafe Rendering2.ICompound* GetCompoundHandle(Rendering2.Core.HandleAei* self) {
-        return (Rendering2.ICompound*)*(long*)self;
+    internal static unsafe mi.ICompound* GetCompoundHandle(mi.Core.HandleAei* self) {
+        return (mi.ICompound*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAei* SetCompoundHandle(Rendering2.Core.HandleAei* self, Rendering2.ICompound* ptr) {
+    internal static unsafe mi.Core.HandleAei* SetCompoundHandle(mi.Core.HandleAei* self, mi.ICompound* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAej* SetFloat32Matrix4Handle(Rendering2.Core.HandleAej* self, Rendering2.IFloat32_4_4* ptr) {
+    internal static unsafe mi.Core.HandleAej* SetFloat32Matrix4Handle(mi.Core.HandleAej* self, mi.IFloat32_4_4* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.IFloat32_2* GetFloat32_2Handle(Rendering2.Core.HandleAek* self) {
-        return (Rendering2.IFloat32_2*)*(long*)self;
+    internal static unsafe mi.IFloat32_2* GetFloat32_2Handle(mi.Core.HandleAek* self) {
+        return (mi.IFloat32_2*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAek* SetFloat32_2Handle(Rendering2.Core.HandleAek* self, Rendering2.IFloat32_2* ptr) {
+    internal static unsafe mi.Core.HandleAek* SetFloat32_2Handle(mi.Core.HandleAek* self, mi.IFloat32_2* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IAttribute_set* GetAttributeSetHandle(Rendering2.Core.HandleAel* self) {
-        return (Rendering2.neuraylib.IAttribute_set*)*(long*)self;
+    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandle(mi.Core.HandleAel* self) {
+        return (mi.neuraylib.IAttribute_set*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IAttribute_set* GetAttributeSetHandleAlt(Rendering2.Core.HandleAel* self) {
-        return (Rendering2.neuraylib.IAttribute_set*)*(long*)self;
+    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandleAlt(mi.Core.HandleAel* self) {
+        return (mi.neuraylib.IAttribute_set*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasAttributeSet(Rendering2.Core.HandleAel* self) {
+    internal static unsafe bool HasAttributeSet(mi.Core.HandleAel* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.HandleAel* SetAttributeSetHandle(Rendering2.Core.HandleAel* self, Rendering2.neuraylib.IAttribute_set* ptr) {
+    internal static unsafe mi.Core.HandleAel* SetAttributeSetHandle(mi.Core.HandleAel* self, mi.neuraylib.IAttribute_set* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IDecal* GetDecalHandle(Rendering2.Core.NativeBlock8_09* self) {
-        return (Rendering2.neuraylib.IDecal*)*(long*)self;
+    internal static unsafe mi.neuraylib.IDecal* GetDecalHandle(mi.Core.NativeBlock8_09* self) {
+        return (mi.neuraylib.IDecal*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IDecal* GetDecalHandleAlt(Rendering2.Core.NativeBlock8_09* self) {
-        return (Rendering2.neuraylib.IDecal*)*(long*)self;
+    internal static unsafe mi.neuraylib.IDecal* GetDecalHandleAlt(mi.Core.NativeBlock8_09* self) {
+        return (mi.neuraylib.IDecal*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_09* SetDecalHandle(Rendering2.Core.NativeBlock8_09* self, Rendering2.neuraylib.IDecal* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_09* SetDecalHandle(mi.Core.NativeBlock8_09* self, mi.neuraylib.IDecal* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.IStructure* GetStructureHandle(Rendering2.Core.HandleAen* self) {
-        return (Rendering2.IStructure*)*(long*)self;
+    internal static unsafe mi.IStructure* GetStructureHandle(mi.Core.HandleAen* self) {
+        return (mi.IStructure*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.IStructure* GetStructureHandleAlt(Rendering2.Core.HandleAen* self) {
-        return (Rendering2.IStructure*)*(long*)self;
+    internal static unsafe mi.IStructure* GetStructureHandleAlt(mi.Core.HandleAen* self) {
+        return (mi.IStructure*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAen* SetStructureHandle(Rendering2.Core.HandleAen* self, Rendering2.IStructure* ptr) {
+    internal static unsafe mi.Core.HandleAen* SetStructureHandle(mi.Core.HandleAen* self, mi.IStructure* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAen* ClearStructureHandle(Rendering2.Core.HandleAen* self) {
+    internal static unsafe mi.Core.HandleAen* ClearStructureHandle(mi.Core.HandleAen* self) {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe Rendering2.IDynamic_array* GetDynamicArrayHandle(Rendering2.Core.HandleAeo* self) {
-        return (Rendering2.IDynamic_array*)*(long*)self;
+    internal static unsafe mi.IDynamic_array* GetDynamicArrayHandle(mi.Core.HandleAeo* self) {
+        return (mi.IDynamic_array*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasDynamicArray(Rendering2.Core.HandleAeo* self) {
+    internal static unsafe bool HasDynamicArray(mi.Core.HandleAeo* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.HandleAeo* SetDynamicArrayHandle(Rendering2.Core.HandleAeo* self, Rendering2.IDynamic_array* ptr) {
+    internal static unsafe mi.Core.HandleAeo* SetDynamicArrayHandle(mi.Core.HandleAeo* self, mi.IDynamic_array* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IOptions* GetOptionsHandle(Rendering2.Core.NativeBlock8_48* self) {
-        return (Rendering2.neuraylib.IOptions*)*(long*)self;
+    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandle(mi.Core.NativeBlock8_48* self) {
+        return (mi.neuraylib.IOptions*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IOptions* GetOptionsHandleAlt(Rendering2.Core.NativeBlock8_48* self) {
-        return (Rendering2.neuraylib.IOptions*)*(long*)self;
+    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandleAlt(mi.Core.NativeBlock8_48* self) {
+        return (mi.neuraylib.IOptions*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_48* SetOptionsHandle(Rendering2.Core.NativeBlock8_48* self, Rendering2.neuraylib.IOptions* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_48* SetOptionsHandle(mi.Core.NativeBlock8_48* self, mi.neuraylib.IOptions* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -635,95 +635,95 @@ internal partial class Module1
         return *(long*)self != 0L;
     }
 
-    internal static unsafe LightprofileHandle* SetLightprofileHandle(LightprofileHandle* self, Rendering2.neuraylib.ILightprofile* p) {
+    internal static unsafe LightprofileHandle* SetLightprofileHandle(LightprofileHandle* self, mi.neuraylib.ILightprofile* p) {
         *(long*)self = (long)p;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ILightprofile* GetLightprofileHandle(Rendering2.Core.NativeBlock8_39* self) {
-        return (Rendering2.neuraylib.ILightprofile*)*(long*)self;
+    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandle(mi.Core.NativeBlock8_39* self) {
+        return (mi.neuraylib.ILightprofile*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ILightprofile* GetLightprofileHandleAlt(Rendering2.Core.NativeBlock8_39* self) {
-        return (Rendering2.neuraylib.ILightprofile*)*(long*)self;
+    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandleAlt(mi.Core.NativeBlock8_39* self) {
+        return (mi.neuraylib.ILightprofile*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IInstance* GetInstanceHandle(Rendering2.Core.NativeBlock8_36* self) {
-        return (Rendering2.neuraylib.IInstance*)*(long*)self;
+    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandle(mi.Core.NativeBlock8_36* self) {
+        return (mi.neuraylib.IInstance*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IInstance* GetInstanceHandleAlt(Rendering2.Core.NativeBlock8_36* self) {
-        return (Rendering2.neuraylib.IInstance*)*(long*)self;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasInstance(Rendering2.Core.NativeBlock8_36* self) {
-        return *(long*)self != 0L;
-    }
-
-    internal static unsafe Rendering2.Core.NativeBlock8_36* SetInstanceHandle(Rendering2.Core.NativeBlock8_36* self, Rendering2.neuraylib.IInstance* ptr) {
-        *(long*)self = (long)ptr;
-        return self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.ICamera* GetCameraHandle(Rendering2.Core.HandleAeu* self) {
-        return (Rendering2.neuraylib.ICamera*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.ICamera* GetCameraHandleAlt(Rendering2.Core.HandleAeu* self) {
-        return (Rendering2.neuraylib.ICamera*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.Core.HandleAeu* SetCameraHandle(Rendering2.Core.HandleAeu* self, Rendering2.neuraylib.ICamera* ptr) {
-        *(long*)self = (long)ptr;
-        return self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.ITexture* GetTextureHandle(Rendering2.Core.NativeBlock8_61* self) {
-        return (Rendering2.neuraylib.ITexture*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.ITexture* GetTextureHandleAlt(Rendering2.Core.NativeBlock8_61* self) {
-        return (Rendering2.neuraylib.ITexture*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.Core.NativeBlock8_61* SetTextureHandle(Rendering2.Core.NativeBlock8_61* self, Rendering2.neuraylib.ITexture* ptr) {
-        *(long*)self = (long)ptr;
-        return self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.IImage* GetImageHandle(Rendering2.Core.NativeBlock8_33* self) {
-        return (Rendering2.neuraylib.IImage*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.IImage* GetImageHandleAlt(Rendering2.Core.NativeBlock8_33* self) {
-        return (Rendering2.neuraylib.IImage*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.Core.NativeBlock8_33* SetImageHandle(Rendering2.Core.NativeBlock8_33* self, Rendering2.neuraylib.IImage* ptr) {
-        *(long*)self = (long)ptr;
-        return self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.IExport_api* GetExportApiHandle(Rendering2.Core.NativeBlock8_10* self) {
-        return (Rendering2.neuraylib.IExport_api*)*(long*)self;
-    }
-
-    internal static unsafe Rendering2.Core.NativeBlock8_10* SetExportApiHandle(Rendering2.Core.NativeBlock8_10* self, Rendering2.neuraylib.IExport_api* ptr) {
-        *(long*)self = (long)ptr;
-        return self;
-    }
-
-    internal static unsafe Rendering2.neuraylib.IBaker* GetBakerHandle(Rendering2.Core.HandleAex* self) {
-        return (Rendering2.neuraylib.IBaker*)*(long*)self;
+    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandleAlt(mi.Core.NativeBlock8_36* self) {
+        return (mi.neuraylib.IInstance*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasBaker(Rendering2.Core.HandleAex* self) {
+    internal static unsafe bool HasInstance(mi.Core.NativeBlock8_36* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.HandleAex* SetBakerHandle(Rendering2.Core.HandleAex* self, Rendering2.neuraylib.IBaker* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_36* SetInstanceHandle(mi.Core.NativeBlock8_36* self, mi.neuraylib.IInstance* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe mi.neuraylib.ICamera* GetCameraHandle(mi.Core.HandleAeu* self) {
+        return (mi.neuraylib.ICamera*)*(long*)self;
+    }
+
+    internal static unsafe mi.neuraylib.ICamera* GetCameraHandleAlt(mi.Core.HandleAeu* self) {
+        return (mi.neuraylib.ICamera*)*(long*)self;
+    }
+
+    internal static unsafe mi.Core.HandleAeu* SetCameraHandle(mi.Core.HandleAeu* self, mi.neuraylib.ICamera* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe mi.neuraylib.ITexture* GetTextureHandle(mi.Core.NativeBlock8_61* self) {
+        return (mi.neuraylib.ITexture*)*(long*)self;
+    }
+
+    internal static unsafe mi.neuraylib.ITexture* GetTextureHandleAlt(mi.Core.NativeBlock8_61* self) {
+        return (mi.neuraylib.ITexture*)*(long*)self;
+    }
+
+    internal static unsafe mi.Core.NativeBlock8_61* SetTextureHandle(mi.Core.NativeBlock8_61* self, mi.neuraylib.ITexture* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe mi.neuraylib.IImage* GetImageHandle(mi.Core.NativeBlock8_33* self) {
+        return (mi.neuraylib.IImage*)*(long*)self;
+    }
+
+    internal static unsafe mi.neuraylib.IImage* GetImageHandleAlt(mi.Core.NativeBlock8_33* self) {
+        return (mi.neuraylib.IImage*)*(long*)self;
+    }
+
+    internal static unsafe mi.Core.NativeBlock8_33* SetImageHandle(mi.Core.NativeBlock8_33* self, mi.neuraylib.IImage* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe mi.neuraylib.IExport_api* GetExportApiHandle(mi.Core.NativeBlock8_10* self) {
+        return (mi.neuraylib.IExport_api*)*(long*)self;
+    }
+
+    internal static unsafe mi.Core.NativeBlock8_10* SetExportApiHandle(mi.Core.NativeBlock8_10* self, mi.neuraylib.IExport_api* ptr) {
+        *(long*)self = (long)ptr;
+        return self;
+    }
+
+    internal static unsafe mi.neuraylib.IBaker* GetBakerHandle(mi.Core.HandleAex* self) {
+        return (mi.neuraylib.IBaker*)*(long*)self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasBaker(mi.Core.HandleAex* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe mi.Core.HandleAex* SetBakerHandle(mi.Core.HandleAex* self, mi.neuraylib.IBaker* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -784,136 +784,136 @@ internal partial class Module1
         iwy((Native.AfmList*)self, (Native.AfrHead*)self);
     }
 
-    internal static unsafe Rendering2.IFloat32* GetFloat32Handle(Rendering2.Core.HandleDv* self) {
-        return (Rendering2.IFloat32*)*(long*)self;
+    internal static unsafe mi.IFloat32* GetFloat32Handle(mi.Core.HandleDv* self) {
+        return (mi.IFloat32*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasTileHandle(Rendering2.Core.NativeBlock8_63* self) {
+    internal static unsafe bool HasTileHandle(mi.Core.NativeBlock8_63* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.neuraylib.ICompiled_material* GetCompiledMaterialHandle(Rendering2.Core.NativeBlock8_07* self) {
-        return (Rendering2.neuraylib.ICompiled_material*)*(long*)self;
+    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandle(mi.Core.NativeBlock8_07* self) {
+        return (mi.neuraylib.ICompiled_material*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ICompiled_material* GetCompiledMaterialHandleAlt(Rendering2.Core.NativeBlock8_07* self) {
-        return (Rendering2.neuraylib.ICompiled_material*)*(long*)self;
+    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandleAlt(mi.Core.NativeBlock8_07* self) {
+        return (mi.neuraylib.ICompiled_material*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_07* SetCompiledMaterialHandle(Rendering2.Core.NativeBlock8_07* self, Rendering2.neuraylib.ICompiled_material* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_07* SetCompiledMaterialHandle(mi.Core.NativeBlock8_07* self, mi.neuraylib.ICompiled_material* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ICanvas* GetCanvasHandle(Rendering2.Core.HandleAfe* self) {
-        return (Rendering2.neuraylib.ICanvas*)*(long*)self;
+    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandle(mi.Core.HandleAfe* self) {
+        return (mi.neuraylib.ICanvas*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.ICanvas* GetCanvasHandleAlt(Rendering2.Core.HandleAfe* self) {
-        return (Rendering2.neuraylib.ICanvas*)*(long*)self;
+    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandleAlt(mi.Core.HandleAfe* self) {
+        return (mi.neuraylib.ICanvas*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasCanvas(Rendering2.Core.HandleAfe* self) {
+    internal static unsafe bool HasCanvas(mi.Core.HandleAfe* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.HandleAfe* SetCanvasHandle(Rendering2.Core.HandleAfe* self, Rendering2.neuraylib.ICanvas* ptr) {
+    internal static unsafe mi.Core.HandleAfe* SetCanvasHandle(mi.Core.HandleAfe* self, mi.neuraylib.ICanvas* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.Core.HandleAfe* ClearCanvasHandle(Rendering2.Core.HandleAfe* self) {
+    internal static unsafe mi.Core.HandleAfe* ClearCanvasHandle(mi.Core.HandleAfe* self) {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IExpression_direct_call* GetDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
-        return (Rendering2.neuraylib.IExpression_direct_call*)*(long*)self;
+    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandle(mi.Core.NativeBlock8_17* self) {
+        return (mi.neuraylib.IExpression_direct_call*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IExpression_direct_call* GetDirectCallHandleAlt(Rendering2.Core.NativeBlock8_17* self) {
-        return (Rendering2.neuraylib.IExpression_direct_call*)*(long*)self;
+    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandleAlt(mi.Core.NativeBlock8_17* self) {
+        return (mi.neuraylib.IExpression_direct_call*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_17* SetDirectCallHandle(Rendering2.Core.NativeBlock8_17* self, Rendering2.neuraylib.IExpression_direct_call* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_17* SetDirectCallHandle(mi.Core.NativeBlock8_17* self, mi.neuraylib.IExpression_direct_call* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_17* ClearDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
+    internal static unsafe mi.Core.NativeBlock8_17* ClearDirectCallHandle(mi.Core.NativeBlock8_17* self) {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IExpression_temporary* GetTemporaryHandle(Rendering2.Core.NativeBlock8_22* self) {
-        return (Rendering2.neuraylib.IExpression_temporary*)*(long*)self;
+    internal static unsafe mi.neuraylib.IExpression_temporary* GetTemporaryHandle(mi.Core.NativeBlock8_22* self) {
+        return (mi.neuraylib.IExpression_temporary*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_22* SetTemporaryHandle(Rendering2.Core.NativeBlock8_22* self, Rendering2.neuraylib.IExpression_temporary* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_22* SetTemporaryHandle(mi.Core.NativeBlock8_22* self, mi.neuraylib.IExpression_temporary* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.neuraylib.IVersion* GetVersionHandle(Rendering2.Core.NativeBlock8_100* self) {
-        return (Rendering2.neuraylib.IVersion*)*(long*)self;
+    internal static unsafe mi.neuraylib.IVersion* GetVersionHandle(mi.Core.NativeBlock8_100* self) {
+        return (mi.neuraylib.IVersion*)*(long*)self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_100* SetVersionHandle(Rendering2.Core.NativeBlock8_100* self, Rendering2.neuraylib.IVersion* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_100* SetVersionHandle(mi.Core.NativeBlock8_100* self, mi.neuraylib.IVersion* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_23* SetFactoryHandle(Rendering2.Core.NativeBlock8_23* self, Rendering2.neuraylib.IFactory* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_23* SetFactoryHandle(mi.Core.NativeBlock8_23* self, mi.neuraylib.IFactory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Rendering2.IRef* GetRefHandle(Rendering2.Core.HandleRl* self) {
-        return (Rendering2.IRef*)*(long*)self;
+    internal static unsafe mi.IRef* GetRefHandle(mi.Core.HandleRl* self) {
+        return (mi.IRef*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasXfHandle(Rendering2.Core.NativeBlock8_26* self) {
+    internal static unsafe bool HasXfHandle(mi.Core.NativeBlock8_26* self) {
         return *(long*)self != 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasNoHandle(Rendering2.Core.NativeBlock8_41* self) {
+    internal static unsafe bool HasNoHandle(mi.Core.NativeBlock8_41* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.neuraylib.IFunction_call* GetFunctionCallHandle(Rendering2.Core.NativeBlock8_25* self) {
-        return (Rendering2.neuraylib.IFunction_call*)*(long*)self;
+    internal static unsafe mi.neuraylib.IFunction_call* GetFunctionCallHandle(mi.Core.NativeBlock8_25* self) {
+        return (mi.neuraylib.IFunction_call*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasFunctionCall(Rendering2.Core.NativeBlock8_25* self) {
+    internal static unsafe bool HasFunctionCall(mi.Core.NativeBlock8_25* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.neuraylib.IMaterial_instance* GetMaterialInstanceHandle(Rendering2.Core.NativeBlock8_43* self) {
-        return (Rendering2.neuraylib.IMaterial_instance*)*(long*)self;
+    internal static unsafe mi.neuraylib.IMaterial_instance* GetMaterialInstanceHandle(mi.Core.NativeBlock8_43* self) {
+        return (mi.neuraylib.IMaterial_instance*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasMaterialInstance(Rendering2.Core.NativeBlock8_43* self) {
-        return *(long*)self != 0L;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasXuHandle(Rendering2.Core.NativeBlock8_24* self) {
+    internal static unsafe bool HasMaterialInstance(mi.Core.NativeBlock8_43* self) {
         return *(long*)self != 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasXvHandle(Rendering2.Core.NativeBlock8_42* self) {
+    internal static unsafe bool HasXuHandle(mi.Core.NativeBlock8_24* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.neuraylib.IExpression_list* GetExpressionListHandle(Rendering2.Core.NativeBlock8_20* self) {
-        return (Rendering2.neuraylib.IExpression_list*)*(long*)self;
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasXvHandle(mi.Core.NativeBlock8_42* self) {
+        return *(long*)self != 0L;
+    }
+
+    internal static unsafe mi.neuraylib.IExpression_list* GetExpressionListHandle(mi.Core.NativeBlock8_20* self) {
+        return (mi.neuraylib.IExpression_list*)*(long*)self;
     }
 
     internal static unsafe Native.AfaIterator* InitAfaFromNode(Native.AfaIterator* self, Native.AflNode* node, Native.AfmList* list) {
@@ -934,11 +934,11 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void SwapProjectorHandles(Rendering2.Core.NativeBlock8_51* self, Rendering2.Core.NativeBlock8_51* other) {
+    internal static unsafe void SwapProjectorHandles(mi.Core.NativeBlock8_51* self, mi.Core.NativeBlock8_51* other) {
         // Pointer-only exchange, so ownership moves with the pointer.
-        Rendering2.neuraylib.IProjector* temp = *(Rendering2.neuraylib.IProjector**)self;
-        *(Rendering2.neuraylib.IProjector**)self = *(Rendering2.neuraylib.IProjector**)other;
-        *(Rendering2.neuraylib.IProjector**)other = temp;
+        mi.neuraylib.IProjector* temp = *(mi.neuraylib.IProjector**)self;
+        *(mi.neuraylib.IProjector**)self = *(mi.neuraylib.IProjector**)other;
+        *(mi.neuraylib.IProjector**)other = temp;
     }
 
     internal static unsafe Native.AfpHandle* CastToAfp(Native.NativeToken* self) {
@@ -947,44 +947,44 @@ internal partial class Module1
 
     internal static unsafe void NoOpStringRange(Native.NativeToken* self, sbyte** _First, sbyte** _Last) {}
 
-    internal static unsafe float* GetFloatData(Rendering2.Maths.FloatData* self) {
+    internal static unsafe float* GetFloatData(mi.Maths.FloatData* self) {
         return (float*)self;
     }
 
-    internal static unsafe float* GetFloatDataAlt(Rendering2.Maths.FloatDataAlt* self) {
+    internal static unsafe float* GetFloatDataAlt(mi.Maths.FloatDataAlt* self) {
         return (float*)self;
     }
 
-    internal static unsafe void SwapStructureHandles(Rendering2.Core.HandleAen* self, Rendering2.Core.HandleAen* other) {
-        Rendering2.IStructure* temp = *(Rendering2.IStructure**)self;
-        *(Rendering2.IStructure**)self = *(Rendering2.IStructure**)other;
-        *(Rendering2.IStructure**)other = temp;
+    internal static unsafe void SwapStructureHandles(mi.Core.HandleAen* self, mi.Core.HandleAen* other) {
+        mi.IStructure* temp = *(mi.IStructure**)self;
+        *(mi.IStructure**)self = *(mi.IStructure**)other;
+        *(mi.IStructure**)other = temp;
     }
 
-    internal static unsafe void SwapDynamicArrayHandles(Rendering2.Core.HandleAeo* self, Rendering2.Core.HandleAeo* other) {
-        Rendering2.IDynamic_array* temp = *(Rendering2.IDynamic_array**)self;
-        *(Rendering2.IDynamic_array**)self = *(Rendering2.IDynamic_array**)other;
-        *(Rendering2.IDynamic_array**)other = temp;
+    internal static unsafe void SwapDynamicArrayHandles(mi.Core.HandleAeo* self, mi.Core.HandleAeo* other) {
+        mi.IDynamic_array* temp = *(mi.IDynamic_array**)self;
+        *(mi.IDynamic_array**)self = *(mi.IDynamic_array**)other;
+        *(mi.IDynamic_array**)other = temp;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasLightprofileHandle(Rendering2.Core.NativeBlock8_39* self) {
+    internal static unsafe bool HasLightprofileHandle(mi.Core.NativeBlock8_39* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Rendering2.Core.NativeBlock8_39* SetLightprofileHandleAlt(Rendering2.Core.NativeBlock8_39* self, Rendering2.neuraylib.ILightprofile* ptr) {
+    internal static unsafe mi.Core.NativeBlock8_39* SetLightprofileHandleAlt(mi.Core.NativeBlock8_39* self, mi.neuraylib.ILightprofile* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe double* GetDoubleData(Rendering2.Maths.DoubleData* self) {
+    internal static unsafe double* GetDoubleData(mi.Maths.DoubleData* self) {
         return (double*)self;
     }
 
-    internal static unsafe void SwapInstanceHandles(Rendering2.Core.NativeBlock8_36* self, Rendering2.Core.NativeBlock8_36* other) {
-        Rendering2.neuraylib.IInstance* temp = *(Rendering2.neuraylib.IInstance**)self;
-        *(Rendering2.neuraylib.IInstance**)self = *(Rendering2.neuraylib.IInstance**)other;
-        *(Rendering2.neuraylib.IInstance**)other = temp;
+    internal static unsafe void SwapInstanceHandles(mi.Core.NativeBlock8_36* self, mi.Core.NativeBlock8_36* other) {
+        mi.neuraylib.IInstance* temp = *(mi.neuraylib.IInstance**)self;
+        *(mi.neuraylib.IInstance**)self = *(mi.neuraylib.IInstance**)other;
+        *(mi.neuraylib.IInstance**)other = temp;
     }
 
     /// <summary>
@@ -1024,30 +1024,30 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasFloat32Handle(Rendering2.Core.HandleDv* self) {
+    internal static unsafe bool HasFloat32Handle(mi.Core.HandleDv* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe void SwapCanvasHandles(Rendering2.Core.HandleAfe* self, Rendering2.Core.HandleAfe* other) {
+    internal static unsafe void SwapCanvasHandles(mi.Core.HandleAfe* self, mi.Core.HandleAfe* other) {
         // Pointer-only exchange of canvas handles, with no reference count changes.
-        Rendering2.neuraylib.ICanvas* temp = *(Rendering2.neuraylib.ICanvas**)self;
-        *(Rendering2.neuraylib.ICanvas**)self = *(Rendering2.neuraylib.ICanvas**)other;
-        *(Rendering2.neuraylib.ICanvas**)other = temp;
+        mi.neuraylib.ICanvas* temp = *(mi.neuraylib.ICanvas**)self;
+        *(mi.neuraylib.ICanvas**)self = *(mi.neuraylib.ICanvas**)other;
+        *(mi.neuraylib.ICanvas**)other = temp;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasDirectCallHandle(Rendering2.Core.NativeBlock8_17* self) {
+    internal static unsafe bool HasDirectCallHandle(mi.Core.NativeBlock8_17* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe void SwapDirectCallHandles(Rendering2.Core.NativeBlock8_17* self, Rendering2.Core.NativeBlock8_17* other) {
-        Rendering2.neuraylib.IExpression_direct_call* temp = *(Rendering2.neuraylib.IExpression_direct_call**)self;
-        *(Rendering2.neuraylib.IExpression_direct_call**)self = *(Rendering2.neuraylib.IExpression_direct_call**)other;
-        *(Rendering2.neuraylib.IExpression_direct_call**)other = temp;
+    internal static unsafe void SwapDirectCallHandles(mi.Core.NativeBlock8_17* self, mi.Core.NativeBlock8_17* other) {
+        mi.neuraylib.IExpression_direct_call* temp = *(mi.neuraylib.IExpression_direct_call**)self;
+        *(mi.neuraylib.IExpression_direct_call**)self = *(mi.neuraylib.IExpression_direct_call**)other;
+        *(mi.neuraylib.IExpression_direct_call**)other = temp;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasVersionHandle(Rendering2.Core.NativeBlock8_100* self) {
+    internal static unsafe bool HasVersionHandle(mi.Core.NativeBlock8_100* self) {
         return *(long*)self != 0L;
     }
 }

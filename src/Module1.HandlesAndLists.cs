@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using Native;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.Maths;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.Maths;
+using mi.neuraylib;
 
 internal partial class Module1
 {

@@ -1,4 +1,4 @@
-using Rendering2.Core;
+using mi.Core;
 
 internal unsafe partial class Module1
 {

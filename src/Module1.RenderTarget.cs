@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi.Core;
+using mi.neuraylib;
 
 internal unsafe partial class Module1
 {

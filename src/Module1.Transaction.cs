@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.neuraylib;
 
 public unsafe partial class Api
 {

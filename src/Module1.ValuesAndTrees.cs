@@ -3,73 +3,73 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static Rendering2.neuraylib.IValue* ReadValue(Rendering2.Core.NativeBlock8_73* a)
+    internal static mi.neuraylib.IValue* ReadValue(mi.Core.NativeBlock8_73* a)
     {
         // Returns the stored pointer as it is, with no acquire, so the caller must not release it
         // unless it owns it.
-        return *(Rendering2.neuraylib.IValue**)a;
+        return *(mi.neuraylib.IValue**)a;
     }
 
-    internal static Rendering2.Core.NativeBlock8_73* WriteValue(Rendering2.Core.NativeBlock8_73* a, Rendering2.neuraylib.IValue* ptr)
+    internal static mi.Core.NativeBlock8_73* WriteValue(mi.Core.NativeBlock8_73* a, mi.neuraylib.IValue* ptr)
     {
-        *(Rendering2.neuraylib.IValue**)a = ptr;
+        *(mi.neuraylib.IValue**)a = ptr;
         return a;
     }
 
-    internal static AnnotationBlockHandle* WriteAnnotationBlock(AnnotationBlockHandle* a, Rendering2.neuraylib.IAnnotation_block* p)
+    internal static AnnotationBlockHandle* WriteAnnotationBlock(AnnotationBlockHandle* a, mi.neuraylib.IAnnotation_block* p)
     {
-        *(Rendering2.neuraylib.IAnnotation_block**)a = p;
+        *(mi.neuraylib.IAnnotation_block**)a = p;
         return a;
     }
 
-    internal static AnnotationListHandle* WriteAnnotationList(AnnotationListHandle* a, Rendering2.neuraylib.IAnnotation_list* p)
+    internal static AnnotationListHandle* WriteAnnotationList(AnnotationListHandle* a, mi.neuraylib.IAnnotation_list* p)
     {
-        *(Rendering2.neuraylib.IAnnotation_list**)a = p;
+        *(mi.neuraylib.IAnnotation_list**)a = p;
         return a;
     }
 
-    internal static Rendering2.neuraylib.IAnnotation_list* ReadAnnotationList(Rendering2.Core.AnnotationListRef* a)
+    internal static mi.neuraylib.IAnnotation_list* ReadAnnotationList(mi.Core.AnnotationListRef* a)
     {
-        return *(Rendering2.neuraylib.IAnnotation_list**)a;
+        return *(mi.neuraylib.IAnnotation_list**)a;
     }
 
-    internal static Rendering2.neuraylib.IMaterial_definition* ReadMaterialDefinition(Rendering2.Core.NativeBlock8_41* a)
+    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinition(mi.Core.NativeBlock8_41* a)
     {
-        return *(Rendering2.neuraylib.IMaterial_definition**)a;
+        return *(mi.neuraylib.IMaterial_definition**)a;
     }
 
-    internal static Rendering2.neuraylib.IType* ReadType(Rendering2.Core.NativeBlock8_67* a)
+    internal static mi.neuraylib.IType* ReadType(mi.Core.NativeBlock8_67* a)
     {
-        return *(Rendering2.neuraylib.IType**)a;
+        return *(mi.neuraylib.IType**)a;
     }
 
-    internal static Rendering2.neuraylib.IAnnotation_block* ReadAnnotationBlock(Rendering2.Core.AnnotationBlockRef* a)
+    internal static mi.neuraylib.IAnnotation_block* ReadAnnotationBlock(mi.Core.AnnotationBlockRef* a)
     {
-        return *(Rendering2.neuraylib.IAnnotation_block**)a;
+        return *(mi.neuraylib.IAnnotation_block**)a;
     }
 
-    internal static Rendering2.Core.AnnotationBlockRef* InitAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a, Rendering2.neuraylib.IAnnotation_block* ptr)
+    internal static mi.Core.AnnotationBlockRef* InitAnnotationBlockRef(mi.Core.AnnotationBlockRef* a, mi.neuraylib.IAnnotation_block* ptr)
     {
-        *(Rendering2.neuraylib.IAnnotation_block**)a = ptr;
+        *(mi.neuraylib.IAnnotation_block**)a = ptr;
         return a;
     }
 
-    internal static Rendering2.neuraylib.IValue_float* ReadFloatValue(Rendering2.Core.NativeBlock8_88* a)
+    internal static mi.neuraylib.IValue_float* ReadFloatValue(mi.Core.NativeBlock8_88* a)
     {
-        return *(Rendering2.neuraylib.IValue_float**)a;
+        return *(mi.neuraylib.IValue_float**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasValueHandle(Rendering2.Core.NativeBlock8_60* a)
+    internal static bool HasValueHandle(mi.Core.NativeBlock8_60* a)
     {
         // The stored pointer is viewed as a base interface only to test it against null. It is
         // never dereferenced.
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.Core.AnnotationListRef* WriteAnnotationListRef(Rendering2.Core.AnnotationListRef* a, Rendering2.neuraylib.IAnnotation_list* ptr)
+    internal static mi.Core.AnnotationListRef* WriteAnnotationListRef(mi.Core.AnnotationListRef* a, mi.neuraylib.IAnnotation_list* ptr)
     {
-        *(Rendering2.neuraylib.IAnnotation_list**)a = ptr;
+        *(mi.neuraylib.IAnnotation_list**)a = ptr;
         return a;
     }
 
@@ -80,296 +80,296 @@ internal unsafe partial class Module1
         return (!gqg(_Left, _Right)) ? true : false;
     }
 
-    internal static Rendering2.neuraylib.IValue* ReadValueFromHandle(Rendering2.Core.NativeBlock8_73* a)
+    internal static mi.neuraylib.IValue* ReadValueFromHandle(mi.Core.NativeBlock8_73* a)
     {
-        return *(Rendering2.neuraylib.IValue**)a;
+        return *(mi.neuraylib.IValue**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasValueAt(Rendering2.Core.NativeBlock8_73* a)
+    internal static bool HasValueAt(mi.Core.NativeBlock8_73* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasNodeHandle(Rendering2.Core.NativeBlock8_90* a)
+    internal static bool HasNodeHandle(mi.Core.NativeBlock8_90* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasFloatValue(Rendering2.Core.NativeBlock8_88* a)
+    internal static bool HasFloatValue(mi.Core.NativeBlock8_88* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.Core.NativeBlock8_82* WriteDoubleValue(Rendering2.Core.NativeBlock8_82* a, Rendering2.neuraylib.IValue_double* ptr)
+    internal static mi.Core.NativeBlock8_82* WriteDoubleValue(mi.Core.NativeBlock8_82* a, mi.neuraylib.IValue_double* ptr)
     {
-        *(Rendering2.neuraylib.IValue_double**)a = ptr;
-        return a;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasDoubleValue(Rendering2.Core.NativeBlock8_82* a)
-    {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
-    }
-
-    internal static Rendering2.neuraylib.IValue_double* ReadDoubleValue(Rendering2.Core.NativeBlock8_82* a)
-    {
-        return *(Rendering2.neuraylib.IValue_double**)a;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasModelValue(Rendering2.Core.NativeBlock8_84* a)
-    {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasAnyResource(Rendering2.Core.NativeBlock8_95* a)
-    {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_93* WriteResourceValue(Rendering2.Core.NativeBlock8_93* a, Rendering2.neuraylib.IValue_resource* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_resource**)a = ptr;
+        *(mi.neuraylib.IValue_double**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasResourceValue(Rendering2.Core.NativeBlock8_93* a)
+    internal static bool HasDoubleValue(mi.Core.NativeBlock8_82* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.neuraylib.IValue_resource* ReadResourceValue(Rendering2.Core.NativeBlock8_93* a)
+    internal static mi.neuraylib.IValue_double* ReadDoubleValue(mi.Core.NativeBlock8_82* a)
     {
-        return *(Rendering2.neuraylib.IValue_resource**)a;
-    }
-
-    internal static Rendering2.neuraylib.ITransaction* ReadTransaction(Rendering2.Core.NativeBlock8_64* a)
-    {
-        return *(Rendering2.neuraylib.ITransaction**)a;
-    }
-
-    internal static Rendering2.neuraylib.IMaterial_definition* ReadMaterialDefinitionAlt(Rendering2.Core.NativeBlock8_41* a)
-    {
-        return *(Rendering2.neuraylib.IMaterial_definition**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_41* WriteMaterialDefinition(Rendering2.Core.NativeBlock8_41* a, Rendering2.neuraylib.IMaterial_definition* ptr)
-    {
-        *(Rendering2.neuraylib.IMaterial_definition**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IValue_string* ReadStringValue(Rendering2.Core.NativeBlock8_95* a)
-    {
-        return *(Rendering2.neuraylib.IValue_string**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_95* WriteStringValue(Rendering2.Core.NativeBlock8_95* a, Rendering2.neuraylib.IValue_string* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_string**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IValue_enum* ReadEnumValue(Rendering2.Core.NativeBlock8_84* a)
-    {
-        return *(Rendering2.neuraylib.IValue_enum**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_84* WriteEnumValue(Rendering2.Core.NativeBlock8_84* a, Rendering2.neuraylib.IValue_enum* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_enum**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IValue_bool* ReadBoolValue(Rendering2.Core.NativeBlock8_78* a)
-    {
-        return *(Rendering2.neuraylib.IValue_bool**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_78* WriteBoolValue(Rendering2.Core.NativeBlock8_78* a, Rendering2.neuraylib.IValue_bool* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_bool**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IValue_float* ReadFloatValueAlt(Rendering2.Core.NativeBlock8_88* a)
-    {
-        return *(Rendering2.neuraylib.IValue_float**)a;
-    }
-
-    internal static Rendering2.neuraylib.IValue_color* ReadColorValue(Rendering2.Core.NativeBlock8_80* a)
-    {
-        return *(Rendering2.neuraylib.IValue_color**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_80* WriteColorValue(Rendering2.Core.NativeBlock8_80* a, Rendering2.neuraylib.IValue_color* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_color**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.IString* ReadStringHandle(Rendering2.Core.StringRef* a)
-    {
-        return *(Rendering2.IString**)a;
+        return *(mi.neuraylib.IValue_double**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasStringHandle(Rendering2.Core.StringRef* a)
+    internal static bool HasModelValue(mi.Core.NativeBlock8_84* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
-    }
-
-    internal static Rendering2.Core.StringRef* WriteStringHandle(Rendering2.Core.StringRef* a, Rendering2.IString* ptr)
-    {
-        *(Rendering2.IString**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_88* WriteFloatValue(Rendering2.Core.NativeBlock8_88* a, Rendering2.neuraylib.IValue_float* ptr)
-    {
-        *(Rendering2.neuraylib.IValue_float**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IExpression_call* ReadCallExpression(Rendering2.Core.NativeBlock8_13* a)
-    {
-        return *(Rendering2.neuraylib.IExpression_call**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_13* WriteCallExpression(Rendering2.Core.NativeBlock8_13* a, Rendering2.neuraylib.IExpression_call* ptr)
-    {
-        *(Rendering2.neuraylib.IExpression_call**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IType_list* ReadTypeList(Rendering2.Core.NativeBlock8_70* a)
-    {
-        return *(Rendering2.neuraylib.IType_list**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_67* WriteTypeRef(Rendering2.Core.NativeBlock8_67* a, Rendering2.neuraylib.IType* ptr)
-    {
-        *(Rendering2.neuraylib.IType**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_70* WriteTypeList(Rendering2.Core.NativeBlock8_70* a, Rendering2.neuraylib.IType_list* ptr)
-    {
-        *(Rendering2.neuraylib.IType_list**)a = ptr;
-        return a;
-    }
-
-    internal static Rendering2.neuraylib.IExpression_constant* ReadConstantExpression(Rendering2.Core.NativeBlock8_15* a)
-    {
-        return *(Rendering2.neuraylib.IExpression_constant**)a;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasConstantExpression(Rendering2.Core.NativeBlock8_15* a)
+    internal static bool HasAnyResource(mi.Core.NativeBlock8_95* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.neuraylib.IExpression* ReadExpression(Rendering2.Core.NativeBlock8_11* a)
+    internal static mi.Core.NativeBlock8_93* WriteResourceValue(mi.Core.NativeBlock8_93* a, mi.neuraylib.IValue_resource* ptr)
     {
-        return *(Rendering2.neuraylib.IExpression**)a;
-    }
-
-    internal static Rendering2.Core.NativeBlock8_15* WriteConstantExpression(Rendering2.Core.NativeBlock8_15* a, Rendering2.neuraylib.IExpression_constant* ptr)
-    {
-        *(Rendering2.neuraylib.IExpression_constant**)a = ptr;
+        *(mi.neuraylib.IValue_resource**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasExpression(Rendering2.Core.NativeBlock8_11* a)
+    internal static bool HasResourceValue(mi.Core.NativeBlock8_93* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.neuraylib.IExpression_list* ReadExpressionList(Rendering2.Core.NativeBlock8_20* a)
+    internal static mi.neuraylib.IValue_resource* ReadResourceValue(mi.Core.NativeBlock8_93* a)
     {
-        return *(Rendering2.neuraylib.IExpression_list**)a;
+        return *(mi.neuraylib.IValue_resource**)a;
     }
 
-    internal static Rendering2.Core.NativeBlock8_11* WriteExpression(Rendering2.Core.NativeBlock8_11* a, Rendering2.neuraylib.IExpression* ptr)
+    internal static mi.neuraylib.ITransaction* ReadTransaction(mi.Core.NativeBlock8_64* a)
     {
-        *(Rendering2.neuraylib.IExpression**)a = ptr;
+        return *(mi.neuraylib.ITransaction**)a;
+    }
+
+    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinitionAlt(mi.Core.NativeBlock8_41* a)
+    {
+        return *(mi.neuraylib.IMaterial_definition**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_41* WriteMaterialDefinition(mi.Core.NativeBlock8_41* a, mi.neuraylib.IMaterial_definition* ptr)
+    {
+        *(mi.neuraylib.IMaterial_definition**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IValue_string* ReadStringValue(mi.Core.NativeBlock8_95* a)
+    {
+        return *(mi.neuraylib.IValue_string**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_95* WriteStringValue(mi.Core.NativeBlock8_95* a, mi.neuraylib.IValue_string* ptr)
+    {
+        *(mi.neuraylib.IValue_string**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IValue_enum* ReadEnumValue(mi.Core.NativeBlock8_84* a)
+    {
+        return *(mi.neuraylib.IValue_enum**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_84* WriteEnumValue(mi.Core.NativeBlock8_84* a, mi.neuraylib.IValue_enum* ptr)
+    {
+        *(mi.neuraylib.IValue_enum**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IValue_bool* ReadBoolValue(mi.Core.NativeBlock8_78* a)
+    {
+        return *(mi.neuraylib.IValue_bool**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_78* WriteBoolValue(mi.Core.NativeBlock8_78* a, mi.neuraylib.IValue_bool* ptr)
+    {
+        *(mi.neuraylib.IValue_bool**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IValue_float* ReadFloatValueAlt(mi.Core.NativeBlock8_88* a)
+    {
+        return *(mi.neuraylib.IValue_float**)a;
+    }
+
+    internal static mi.neuraylib.IValue_color* ReadColorValue(mi.Core.NativeBlock8_80* a)
+    {
+        return *(mi.neuraylib.IValue_color**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_80* WriteColorValue(mi.Core.NativeBlock8_80* a, mi.neuraylib.IValue_color* ptr)
+    {
+        *(mi.neuraylib.IValue_color**)a = ptr;
+        return a;
+    }
+
+    internal static mi.IString* ReadStringHandle(mi.Core.StringRef* a)
+    {
+        return *(mi.IString**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasStringHandle(mi.Core.StringRef* a)
+    {
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static mi.Core.StringRef* WriteStringHandle(mi.Core.StringRef* a, mi.IString* ptr)
+    {
+        *(mi.IString**)a = ptr;
+        return a;
+    }
+
+    internal static mi.Core.NativeBlock8_88* WriteFloatValue(mi.Core.NativeBlock8_88* a, mi.neuraylib.IValue_float* ptr)
+    {
+        *(mi.neuraylib.IValue_float**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IExpression_call* ReadCallExpression(mi.Core.NativeBlock8_13* a)
+    {
+        return *(mi.neuraylib.IExpression_call**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_13* WriteCallExpression(mi.Core.NativeBlock8_13* a, mi.neuraylib.IExpression_call* ptr)
+    {
+        *(mi.neuraylib.IExpression_call**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IType_list* ReadTypeList(mi.Core.NativeBlock8_70* a)
+    {
+        return *(mi.neuraylib.IType_list**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_67* WriteTypeRef(mi.Core.NativeBlock8_67* a, mi.neuraylib.IType* ptr)
+    {
+        *(mi.neuraylib.IType**)a = ptr;
+        return a;
+    }
+
+    internal static mi.Core.NativeBlock8_70* WriteTypeList(mi.Core.NativeBlock8_70* a, mi.neuraylib.IType_list* ptr)
+    {
+        *(mi.neuraylib.IType_list**)a = ptr;
+        return a;
+    }
+
+    internal static mi.neuraylib.IExpression_constant* ReadConstantExpression(mi.Core.NativeBlock8_15* a)
+    {
+        return *(mi.neuraylib.IExpression_constant**)a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasConstantExpression(mi.Core.NativeBlock8_15* a)
+    {
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static mi.neuraylib.IExpression* ReadExpression(mi.Core.NativeBlock8_11* a)
+    {
+        return *(mi.neuraylib.IExpression**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_15* WriteConstantExpression(mi.Core.NativeBlock8_15* a, mi.neuraylib.IExpression_constant* ptr)
+    {
+        *(mi.neuraylib.IExpression_constant**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasExpressionList(Rendering2.Core.NativeBlock8_20* a)
+    internal static bool HasExpression(mi.Core.NativeBlock8_11* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.Core.NativeBlock8_20* WriteExpressionList(Rendering2.Core.NativeBlock8_20* a, Rendering2.neuraylib.IExpression_list* ptr)
+    internal static mi.neuraylib.IExpression_list* ReadExpressionList(mi.Core.NativeBlock8_20* a)
     {
-        *(Rendering2.neuraylib.IExpression_list**)a = ptr;
+        return *(mi.neuraylib.IExpression_list**)a;
+    }
+
+    internal static mi.Core.NativeBlock8_11* WriteExpression(mi.Core.NativeBlock8_11* a, mi.neuraylib.IExpression* ptr)
+    {
+        *(mi.neuraylib.IExpression**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasAnnotationRef(Rendering2.Core.AnnotationRef* a)
+    internal static bool HasExpressionList(mi.Core.NativeBlock8_20* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a)
+    internal static mi.Core.NativeBlock8_20* WriteExpressionList(mi.Core.NativeBlock8_20* a, mi.neuraylib.IExpression_list* ptr)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
-    }
-
-    internal static Rendering2.neuraylib.IAnnotation* ReadAnnotation(Rendering2.Core.AnnotationRef* a)
-    {
-        return *(Rendering2.neuraylib.IAnnotation**)a;
-    }
-
-    internal static Rendering2.neuraylib.IAnnotation_block* ReadAnnotationBlockValue(Rendering2.Core.AnnotationBlockRef* a)
-    {
-        return *(Rendering2.neuraylib.IAnnotation_block**)a;
-    }
-
-    internal static Rendering2.Core.AnnotationRef* WriteAnnotation(Rendering2.Core.AnnotationRef* a, Rendering2.neuraylib.IAnnotation* ptr)
-    {
-        *(Rendering2.neuraylib.IAnnotation**)a = ptr;
+        *(mi.neuraylib.IExpression_list**)a = ptr;
         return a;
     }
 
-    internal static void SwapAnnotationBlocks(Rendering2.Core.AnnotationBlockRef* a, Rendering2.Core.AnnotationBlockRef* other)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasAnnotationRef(mi.Core.AnnotationRef* a)
+    {
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasAnnotationBlockRef(mi.Core.AnnotationBlockRef* a)
+    {
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+    }
+
+    internal static mi.neuraylib.IAnnotation* ReadAnnotation(mi.Core.AnnotationRef* a)
+    {
+        return *(mi.neuraylib.IAnnotation**)a;
+    }
+
+    internal static mi.neuraylib.IAnnotation_block* ReadAnnotationBlockValue(mi.Core.AnnotationBlockRef* a)
+    {
+        return *(mi.neuraylib.IAnnotation_block**)a;
+    }
+
+    internal static mi.Core.AnnotationRef* WriteAnnotation(mi.Core.AnnotationRef* a, mi.neuraylib.IAnnotation* ptr)
+    {
+        *(mi.neuraylib.IAnnotation**)a = ptr;
+        return a;
+    }
+
+    internal static void SwapAnnotationBlocks(mi.Core.AnnotationBlockRef* a, mi.Core.AnnotationBlockRef* other)
     {
         // The temporary keeps a's old pointer so that both slots end up swapped. No reference
         // counts change, so ownership simply moves with the pointer.
-        Rendering2.neuraylib.IAnnotation_block* ptr = *(Rendering2.neuraylib.IAnnotation_block**)a;
-        *(Rendering2.neuraylib.IAnnotation_block**)a = *(Rendering2.neuraylib.IAnnotation_block**)other;
-        *(Rendering2.neuraylib.IAnnotation_block**)other = ptr;
+        mi.neuraylib.IAnnotation_block* ptr = *(mi.neuraylib.IAnnotation_block**)a;
+        *(mi.neuraylib.IAnnotation_block**)a = *(mi.neuraylib.IAnnotation_block**)other;
+        *(mi.neuraylib.IAnnotation_block**)other = ptr;
     }
 
-    internal static void SwapTransactions(Rendering2.Core.NativeBlock8_64* a, Rendering2.Core.NativeBlock8_64* other)
+    internal static void SwapTransactions(mi.Core.NativeBlock8_64* a, mi.Core.NativeBlock8_64* other)
     {
         // Swaps the two transaction pointers without touching their reference counts.
-        Rendering2.neuraylib.ITransaction* ptr = *(Rendering2.neuraylib.ITransaction**)a;
-        *(Rendering2.neuraylib.ITransaction**)a = *(Rendering2.neuraylib.ITransaction**)other;
-        *(Rendering2.neuraylib.ITransaction**)other = ptr;
+        mi.neuraylib.ITransaction* ptr = *(mi.neuraylib.ITransaction**)a;
+        *(mi.neuraylib.ITransaction**)a = *(mi.neuraylib.ITransaction**)other;
+        *(mi.neuraylib.ITransaction**)other = ptr;
     }
 
-    internal static Rendering2.Core.NativeBlock8_64* ClearTransaction(Rendering2.Core.NativeBlock8_64* a)
+    internal static mi.Core.NativeBlock8_64* ClearTransaction(mi.Core.NativeBlock8_64* a)
     {
-        *(Rendering2.neuraylib.ITransaction**)a = null;
+        *(mi.neuraylib.ITransaction**)a = null;
         return a;
     }
 
-    internal static Rendering2.Core.AnnotationBlockRef* InitAnnotationBlockRef(Rendering2.Core.AnnotationBlockRef* a)
+    internal static mi.Core.AnnotationBlockRef* InitAnnotationBlockRef(mi.Core.AnnotationBlockRef* a)
     {
-        *(Rendering2.neuraylib.IAnnotation_block**)a = null;
+        *(mi.neuraylib.IAnnotation_block**)a = null;
         return a;
     }
 
@@ -1029,61 +1029,61 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static Rendering2.Core.IInterface* GetInterface(Rendering2.Core.NativeBlock16_01* a, Rendering2.Core.InterfaceId* interface_id)
+    internal static mi.Core.IInterface* GetInterface(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
     {
         // The block is viewed as an interface and the lookup is delegated to hkb.
-        return hkb((Rendering2.Core.IInterface*)a, interface_id);
+        return hkb((mi.Core.IInterface*)a, interface_id);
     }
 
-    internal static Rendering2.Core.IInterface* GetInterfaceAlt(Rendering2.Core.NativeBlock16_01* a, Rendering2.Core.InterfaceId* interface_id)
+    internal static mi.Core.IInterface* GetInterfaceAlt(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
     {
         // Same cast as GetInterface, but the lookup is delegated to kwr instead.
-        return kwr((Rendering2.Core.IInterface*)a, interface_id);
+        return kwr((mi.Core.IInterface*)a, interface_id);
     }
 
-    internal static Rendering2.neuraylib.ICanvas_parameters* ReadCanvasParameters(Rendering2.Core.NativeBlock8_01* a)
+    internal static mi.neuraylib.ICanvas_parameters* ReadCanvasParameters(mi.Core.NativeBlock8_01* a)
     {
-        return *(Rendering2.neuraylib.ICanvas_parameters**)a;
+        return *(mi.neuraylib.ICanvas_parameters**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool SetCanvasStringParameter(Canvas_parameters* a, Rendering2.neuraylib.Canvas_parameter param, sbyte** value)
+    internal static bool SetCanvasStringParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, sbyte** value)
     {
         // Only these five parameters are forwarded, and each case passes the same constant it
         // matched. Any other parameter value returns false without calling hkn.
         switch (param)
         {
-            case Rendering2.neuraylib.Canvas_parameter.CP_GAMMA:
-                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_GAMMA, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_MODE:
-                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_MODE, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE:
-                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
-                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER:
-                return hkn(a, Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+            case mi.neuraylib.Canvas_parameter.CP_GAMMA:
+                return hkn(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
+            case mi.neuraylib.Canvas_parameter.CP_MODE:
+                return hkn(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
+            case mi.neuraylib.Canvas_parameter.CP_SRGB_MODE:
+                return hkn(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+            case mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
+                return hkn(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+            case mi.neuraylib.Canvas_parameter.CP_POSTFILTER:
+                return hkn(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
         }
         // A parameter outside the listed five is reported as not set.
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool SetCanvasUintParameter(Canvas_parameters* a, Rendering2.neuraylib.Canvas_parameter param, uint* value)
+    internal static bool SetCanvasUintParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, uint* value)
     {
         // Uses the same five-parameter whitelist as the string setter, forwarded to hko.
         switch (param)
         {
-            case Rendering2.neuraylib.Canvas_parameter.CP_GAMMA:
-                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_GAMMA, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_MODE:
-                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_MODE, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE:
-                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
-                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
-            case Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER:
-                return hko(a, Rendering2.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+            case mi.neuraylib.Canvas_parameter.CP_GAMMA:
+                return hko(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
+            case mi.neuraylib.Canvas_parameter.CP_MODE:
+                return hko(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
+            case mi.neuraylib.Canvas_parameter.CP_SRGB_MODE:
+                return hko(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+            case mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
+                return hko(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+            case mi.neuraylib.Canvas_parameter.CP_POSTFILTER:
+                return hko(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
         }
         // Any other parameter falls through to false.
         return false;
@@ -1103,62 +1103,62 @@ internal unsafe partial class Module1
         return (*(sbyte**)ptr == null) ? true : false;
     }
 
-    internal static void SwapDataHandles(Rendering2.Core.DataRef* a, Rendering2.Core.DataRef* other)
+    internal static void SwapDataHandles(mi.Core.DataRef* a, mi.Core.DataRef* other)
     {
         // Swaps the raw IData pointers, and neither object is acquired or released.
-        Rendering2.IData* ptr = *(Rendering2.IData**)a;
-        *(Rendering2.IData**)a = *(Rendering2.IData**)other;
-        *(Rendering2.IData**)other = ptr;
+        mi.IData* ptr = *(mi.IData**)a;
+        *(mi.IData**)a = *(mi.IData**)other;
+        *(mi.IData**)other = ptr;
     }
 
-    internal static Rendering2.Core.DataRef* WriteDataHandle(Rendering2.Core.DataRef* a, Rendering2.IData* ptr)
+    internal static mi.Core.DataRef* WriteDataHandle(mi.Core.DataRef* a, mi.IData* ptr)
     {
-        *(Rendering2.IData**)a = ptr;
+        *(mi.IData**)a = ptr;
         return a;
     }
 
-    internal static Rendering2.INumber* ReadNumber(Rendering2.Core.NumberRef* a)
+    internal static mi.INumber* ReadNumber(mi.Core.NumberRef* a)
     {
-        return *(Rendering2.INumber**)a;
+        return *(mi.INumber**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasNumberHandle(Rendering2.Core.NumberRef* a)
+    internal static bool HasNumberHandle(mi.Core.NumberRef* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.Core.NumberRef* WriteNumber(Rendering2.Core.NumberRef* a, Rendering2.INumber* ptr)
+    internal static mi.Core.NumberRef* WriteNumber(mi.Core.NumberRef* a, mi.INumber* ptr)
     {
-        *(Rendering2.INumber**)a = ptr;
+        *(mi.INumber**)a = ptr;
         return a;
     }
 
-    internal static Rendering2.neuraylib.IFactory* ReadFactory(Rendering2.Core.NativeBlock8_23* a)
+    internal static mi.neuraylib.IFactory* ReadFactory(mi.Core.NativeBlock8_23* a)
     {
-        return *(Rendering2.neuraylib.IFactory**)a;
+        return *(mi.neuraylib.IFactory**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasFactoryHandle(Rendering2.Core.NativeBlock8_23* a)
+    internal static bool HasFactoryHandle(mi.Core.NativeBlock8_23* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasStringSlot(Rendering2.Core.StringSlot* a)
+    internal static bool HasStringSlot(mi.Core.StringSlot* a)
     {
-        return ((*(Rendering2.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
     }
 
-    internal static Rendering2.IString* ReadStringSlot(Rendering2.Core.StringSlot* a)
+    internal static mi.IString* ReadStringSlot(mi.Core.StringSlot* a)
     {
-        return *(Rendering2.IString**)a;
+        return *(mi.IString**)a;
     }
 
-    internal static Rendering2.Core.HandleRl* WriteReference(Rendering2.Core.HandleRl* a, Rendering2.IRef* ptr)
+    internal static mi.Core.HandleRl* WriteReference(mi.Core.HandleRl* a, mi.IRef* ptr)
     {
-        *(Rendering2.IRef**)a = ptr;
+        *(mi.IRef**)a = ptr;
         return a;
     }
 }

@@ -1,9 +1,9 @@
 using System.Runtime.InteropServices;
 using Daldarix.Common.Interfaces.Iray;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.Maths;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.Maths;
+using mi.neuraylib;
 
 internal unsafe partial class Module1
 {

@@ -1,6 +1,6 @@
 using Daldarix.Common.Interfaces.Iray;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi.Core;
+using mi.neuraylib;
 using System.Collections.Generic;
 
 unsafe partial class VcaCluster

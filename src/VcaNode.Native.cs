@@ -1,4 +1,4 @@
-using Rendering2.Core;
+using mi.Core;
 
 unsafe partial class VcaNode
 {

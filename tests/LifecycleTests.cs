@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Reflection;
 using log4net.Core;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.neuraylib;
 using Xunit;
 
 public unsafe class LifecycleTests

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using Rendering2;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi;
+using mi.Core;
+using mi.neuraylib;
 using Xunit;
 using static Scene;
 

@@ -4,8 +4,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Daldarix.Common.Base.Renderer;
 using Daldarix.Raytrace.Iray;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi.Core;
+using mi.neuraylib;
 
 internal static unsafe class Program
 {

@@ -3,9 +3,9 @@
 // (ws://host:port/...), held until it is released. Its cluster manager lends no nodes.
 using System;
 using System.Net.Sockets;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2
+namespace mi
 {
     /// <summary>
     /// An open TCP connection to a server, closed when its last reference is released.
@@ -54,7 +54,7 @@ namespace Rendering2
     }
 }
 
-namespace Rendering2.bridge
+namespace mi.bridge
 {
     public unsafe partial struct IIray_bridge_client
     {
@@ -72,7 +72,7 @@ namespace Rendering2.bridge
     }
 }
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     public unsafe partial struct ICluster_manager_configuration
     {

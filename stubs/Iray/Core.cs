@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-namespace Rendering2.Core
+namespace mi.Core
 {
     /// <summary>
     /// A stand-in object. The interface pointers it hands out all point at one 8-byte block

@@ -1,9 +1,9 @@
 // Stand-in for the Iray library's database, not the renderer: a global scope of named elements
 // and transactions that create, store, access, edit and remove them, then commit or abort.
 using System.Collections.Generic;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     /// <summary>
     /// A database element: its type name and what later parts give it.

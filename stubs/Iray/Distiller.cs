@@ -2,9 +2,9 @@
 // material's arguments, distilling keeps them too, and a baker fills a tile with the constant of
 // the asked argument.
 using System.Runtime.InteropServices;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     /// <summary>
     /// Pixels of "Rgba" (4 bytes) or "Color" (4 floats) in native memory.

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     public unsafe partial struct IExport_api
     {

@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     public static unsafe class Library
     {

@@ -3,9 +3,9 @@
 // by row, with the camera's backplate_color (black without one), reporting progress to the
 // caller's callback, until it is done or cancelled.
 using System.Runtime.InteropServices;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     /// <summary>
     /// Implemented by the caller: its block starts with a pointer to a Vtbl.

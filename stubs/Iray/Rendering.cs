@@ -4,9 +4,9 @@
 using System;
 using System.Collections.Generic;
 using Cuda;
-using Rendering2.Core;
+using mi.Core;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     /// <summary>
     /// Every resource is enabled for every renderer until it is disabled for one. The CPU load is

@@ -3,10 +3,10 @@
 // and material instances, with the factories for their values and expressions.
 using System.Collections.Generic;
 using System.IO;
-using Rendering2.Core;
-using Rendering2.neuraylib;
+using mi.Core;
+using mi.neuraylib;
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     /// <summary>
     /// A typed value: an attribute's data or an MDL value. Colors and vectors are float arrays, a
@@ -286,7 +286,7 @@ namespace Rendering2.neuraylib
     }
 }
 
-namespace Rendering2
+namespace mi
 {
     public unsafe partial struct IBoolean
     {

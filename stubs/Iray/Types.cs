@@ -2,7 +2,7 @@
 // NativeBlock16_*), the size of the pointer it stands for. It is not the renderer.
 using System.Runtime.InteropServices;
 
-namespace Rendering2
+namespace mi
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IColor { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IFloat64 { }
@@ -25,7 +25,7 @@ namespace Rendering2
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IUint32 { }
 }
 
-namespace Rendering2.Core
+namespace mi.Core
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct AnnotationBlockRef { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct AnnotationListRef { }
@@ -122,21 +122,21 @@ namespace Rendering2.Core
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct StringSlot { }
 }
 
-namespace Rendering2.Maths
+namespace mi.Maths
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct DoubleData { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct FloatData { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct FloatDataAlt { }
 }
 
-namespace Rendering2.bridge
+namespace mi.bridge
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBridge_client { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IBridge_connection { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IIray_bridge_client { }
 }
 
-namespace Rendering2.neuraylib
+namespace mi.neuraylib
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IProgress_callback { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] public partial struct IValue_light_profile { }
