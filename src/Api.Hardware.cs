@@ -177,7 +177,7 @@ internal unsafe partial class Module1
     internal static CudaCheck* brb;
     internal static GpuInfo* ccw;
 
-    internal static CudaCheck* gra(CudaCheck* self)
+    internal static CudaCheck* ConstructCudaCheck(CudaCheck* self)
     {
         // Valid flag 0, driver version 4, runtime version 8, device count 12, the vector of
         // CudaDeviceProperties records 16..40. Valid: a device and a driver as new as the runtime.
@@ -203,21 +203,21 @@ internal unsafe partial class Module1
             *(ulong*)(record + 16) = properties.totalGlobalMem;
             PushDeviceProperties((Native.NativeSlot*)(block + 16), (CudaDeviceProperties*)record);
         }
-        *block = (byte)(grg(self) > 0 && grf(self) >= grh(self) ? 1 : 0);
+        *block = (byte)(ReadCudaDeviceCount(self) > 0 && ReadCudaDriverVersion(self) >= ReadCudaRuntimeVersion(self) ? 1 : 0);
         return self;
     }
 
-    internal static int grf(CudaCheck* self)
+    internal static int ReadCudaDriverVersion(CudaCheck* self)
     {
         return *(int*)((byte*)self + 4);
     }
 
-    internal static int grg(CudaCheck* self)
+    internal static int ReadCudaDeviceCount(CudaCheck* self)
     {
         return *(int*)((byte*)self + 12);
     }
 
-    internal static int grh(CudaCheck* self)
+    internal static int ReadCudaRuntimeVersion(CudaCheck* self)
     {
         return *(int*)((byte*)self + 8);
     }
@@ -225,13 +225,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// -1, never a compute capability, for a device that the check has no record of.
     /// </summary>
-    internal static int gri(CudaCheck* self, int device)
+    internal static int ReadComputeCapabilityMajor(CudaCheck* self, int device)
     {
         byte* record = CudaDeviceRecord(self, device);
         return record == null ? -1 : *(int*)record;
     }
 
-    internal static int grj(CudaCheck* self, int device)
+    internal static int ReadComputeCapabilityMinor(CudaCheck* self, int device)
     {
         byte* record = CudaDeviceRecord(self, device);
         return record == null ? -1 : *(int*)(record + 4);
@@ -239,10 +239,10 @@ internal unsafe partial class Module1
 
     internal static byte* CudaDeviceRecord(CudaCheck* self, int device)
     {
-        return (uint)device < (uint)grg(self) ? (byte*)GetDevicePropertiesAt((Native.NativeSlot*)((byte*)self + 16), (ulong)device) : null;
+        return (uint)device < (uint)ReadCudaDeviceCount(self) ? (byte*)GetDevicePropertiesAt((Native.NativeSlot*)((byte*)self + 16), (ulong)device) : null;
     }
 
-    internal static GpuInfo* gup(GpuInfo* self)
+    internal static GpuInfo* ConstructGpuInfo(GpuInfo* self)
     {
         // Driver version 0, SLI enabled 4, the driver's branch 8..72 (a string of
         // NVAPI_SHORT_STRING_MAX bytes); the rest is unused.
@@ -250,7 +250,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static NvAPI_Status guv(GpuInfo* self)
+    internal static NvAPI_Status QueryGpuDriverAndSli(GpuInfo* self)
     {
         // SLI links physical GPUs into fewer logical ones.
         IntPtr* gpus = stackalloc IntPtr[NVAPI_MAX_PHYSICAL_GPUS];
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
         return status;
     }
 
-    internal static bool gut(GpuInfo* self)
+    internal static bool ReadSliEnabledFlag(GpuInfo* self)
     {
         return *((byte*)self + 4) != 0;
     }

@@ -128,12 +128,12 @@ internal unsafe partial class Module1
     internal static IFactory* aqj;
     internal static bool AllowLeaks;
 
-    internal static mi.bridge.IIray_bridge_client* gam(INeuray* neuray)
+    internal static mi.bridge.IIray_bridge_client* GetIrayBridgeClient(INeuray* neuray)
     {
         return INeuray.get_api_component<mi.bridge.IIray_bridge_client>(neuray);
     }
 
-    internal static mi.bridge.IBridge_client* gan(INeuray* neuray)
+    internal static mi.bridge.IBridge_client* GetBridgeClient(INeuray* neuray)
     {
         return INeuray.get_api_component<mi.bridge.IBridge_client>(neuray);
     }

@@ -47,11 +47,11 @@ public unsafe partial class Api
    public static mi.bridge.IIray_bridge_client* BridgeClient()
     {
         // Both bridge clients come from the same handle that Handle() returns.
-        return Module1.gam(Module1.aqm);
+        return Module1.GetIrayBridgeClient(Module1.aqm);
     }
     public static mi.bridge.IBridge_client* NonIrayBridgeClient()
     {
-        return Module1.gan(Module1.aqm);
+        return Module1.GetBridgeClient(Module1.aqm);
     }
 
 

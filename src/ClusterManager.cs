@@ -39,7 +39,7 @@ class ClusterManager : IClusterManager
             ClusterManager_Unmanaged* unmanaged = um;
             if (unmanaged != null)
             {
-                Module1.gnm(unmanaged);
+                Module1.ReleaseClusterManagerUnmanaged(unmanaged);
                 // The 16 must match the size the native block was allocated with.
                 Module1.delete((void*)unmanaged, 16ul);
                 um = null;

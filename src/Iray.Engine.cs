@@ -86,11 +86,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs the record's cleanup through ict without releasing its memory. The block itself is
+    /// Runs the record's cleanup through DestroyCanvasInfo without releasing its memory. The block itself is
     /// freed separately.
     /// </summary>
     internal static unsafe void DestroyCanvasAt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr) {
-        ict(_Ptr);
+        DestroyCanvasInfo(_Ptr);
     }
 
     internal static unsafe Render_target.Canvas_info* ReturnCanvasArg(Render_target.Canvas_info* _Arg) {
@@ -102,10 +102,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Handles the records from _Ptr up to last through kxu. The allocator argument is not used.
+    /// Handles the records from _Ptr up to last through DestroyCanvasInfoRange. The allocator argument is not used.
     /// </summary>
-    internal static unsafe void MoveCanvasRange(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
-        kxu(_Ptr, last);
+    internal static unsafe void DestroyCanvasRange(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+        DestroyCanvasInfoRange(_Ptr, last);
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ internal partial class Module1
     /// larger block is handled.
     /// </summary>
     internal static unsafe void* FreeCanvasBlock(Render_target.Canvas_info* canvas, uint flags) {
-        ict(canvas);
+        DestroyCanvasInfo(canvas);
         if ((flags & 1U) != 0U) {
             delete(canvas, 48UL);
         }
@@ -128,15 +128,15 @@ internal partial class Module1
     /// destination must hold at least _Last - _First records.
     /// </summary>
     internal static unsafe void UninitCopyCanvasRange(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
-        ihc(_First, _Last, _Dest, (Native.UzRange*)self);
+        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
     }
 
     /// <summary>
-    /// Same copy as UninitCopyCanvasRange but through igz, returning the end of the written
+    /// Same copy as UninitCopyCanvasRange but through CopyConstructCanvasInfos, returning the end of the written
     /// destination range.
     /// </summary>
     internal static unsafe Render_target.Canvas_info* UninitCopyCanvasRangeResult(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
-        return igz(_First, _Last, _Dest, (Native.UzRange*)self);
+        return CopyConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
     }
 
     /// <summary>
@@ -156,16 +156,16 @@ internal partial class Module1
         // This guard runs before the multiply, so num below cannot wrap: 384307168202282325 * 48 =
         // 18446744073709551600, which still fits in an unsigned 64-bit value.
         if (_Count > 384307168202282325UL) {
-            ghc();
+            _Throw_bad_array_new_length();
         }
         // Byte size of the block, for example 3 canvases * 48 = 144 bytes and 100 canvases * 48 =
         // 4800 bytes.
         ulong num = _Count * 48UL;
         void* result;
-        // Blocks of 4096 bytes or more go through ghd and smaller ones through new. Memory from
+        // Blocks of 4096 bytes or more go through AllocateLargeBlock and smaller ones through new. Memory from
         // each path has to be released through the matching routine.
         if (num >= 4096UL) {
-            result = ghd(num);
+            result = AllocateLargeBlock(num);
         } else if (num != 0UL) {
             result = @new(num);
         } else {
@@ -191,7 +191,7 @@ internal partial class Module1
     /// UninitCopyCanvasRange.
     /// </summary>
     internal static unsafe void UninitCopyCanvasRangeAlloc(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, Native.CxAllocTag tag) {
-        ihc(_First, _Last, _Dest, (Native.UzRange*)self);
+        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ internal partial class Module1
     internal static ulong CanvasByteSize(ulong _Count) {
         // Checked before multiplying so that _Count * 48 cannot overflow 64 bits.
         if (_Count > 384307168202282325UL) {
-            ghc();
+            _Throw_bad_array_new_length();
         }
         return _Count * 48UL;
     }
@@ -231,10 +231,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same range shape as MoveCanvasRange but goes through igj.
+    /// Same range shape as DestroyCanvasRange but goes through DestroyCanvasInfoRangeAlt.
     /// </summary>
-    internal static unsafe void MoveCanvasRangeAlt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
-        igj(_Ptr, last);
+    internal static unsafe void DestroyCanvasRangeAlt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+        DestroyCanvasInfoRangeAlt(_Ptr, last);
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ internal partial class Module1
     }
 
     internal static unsafe void DeallocateBlock(mi.Core.Default_allocator* self, void* memory) {
-        jmx(memory);
+        DeleteArray(memory);
     }
 
     internal static unsafe mi.neuraylib.Tag* ResetTag(mi.neuraylib.Tag* self) {
@@ -281,19 +281,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards to iio with the block treated as an engine interface. The block must begin with an
+    /// Forwards to LoggerGetInterfaceConst with the block treated as an engine interface. The block must begin with an
     /// interface layout for this cast to hold.
     /// </summary>
     internal static unsafe mi.Core.IInterface* QueryInterfaceWa(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
-        return iio((mi.Core.IInterface*)self, interface_id);
+        return LoggerGetInterfaceConst((mi.Core.IInterface*)self, interface_id);
     }
 
     /// <summary>
-    /// Same query as QueryInterfaceWa but through kxw. The two are not interchangeable unless kxw
-    /// and iio behave alike.
+    /// Same query as QueryInterfaceWa but through LoggerGetInterface. The two are not interchangeable unless LoggerGetInterface
+    /// and LoggerGetInterfaceConst behave alike.
     /// </summary>
     internal static unsafe mi.Core.IInterface* QueryInterfaceWaAlt(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
-        return kxw((mi.Core.IInterface*)self, interface_id);
+        return LoggerGetInterface((mi.Core.IInterface*)self, interface_id);
     }
 
     /// <summary>
@@ -332,15 +332,15 @@ internal partial class Module1
     }
 
     internal static unsafe void RegisterExitHandler() {
-        // Registers ikd to run when the managed module exits, so whatever ikd cleans up survives
+        // Registers ReleaseHardwareInstances to run when the managed module exits, so whatever ReleaseHardwareInstances cleans up survives
         // until shutdown. Calling this more than once registers it again.
-        _atexit_m(&ikd);
+        _atexit_m(&ReleaseHardwareInstances);
     }
 
     internal static unsafe void DestroyAdq(Native.AdqHandle* self) {
         // Tears down the list by passing the same address as both list and head, so the handle's
         // storage must start with the list header.
-        iwy((Native.AfmList*)self, (Native.AfrHead*)self);
+        EraseEngineTree((Native.AfmList*)self, (Native.AfrHead*)self);
     }
 
     /// <summary>
@@ -501,11 +501,11 @@ internal partial class Module1
     }
 
     internal static unsafe void AppendStringSlot(Native.NativeToken* self, sbyte** _Val) {
-        imx(self, _Val);
+        PushBackStringPointer(self, _Val);
     }
 
     internal static unsafe void ClearStringSlots(Native.NativeToken* self) {
-        ise(self);
+        FreeStringPointerVector(self);
     }
 
     internal static unsafe mi.neuraylib.IValue_factory* GetValueFactoryHandle(mi.Core.NativeBlock8_86* self) {
@@ -731,7 +731,7 @@ internal partial class Module1
     internal static unsafe Native.AeyIterator* ResetAey(Native.AeyIterator* self) {
         // Resets through the node-level helper, so this iterator type must share its leading
         // layout with the node type.
-        isq((Native.AfqNode*)self);
+        IncrementEngineTreeIterator((Native.AfqNode*)self);
         return self;
     }
 
@@ -750,7 +750,7 @@ internal partial class Module1
 
     internal static unsafe Native.AfaIterator* ResetAfa(Native.AfaIterator* self) {
         // Same reset as ResetAey, relying on the same layout.
-        isq((Native.AfqNode*)self);
+        IncrementEngineTreeIterator((Native.AfqNode*)self);
         return self;
     }
 
@@ -781,7 +781,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyAfb(Native.AfbIterator* self) {
         // Same teardown as DestroyAdq, which relies on the same list-header-first layout.
-        iwy((Native.AfmList*)self, (Native.AfrHead*)self);
+        EraseEngineTree((Native.AfmList*)self, (Native.AfrHead*)self);
     }
 
     internal static unsafe mi.IFloat32* GetFloat32Handle(mi.Core.HandleDv* self) {

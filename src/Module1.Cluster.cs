@@ -6,7 +6,7 @@ internal unsafe partial class Module1
     /// ClusterManager_Unmanaged: the cluster manager configuration handle (NativeBlock8_03) at 0,
     /// the connection handle (NativeBlock8_04) at 8.
     /// </summary>
-    internal static void gnm(ClusterManager_Unmanaged* self)
+    internal static void ReleaseClusterManagerUnmanaged(ClusterManager_Unmanaged* self)
     {
         ReleaseClusterConnection((NativeBlock8_04*)((byte*)self + 8));
         IInterface* configuration = *(IInterface**)self;
@@ -31,9 +31,9 @@ internal unsafe partial class Module1
     /// VcaCluster_unmanaged: a ClusterManager_Unmanaged at 0, then the cluster manager's address,
     /// user and password as char* at 16, 24 and 32; the bytes from 40 on are not used.
     /// </summary>
-    internal static void gnj(VcaCluster_unmanaged* self)
+    internal static void ReleaseVcaClusterUnmanaged(VcaCluster_unmanaged* self)
     {
-        gnm((ClusterManager_Unmanaged*)self);
+        ReleaseClusterManagerUnmanaged((ClusterManager_Unmanaged*)self);
         free(*(sbyte**)((byte*)self + 16));
         free(*(sbyte**)((byte*)self + 24));
         free(*(sbyte**)((byte*)self + 32));

@@ -12,18 +12,18 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool gqg(KeyPointer* _Left, sbyte* _Right)
+    internal static bool EqualKey(KeyPointer* _Left, sbyte* _Right)
     {
         return CompareCStrings(*(sbyte**)_Left, _Right) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool gqg(KeyPointer* _Left, KeyPointer* _Right)
+    internal static bool EqualKey(KeyPointer* _Left, KeyPointer* _Right)
     {
         return CompareCStrings(*(sbyte**)_Left, *(sbyte**)_Right) == 0;
     }
 
-    internal static int hjw(KeyPointer* _Left, KeyPointer* _Right)
+    internal static int CompareKeys(KeyPointer* _Left, KeyPointer* _Right)
     {
         return CompareCStrings(*(sbyte**)_Left, *(sbyte**)_Right);
     }
@@ -31,7 +31,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Constructs target as a copy of source: the string is duplicated, so each slot owns its own.
     /// </summary>
-    internal static void kvf(KeyPointer* target, KeyPointer* source)
+    internal static void CopyConstructKey(KeyPointer* target, KeyPointer* source)
     {
         *(sbyte**)target = _strdup(*(sbyte**)source);
     }
@@ -40,12 +40,12 @@ internal unsafe partial class Module1
     #region Vectors
     // A vector is three pointers: first element, end of the elements, end of the storage.
 
-    internal static void grb(CudaDeviceProperties* _Ptr, CudaDeviceProperties* _Val)
+    internal static void CopyConstructDeviceProperties(CudaDeviceProperties* _Ptr, CudaDeviceProperties* _Val)
     {
         Buffer.MemoryCopy(_Val, _Ptr, 40, 40);
     }
 
-    internal static CudaDeviceProperties* gsx(CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, lz* allocator)
+    internal static CudaDeviceProperties* CopyConstructDevicePropertiesRange(CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, lz* allocator)
     {
         for (; _First != _Last; _First = (CudaDeviceProperties*)((byte*)_First + 40), _Dest = (CudaDeviceProperties*)((byte*)_Dest + 40))
         {
@@ -54,7 +54,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static void grt(NativeSlot* slot, CudaDeviceProperties* _Val)
+    internal static void PushBackDeviceProperties(NativeSlot* slot, CudaDeviceProperties* _Val)
     {
         byte** v = (byte**)slot;
         if (v[1] == v[2])
@@ -75,7 +75,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the storage and leaves the vector empty.
     /// </summary>
-    internal static void gsa(NativeSlot* slot)
+    internal static void FreeDevicePropertiesVector(NativeSlot* slot)
     {
         FreeVector((byte**)slot);
     }
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void imx(NativeToken* self, sbyte** _Val)
+    internal static void PushBackStringPointer(NativeToken* self, sbyte** _Val)
     {
         byte** v = (byte**)self;
         GrowVector(v, 8);
@@ -118,7 +118,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the storage; the strings it points to belong to their owners.
     /// </summary>
-    internal static void ise(NativeToken* self)
+    internal static void FreeStringPointerVector(NativeToken* self)
     {
         FreeVector((byte**)self);
     }
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
     // A Canvas_info record: its name (a _strdup string) at 0, the canvas at 8 (an Iray
     // interface: released through slot 1 of its table), plain data from 16 to 48.
 
-    internal static void ict(Render_target.Canvas_info* _Ptr)
+    internal static void DestroyCanvasInfo(Render_target.Canvas_info* _Ptr)
     {
         free(*(sbyte**)_Ptr);
         *(sbyte**)_Ptr = null;
@@ -138,23 +138,23 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void kxu(Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last)
+    internal static void DestroyCanvasInfoRange(Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last)
     {
         for (; _Ptr != last; _Ptr = (Render_target.Canvas_info*)((byte*)_Ptr + 48))
         {
-            ict(_Ptr);
+            DestroyCanvasInfo(_Ptr);
         }
     }
 
-    internal static void igj(Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last)
+    internal static void DestroyCanvasInfoRangeAlt(Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last)
     {
-        kxu(_Ptr, last);
+        DestroyCanvasInfoRange(_Ptr, last);
     }
 
     /// <summary>
     /// Copies the records into raw storage: each copy owns a new name and retains the canvas.
     /// </summary>
-    internal static Render_target.Canvas_info* igz(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
+    internal static Render_target.Canvas_info* CopyConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
     {
         for (; _First != _Last; _First = (Render_target.Canvas_info*)((byte*)_First + 48), _Dest = (Render_target.Canvas_info*)((byte*)_Dest + 48))
         {
@@ -172,7 +172,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves the records into raw storage: the sources keep no name and no canvas.
     /// </summary>
-    internal static void ihc(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
+    internal static void MoveConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
     {
         for (; _First != _Last; _First = (Render_target.Canvas_info*)((byte*)_First + 48), _Dest = (Render_target.Canvas_info*)((byte*)_Dest + 48))
         {
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ieh(NativeCursor* a, Render_target.Canvas_info* _Val)
+    internal static void PushBackCanvasInfo(NativeCursor* a, Render_target.Canvas_info* _Val)
     {
         byte** v = (byte**)a;
         if (v[1] == v[2])
@@ -191,7 +191,7 @@ internal unsafe partial class Module1
             ulong capacity = count == 0 ? 1 : count * 2;
             byte* storage = (byte*)AllocateCanvases(CastToRangeUz(a), capacity);
             UninitCopyCanvasRange(a, (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1], (Render_target.Canvas_info*)storage);
-            MoveCanvasRange(CastToRangeUz(a), (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
+            DestroyCanvasRange(CastToRangeUz(a), (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
             delete(v[0], (ulong)(v[2] - v[0]));
             v[0] = storage;
             v[1] = storage + count * 48;
@@ -204,21 +204,21 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys every record and frees the storage.
     /// </summary>
-    internal static void ifk(NativeCursor* a)
+    internal static void DestroyCanvasInfoVector(NativeCursor* a)
     {
         byte** v = (byte**)a;
-        kxu((Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
+        DestroyCanvasInfoRange((Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
         FreeVector(v);
     }
 
     // The 144-byte elements are plain data: a copy is a byte copy and nothing is destroyed.
 
-    internal static void hoy(sa* _Ptr, sa* a)
+    internal static void CopyElementBytes(sa* _Ptr, sa* a)
     {
         Buffer.MemoryCopy(a, _Ptr, 144, 144);
     }
 
-    internal static sa* hqm(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
+    internal static sa* CopyConstructElementRange(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
     {
         for (; _First != _Last; _First = (sa*)((byte*)_First + 144), _Dest = (sa*)((byte*)_Dest + 144))
         {
@@ -227,12 +227,12 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static void hqp(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
+    internal static void MoveConstructElementRange(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
     {
-        hqm(_First, _Last, _Dest, allocator);
+        CopyConstructElementRange(_First, _Last, _Dest, allocator);
     }
 
-    internal static void hnx(NativeMarker* a)
+    internal static void FreeElementVector(NativeMarker* a)
     {
         FreeVector((byte**)a);
     }
@@ -312,7 +312,7 @@ internal unsafe partial class Module1
         byte* bound = head;
         for (byte* node = *(byte**)(head + 8); node[25] == 0;)
         {
-            if (hjw((KeyPointer*)(node + 32), key) < 0)
+            if (CompareKeys((KeyPointer*)(node + 32), key) < 0)
             {
                 node = *(byte**)(node + 16);
             }
@@ -322,70 +322,70 @@ internal unsafe partial class Module1
                 node = *(byte**)node;
             }
         }
-        return bound[25] == 0 && hjw(key, (KeyPointer*)(bound + 32)) >= 0 ? bound : head;
+        return bound[25] == 0 && CompareKeys(key, (KeyPointer*)(bound + 32)) >= 0 ? bound : head;
     }
 
-    internal static void hdl(IteratorRef* a)
+    internal static void IncrementNodeTreeIterator(IteratorRef* a)
     {
         TreeIncrement((byte**)a);
     }
 
-    internal static void hec(ListRef* a)
+    internal static void IncrementMapIterator(ListRef* a)
     {
         TreeIncrement((byte**)a);
     }
 
-    internal static void isq(AfqNode* a)
+    internal static void IncrementEngineTreeIterator(AfqNode* a)
     {
         TreeIncrement((byte**)a);
     }
 
-    internal static NodePointerValue* hes(TreeHead* a, KeyPointer* _Keyval)
+    internal static NodePointerValue* FindMapNode(TreeHead* a, KeyPointer* _Keyval)
     {
         return (NodePointerValue*)TreeFind((byte**)a, _Keyval);
     }
 
-    internal static sf* hoj(sd* a, KeyPointer* _Keyval)
+    internal static sf* FindKeyTreeNode(sd* a, KeyPointer* _Keyval)
     {
         return (sf*)TreeFind((byte**)a, _Keyval);
     }
 
-    internal static NodePointerValue* hfa(AllocatorBase* a)
+    internal static NodePointerValue* AllocateMapHead(AllocatorBase* a)
     {
         return (NodePointerValue*)TreeBuyHead(80);
     }
 
-    internal static NodeAllocator* hjo(NodeAllocator* a)
+    internal static NodeAllocator* AllocateNodeTreeHead(NodeAllocator* a)
     {
         return (NodeAllocator*)TreeBuyHead(40);
     }
 
-    internal static sf* how(sj* a)
+    internal static sf* AllocateKeyTreeHead(sj* a)
     {
         return (sf*)TreeBuyHead(72);
     }
 
-    internal static void het(ListHead* a, AllocatorBase* allocator)
+    internal static void EraseMap(ListHead* a, AllocatorBase* allocator)
     {
         TreeTidy((byte**)a, 80, true);
     }
 
-    internal static void hok(sg* a, sj* allocator)
+    internal static void EraseKeyTree(sg* a, sj* allocator)
     {
         TreeTidy((byte**)a, 72, true);
     }
 
-    internal static void hir(ListNodePointer* a, NodeAllocator* allocator)
+    internal static void EraseNodeTree(ListNodePointer* a, NodeAllocator* allocator)
     {
         TreeTidy((byte**)a, 40, false);
     }
 
-    internal static void hhm(TreeNodeRef* a)
+    internal static void EraseContainerTree(TreeNodeRef* a)
     {
         TreeTidy((byte**)a, 40, false);
     }
 
-    internal static void iwy(AfmList* a, AfrHead* head)
+    internal static void EraseEngineTree(AfmList* a, AfrHead* head)
     {
         TreeTidy((byte**)a, 40, false);
     }
@@ -393,14 +393,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys a map value in place: its key's string is freed.
     /// </summary>
-    internal static void* hgv(MapValueRef* _Ptr, uint flags)
+    internal static void* DestroyMapValue(MapValueRef* _Ptr, uint flags)
     {
         free(*(sbyte**)_Ptr);
         *(sbyte**)_Ptr = null;
         return _Ptr;
     }
 
-    internal static void hfl(ListBaseRef* a)
+    internal static void ClearListBase(ListBaseRef* a)
     {
         *(void**)a = null;
     }
@@ -408,7 +408,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A node being built is its allocator then the node; one still held is destroyed.
     /// </summary>
-    internal static void hrr(sy* a)
+    internal static void DestroyHeldKeyTreeNode(sy* a)
     {
         byte* node = *(byte**)((byte*)a + 8);
         if (node != null)
@@ -423,7 +423,7 @@ internal unsafe partial class Module1
     // A list is its head node pointer then its size; a node holds next 0, previous 8 and its
     // value 16 bytes in.
 
-    internal static tq* hvw(tl* a, long _Where, void** _Val)
+    internal static tq* InsertListNodeBefore(tl* a, long _Where, void** _Val)
     {
         byte* where = (byte*)_Where;
         byte* node = (byte*)AllocateListNodes(GetListAllocator(a), 1);
@@ -437,7 +437,7 @@ internal unsafe partial class Module1
         return (tq*)node;
     }
 
-    internal static void hwa(tv* a)
+    internal static void DestroyHeldListNode(tv* a)
     {
         byte* node = *(byte**)((byte*)a + 8);
         if (node != null)
@@ -449,7 +449,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees every node but the head.
     /// </summary>
-    internal static void hxa(tp* allocator, long head)
+    internal static void FreeListNodes(tp* allocator, long head)
     {
         byte* first = (byte*)head;
         byte* node = *(byte**)first;

@@ -51,7 +51,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseTreeNodes(ry* a)
 	{
-		hok((sg*)a, (sj*)a);
+		EraseKeyTree((sg*)a, (sj*)a);
 	}
 
 	internal static unsafe sb* GetNodeValue(rv* a)
@@ -87,13 +87,13 @@ internal partial class Module1
 
 	internal static unsafe rv* FindKey(sd* a, rv* b, KeyPointer* _Keyval)
 	{
-		*(long*)b = (long)hoj(a, _Keyval);
+		*(long*)b = (long)FindKeyTreeNode(a, _Keyval);
 		return b;
 	}
 
 	internal static unsafe sc* FindKey(sd* a, sc* b, KeyPointer* _Keyval)
 	{
-		*(long*)b = (long)hoj(a, _Keyval);
+		*(long*)b = (long)FindKeyTreeNode(a, _Keyval);
 		return b;
 	}
 
@@ -111,7 +111,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearMap(sd* a)
 	{
-		hok((sg*)a, (sj*)a);
+		EraseKeyTree((sg*)a, (sj*)a);
 	}
 
 	internal static unsafe sa* ElementAt(NativeMarker* a, ulong _Pos)
@@ -128,7 +128,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(NativeMarker* a)
 	{
-		hnx(a);
+		FreeElementVector(a);
 	}
 
 	internal static unsafe IFactory* GetFactory(NativeBlock8_23* a)
@@ -204,12 +204,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The first word is set to the node that how allocates from the map's own allocator. This must
+	/// The first word is set to the node that AllocateKeyTreeHead allocates from the map's own allocator. This must
 	/// happen before GetBegin or FindKey read that word.
 	/// </summary>
 	internal static unsafe void InitHead(sd* a)
 	{
-		*(long*)a = (long)how((sj*)a);
+		*(long*)a = (long)AllocateKeyTreeHead((sj*)a);
 	}
 
 	internal static unsafe sk* GetVectorAllocatorFromPair(sm* a)
@@ -261,23 +261,23 @@ internal partial class Module1
 	/// <summary>
 	/// The limit is the largest count whose byte size, at 72 bytes per node, still fits in a ulong:
 	/// 256204778801521550 * 72 is just under 2^64, so the multiplication below cannot wrap. Larger
-	/// counts go to ghc before anything is allocated.
+	/// counts go to _Throw_bad_array_new_length before anything is allocated.
 	/// </summary>
 	internal static unsafe sf* AllocateNodes(sj* a, ulong _Count)
 	{
-		// Exceeding the limit calls ghc. If ghc returns, the size below is computed anyway.
+		// Exceeding the limit calls _Throw_bad_array_new_length. If _Throw_bad_array_new_length returns, the size below is computed anyway.
 		if (_Count > 256204778801521550UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		ulong num = _Count * 72UL;
 		void* result;
-		// Requests of 4096 bytes or more are served by ghd and smaller non-zero ones by new. A
+		// Requests of 4096 bytes or more are served by AllocateLargeBlock and smaller non-zero ones by new. A
 		// zero count allocates nothing and returns null, so callers must accept a null result for
 		// an empty request.
 		if (num >= 4096UL)
 		{
-			result = ghd(num);
+			result = AllocateLargeBlock(num);
 		}
 		else if (num != 0UL)
 		{
@@ -292,12 +292,12 @@ internal partial class Module1
 
 	internal static unsafe void MoveElements(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest)
 	{
-		hqp(_First, _Last, _Dest, (sk*)a);
+		MoveConstructElementRange(_First, _Last, _Dest, (sk*)a);
 	}
 
 	internal static unsafe sa* CopyElements(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest)
 	{
-		return hqm(_First, _Last, _Dest, (sk*)a);
+		return CopyConstructElementRange(_First, _Last, _Dest, (sk*)a);
 	}
 
 	internal static unsafe ulong VectorMaxSize(NativeMarker* a)
@@ -313,13 +313,13 @@ internal partial class Module1
 	{
 		if (_Count > 128102389400760775UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		ulong num = _Count * 144UL;
 		void* result;
 		if (num >= 4096UL)
 		{
-			result = ghd(num);
+			result = AllocateLargeBlock(num);
 		}
 		else if (num != 0UL)
 		{
@@ -354,7 +354,7 @@ internal partial class Module1
 
 	internal static unsafe void MoveElementsTagged(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest, CxAllocTag __unnamed003)
 	{
-		hqp(_First, _Last, _Dest, (sk*)a);
+		MoveConstructElementRange(_First, _Last, _Dest, (sk*)a);
 	}
 
 	internal static unsafe ulong AllocatorMaxSize(sk* A_0)
@@ -410,7 +410,7 @@ internal partial class Module1
 	{
 		if (_Count > 256204778801521550UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		return _Count * 72UL;
 	}
@@ -428,7 +428,7 @@ internal partial class Module1
 	{
 		if (_Count > 128102389400760775UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		return _Count * 144UL;
 	}
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyTreeTemp(tb* a)
 	{
-		hrr((sy*)a);
+		DestroyHeldKeyTreeNode((sy*)a);
 	}
 
 	internal static unsafe ulong TreeMaxSize(sd* a)
@@ -516,7 +516,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructElement(sk* __unnamed000, sa* _Ptr, sa* a)
 	{
-		hoy(_Ptr, a);
+		CopyElementBytes(_Ptr, a);
 	}
 
 	internal static unsafe sf* ExchangeNodeFromVoid(sf** _Val, void** _New_val)
@@ -553,12 +553,12 @@ internal partial class Module1
 
 	internal static unsafe IInterface* GetInterface(NativeBlock16_07* a, InterfaceId* interface_id)
 	{
-		return hsu((IInterface*)a, interface_id);
+		return ProgressCallbackGetInterface((IInterface*)a, interface_id);
 	}
 
 	internal static unsafe IInterface* GetInterfaceConst(NativeBlock16_07* a, InterfaceId* interface_id)
 	{
-		return kxf((IInterface*)a, interface_id);
+		return ProgressCallbackGetInterfaceConst((IInterface*)a, interface_id);
 	}
 
 	internal static unsafe DataRef* WriteDataHandle(DataRef* a)
@@ -568,13 +568,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of the flag decides whether the 16-byte block itself is freed after hww has run on it.
-	/// With the bit clear, only hww runs and the memory stays with the caller. The pointer is
+	/// Bit 0 of the flag decides whether the 16-byte block itself is freed after FreeWrappedDelegatesHandle has run on it.
+	/// With the bit clear, only FreeWrappedDelegatesHandle runs and the memory stays with the caller. The pointer is
 	/// returned in both cases.
 	/// </summary>
 	internal static unsafe void* DestroyWrappedDelegates(Daldarix.cpp.WrappedDelegates* a, uint A_0)
 	{
-		hww(a);
+		FreeWrappedDelegatesHandle(a);
 		if ((A_0 & 1U) != 0U)
 		{
 			void* p0 = (void*)a;
@@ -640,12 +640,12 @@ internal partial class Module1
 
 	internal static unsafe IInterface* GetInterfaceFromBlock(NativeBlock16_09* a, InterfaceId* interface_id)
 	{
-		return hva((IInterface*)a, interface_id);
+		return RenderTargetGetInterface((IInterface*)a, interface_id);
 	}
 
 	internal static unsafe IInterface* GetInterfaceFromBlockConst(NativeBlock16_09* a, InterfaceId* interface_id)
 	{
-		return kxi((IInterface*)a, interface_id);
+		return RenderTargetGetInterfaceConst((IInterface*)a, interface_id);
 	}
 
 	internal static unsafe IFloat32* GetFloat32FromHandle(HandleDv* a)
@@ -687,13 +687,13 @@ internal partial class Module1
 	{
 		if (_Count > 768614336404564650UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		ulong num = _Count * 24UL;
 		void* result;
 		if (num >= 4096UL)
 		{
-			result = ghd(num);
+			result = AllocateLargeBlock(num);
 		}
 		else if (num != 0UL)
 		{
@@ -724,7 +724,7 @@ internal partial class Module1
 	{
 		if (_Count > 768614336404564650UL)
 		{
-			ghc();
+			_Throw_bad_array_new_length();
 		}
 		return _Count * 24UL;
 	}
@@ -745,7 +745,7 @@ internal partial class Module1
 	{
 		// The new element is inserted before the list head, which places it at the end of the
 		// list.
-		hvw(a, *(long*)a, _Val);
+		InsertListNodeBefore(a, *(long*)a, _Val);
 	}
 
 	internal static unsafe tp* SelectListAllocator(tp* a)
@@ -782,7 +782,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyListTemp(tu* a)
 	{
-		hwa((tv*)a);
+		DestroyHeldListNode((tv*)a);
 	}
 
 	internal static unsafe ulong ListMaxSize(tl* a)
@@ -913,12 +913,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// hxa runs with the head pointer before the 24-byte head node is deleted. Reversing these two
-	/// steps would hand hxa freed memory.
+	/// FreeListNodes runs with the head pointer before the 24-byte head node is deleted. Reversing these two
+	/// steps would hand FreeListNodes freed memory.
 	/// </summary>
 	internal static unsafe void FreeListHead(tl* a)
 	{
-		hxa((tp*)a, *(long*)a);
+		FreeListNodes((tp*)a, *(long*)a);
 		ulong p = 24UL;
 		delete((void*)(*(long*)a), p);
 	}
@@ -1064,11 +1064,11 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CStringEquals(KeyPointer* _Left, KeyPointer* _Right)
 	{
-		return gqg(_Left, _Right);
+		return EqualKey(_Left, _Right);
 	}
 
 	/// <summary>
-	/// Only the five listed parameters are passed on to iaz, each with its own enum value. Any
+	/// Only the five listed parameters are passed on to TryGetCanvasParameterFloat, each with its own enum value. Any
 	/// other value returns false and leaves value untouched.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1077,22 +1077,22 @@ internal partial class Module1
 		switch (param)
 		{
 		case Canvas_parameter.FRAME_ID:
-			return iaz(a, Canvas_parameter.FRAME_ID, value);
+			return TryGetCanvasParameterFloat(a, Canvas_parameter.FRAME_ID, value);
 		case Canvas_parameter.SUBFRAME_ID:
-			return iaz(a, Canvas_parameter.SUBFRAME_ID, value);
+			return TryGetCanvasParameterFloat(a, Canvas_parameter.SUBFRAME_ID, value);
 		case Canvas_parameter.FPS:
-			return iaz(a, Canvas_parameter.FPS, value);
+			return TryGetCanvasParameterFloat(a, Canvas_parameter.FPS, value);
 		case Canvas_parameter.SHUTTER:
-			return iaz(a, Canvas_parameter.SHUTTER, value);
+			return TryGetCanvasParameterFloat(a, Canvas_parameter.SHUTTER, value);
 		case Canvas_parameter.GAMMA:
-			return iaz(a, Canvas_parameter.GAMMA, value);
+			return TryGetCanvasParameterFloat(a, Canvas_parameter.GAMMA, value);
 		default:
 			return false;
 		}
 	}
 
 	/// <summary>
-	/// Same five-way dispatch, but to iba with a matrix output. Any other parameter returns false
+	/// Same five-way dispatch, but to TryGetCanvasParameterMatrix with a matrix output. Any other parameter returns false
 	/// and leaves value untouched.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1101,15 +1101,15 @@ internal partial class Module1
 		switch (param)
 		{
 		case Canvas_parameter.FRAME_ID:
-			return iba(a, Canvas_parameter.FRAME_ID, value);
+			return TryGetCanvasParameterMatrix(a, Canvas_parameter.FRAME_ID, value);
 		case Canvas_parameter.SUBFRAME_ID:
-			return iba(a, Canvas_parameter.SUBFRAME_ID, value);
+			return TryGetCanvasParameterMatrix(a, Canvas_parameter.SUBFRAME_ID, value);
 		case Canvas_parameter.FPS:
-			return iba(a, Canvas_parameter.FPS, value);
+			return TryGetCanvasParameterMatrix(a, Canvas_parameter.FPS, value);
 		case Canvas_parameter.SHUTTER:
-			return iba(a, Canvas_parameter.SHUTTER, value);
+			return TryGetCanvasParameterMatrix(a, Canvas_parameter.SHUTTER, value);
 		case Canvas_parameter.GAMMA:
-			return iba(a, Canvas_parameter.GAMMA, value);
+			return TryGetCanvasParameterMatrix(a, Canvas_parameter.GAMMA, value);
 		default:
 			return false;
 		}
@@ -1176,52 +1176,52 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseBuffer(RenderTargetBuffer* a)
 	{
-		icf(a);
+		FreeBufferPixels(a);
 	}
 
 	/// <summary>
-	/// The order matters here. If icl reports true for this target, the buffer is released first,
-	/// which leaves its first word at zero. It is then rebuilt by ici, and ick always runs last. A
-	/// buffer that is already empty skips the release and goes straight to ici.
+	/// The order matters here. If IsBufferShapeMismatched reports true for this target, the buffer is released first,
+	/// which leaves its first word at zero. It is then rebuilt by AllocateBufferForTarget, and CopyTargetPixelsToBuffer always runs last. A
+	/// buffer that is already empty skips the release and goes straight to AllocateBufferForTarget.
 	/// </summary>
 	internal static unsafe void PrepareBuffer(RenderTargetBuffer* a, RenderTarget* target)
 	{
-		if (icl(a, target))
+		if (IsBufferShapeMismatched(a, target))
 		{
-			icf(a);
+			FreeBufferPixels(a);
 		}
 		// The zero test is made after the possible release, so a buffer that was just released is
 		// always reallocated.
 		if (*(long*)a == 0L)
 		{
-			ici(a, target);
+			AllocateBufferForTarget(a, target);
 		}
-		ick(a, target);
+		CopyTargetPixelsToBuffer(a, target);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool NotEqualKey(KeyPointer* _Left, KeyPointer* _Right)
 	{
-		// This is the negation of gqg, so CStringEquals and NotEqualKey always give opposite
+		// This is the negation of EqualKey, so CStringEquals and NotEqualKey always give opposite
 		// results for the same pair.
-		return !gqg(_Left, _Right);
+		return !EqualKey(_Left, _Right);
 	}
 
 	/// <summary>
-	/// The result is the product of idf and idq. For example, 640 and 2 give 1280. The product is a
+	/// The result is the product of RenderTargetDescaledWidth and GetDescalingFactor. For example, 640 and 2 give 1280. The product is a
 	/// uint, so very large inputs wrap.
 	/// </summary>
 	internal static unsafe uint GetFirstExtent(Render_target* a)
 	{
-		return idf(a) * idq(a);
+		return RenderTargetDescaledWidth(a) * GetDescalingFactor(a);
 	}
 
 	/// <summary>
-	/// Same as GetFirstExtent, but multiplies idg by idq.
+	/// Same as GetFirstExtent, but multiplies RenderTargetDescaledHeight by GetDescalingFactor.
 	/// </summary>
 	internal static unsafe uint GetSecondExtent(Render_target* a)
 	{
-		return idg(a) * idq(a);
+		return RenderTargetDescaledHeight(a) * GetDescalingFactor(a);
 	}
 
 	internal static unsafe ICanvas_parameters* GetCanvasParametersFromHandle(HandleUu* a)
@@ -1276,12 +1276,12 @@ internal partial class Module1
 
 	internal static unsafe void AddCanvasInfo(NativeCursor* a, Render_target.Canvas_info* _Val)
 	{
-		ieh(a, _Val);
+		PushBackCanvasInfo(a, _Val);
 	}
 
 	internal static unsafe void ClearCanvasInfos(NativeCursor* a)
 	{
-		ifk(a);
+		DestroyCanvasInfoVector(a);
 	}
 
 	internal static unsafe Canvas* GetCanvasImpl(HandleUy* a)
@@ -1297,11 +1297,11 @@ internal partial class Module1
 
 	internal static unsafe IInterface* GetInterfaceFromCanvasBlock(NativeBlock16_10* a, InterfaceId* interface_id)
 	{
-		return ifo((IInterface*)a, interface_id);
+		return CanvasGetInterface((IInterface*)a, interface_id);
 	}
 
 	internal static unsafe IInterface* GetInterfaceFromCanvasBlockConst(NativeBlock16_10* a, InterfaceId* interface_id)
 	{
-		return kxr((IInterface*)a, interface_id);
+		return CanvasGetInterfaceConst((IInterface*)a, interface_id);
 	}
 }

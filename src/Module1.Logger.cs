@@ -42,13 +42,13 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static IInterface* iio(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* LoggerGetInterfaceConst(IInterface* self, InterfaceId* interface_id)
     {
         return AnswerInterface(self, interface_id, ILogger.IID);
     }
 
-    internal static IInterface* kxw(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* LoggerGetInterface(IInterface* self, InterfaceId* interface_id)
     {
-        return iio(self, interface_id);
+        return LoggerGetInterfaceConst(self, interface_id);
     }
 }

@@ -41,8 +41,8 @@ internal unsafe partial class Module1
             canvasTable = (void**)@new(72uL);
             canvasTable[0] = (delegate*<Canvas*, uint>)&CanvasRetain;
             canvasTable[1] = (delegate*<Canvas*, uint>)&CanvasRelease;
-            canvasTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxr;
-            canvasTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ifo;
+            canvasTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&CanvasGetInterfaceConst;
+            canvasTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&CanvasGetInterface;
             canvasTable[4] = (delegate*<Canvas*, uint>)&CanvasResolutionX;
             canvasTable[5] = (delegate*<Canvas*, uint>)&CanvasResolutionY;
             canvasTable[6] = (delegate*<Canvas*, uint>)&CanvasLayers;
@@ -98,14 +98,14 @@ internal unsafe partial class Module1
         return tile;
     }
 
-    internal static IInterface* ifo(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* CanvasGetInterface(IInterface* self, InterfaceId* interface_id)
     {
         return AnswerInterface(self, interface_id, ICanvas.IID);
     }
 
-    internal static IInterface* kxr(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* CanvasGetInterfaceConst(IInterface* self, InterfaceId* interface_id)
     {
-        return ifo(self, interface_id);
+        return CanvasGetInterface(self, interface_id);
     }
     #endregion Canvas
 
@@ -121,7 +121,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hkn(Canvas_parameters* self, Canvas_parameter param, sbyte** value)
+    internal static bool TryGetCanvasParameterString(Canvas_parameters* self, Canvas_parameter param, sbyte** value)
     {
         if (!IsCanvasParameterSet(self, param))
         {
@@ -132,7 +132,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hko(Canvas_parameters* self, Canvas_parameter param, uint* value)
+    internal static bool TryGetCanvasParameterUint(Canvas_parameters* self, Canvas_parameter param, uint* value)
     {
         if (!IsCanvasParameterSet(self, param))
         {
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool iaz(Canvas_parameters* self, Canvas_parameter param, float* value)
+    internal static bool TryGetCanvasParameterFloat(Canvas_parameters* self, Canvas_parameter param, float* value)
     {
         if (!IsCanvasParameterSet(self, param))
         {
@@ -154,19 +154,19 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool iba(Canvas_parameters* self, Canvas_parameter param, MatrixHandle* value)
+    internal static bool TryGetCanvasParameterMatrix(Canvas_parameters* self, Canvas_parameter param, MatrixHandle* value)
     {
         return TryGetMatrixDefault(null, value);
     }
 
-    internal static IInterface* hkb(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* CanvasParametersGetInterface(IInterface* self, InterfaceId* interface_id)
     {
         return AnswerInterface(self, interface_id, ICanvas_parameters.IID);
     }
 
-    internal static IInterface* kwr(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* CanvasParametersGetInterfaceConst(IInterface* self, InterfaceId* interface_id)
     {
-        return hkb(self, interface_id);
+        return CanvasParametersGetInterface(self, interface_id);
     }
     #endregion Canvas parameters
 
@@ -180,8 +180,8 @@ internal unsafe partial class Module1
             renderTargetTable = (void**)@new(56uL);
             renderTargetTable[0] = (delegate*<Render_target*, uint>)&RenderTargetRetain;
             renderTargetTable[1] = (delegate*<Render_target*, uint>)&RenderTargetRelease;
-            renderTargetTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxi;
-            renderTargetTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&hva;
+            renderTargetTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&RenderTargetGetInterfaceConst;
+            renderTargetTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&RenderTargetGetInterface;
             renderTargetTable[4] = (delegate*<Render_target*, uint>)&RenderTargetCanvasCount;
             renderTargetTable[5] = (delegate*<Render_target*, uint, sbyte*>)&RenderTargetCanvasName;
             renderTargetTable[6] = (delegate*<Render_target*, uint, Canvas*>)&RenderTargetCanvas;
@@ -231,20 +231,20 @@ internal unsafe partial class Module1
         return canvas;
     }
 
-    internal static uint idf(Render_target* self) => *(uint*)((byte*)self + 40);
+    internal static uint RenderTargetDescaledWidth(Render_target* self) => *(uint*)((byte*)self + 40);
 
-    internal static uint idg(Render_target* self) => *(uint*)((byte*)self + 44);
+    internal static uint RenderTargetDescaledHeight(Render_target* self) => *(uint*)((byte*)self + 44);
 
-    internal static uint idq(Render_target* self) => *(uint*)((byte*)self + 48);
+    internal static uint GetDescalingFactor(Render_target* self) => *(uint*)((byte*)self + 48);
 
-    internal static IInterface* hva(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* RenderTargetGetInterface(IInterface* self, InterfaceId* interface_id)
     {
         return AnswerInterface(self, interface_id, IRender_target.IID);
     }
 
-    internal static IInterface* kxi(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* RenderTargetGetInterfaceConst(IInterface* self, InterfaceId* interface_id)
     {
-        return hva(self, interface_id);
+        return RenderTargetGetInterface(self, interface_id);
     }
 
     internal static RenderTarget* RenderTargetLDR_Constructor()
@@ -300,88 +300,88 @@ internal unsafe partial class Module1
     internal static void RebuildCanvases(RenderTarget* self)
     {
         Render_target* target = TargetOf(self);
-        *(uint*)((byte*)target + 40) = (uint)hxt(self) / idq(target);
-        *(uint*)((byte*)target + 44) = (uint)hxu(self) / idq(target);
+        *(uint*)((byte*)target + 40) = (uint)GetRenderTargetWidth(self) / GetDescalingFactor(target);
+        *(uint*)((byte*)target + 44) = (uint)GetRenderTargetHeight(self) / GetDescalingFactor(target);
         ClearCanvasInfos(CanvasInfos(target));
         byte* info = stackalloc byte[48];
         new Span<byte>(info, 48).Clear();
         *(sbyte**)info = Literal("result\0"u8);
-        *(Canvas**)(info + 8) = CreateCanvas(hyn(self) ? Literal("Color\0"u8) : Literal("Rgba\0"u8), idf(target), idg(target), hya(self) ? 2u : 1u);
+        *(Canvas**)(info + 8) = CreateCanvas(IsRenderTargetHdr(self) ? Literal("Color\0"u8) : Literal("Rgba\0"u8), RenderTargetDescaledWidth(target), RenderTargetDescaledHeight(target), IsRenderTargetStereo(self) ? 2u : 1u);
         AddCanvasInfo(CanvasInfos(target), (Render_target.Canvas_info*)info);
         CanvasRelease(*(Canvas**)(info + 8));
     }
 
-    internal static void hxs(RenderTarget* self, int width, int height)
+    internal static void ResizeRenderTarget(RenderTarget* self, int width, int height)
     {
         *(int*)((byte*)self + 8) = width;
         *(int*)((byte*)self + 12) = height;
         RebuildCanvases(self);
     }
 
-    internal static int hxt(RenderTarget* self) => *(int*)((byte*)self + 8);
+    internal static int GetRenderTargetWidth(RenderTarget* self) => *(int*)((byte*)self + 8);
 
-    internal static int hxu(RenderTarget* self) => *(int*)((byte*)self + 12);
+    internal static int GetRenderTargetHeight(RenderTarget* self) => *(int*)((byte*)self + 12);
 
-    internal static int hxv(RenderTarget* self) => (int)idf(TargetOf(self));
+    internal static int GetRenderTargetDescaledWidth(RenderTarget* self) => (int)RenderTargetDescaledWidth(TargetOf(self));
 
-    internal static int hxw(RenderTarget* self) => (int)idg(TargetOf(self));
+    internal static int GetRenderTargetDescaledHeight(RenderTarget* self) => (int)RenderTargetDescaledHeight(TargetOf(self));
 
-    internal static void hxx(RenderTarget* self, int divisor)
+    internal static void SetRenderTargetDescaling(RenderTarget* self, int divisor)
     {
         *(uint*)((byte*)TargetOf(self) + 48) = (uint)divisor;
         RebuildCanvases(self);
     }
 
-    internal static int hxy(RenderTarget* self) => (int)idq(TargetOf(self));
+    internal static int GetRenderTargetDescaling(RenderTarget* self) => (int)GetDescalingFactor(TargetOf(self));
 
-    internal static void hxz(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool stereo)
+    internal static void SetRenderTargetStereo(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool stereo)
     {
         *((byte*)self + 25) = (byte)(stereo ? 1 : 0);
         RebuildCanvases(self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hya(RenderTarget* self) => *((byte*)self + 25) != 0;
+    internal static bool IsRenderTargetStereo(RenderTarget* self) => *((byte*)self + 25) != 0;
 
-    internal static int hyb(RenderTarget* self) => (int)RenderTargetCanvasCount(TargetOf(self));
+    internal static int GetRenderTargetCanvasCount(RenderTarget* self) => (int)RenderTargetCanvasCount(TargetOf(self));
 
-    internal static void hye(RenderTarget* self, int canvasIndex)
+    internal static void SetRenderTargetActiveCanvas(RenderTarget* self, int canvasIndex)
     {
         *(int*)((byte*)self + 16) = canvasIndex;
     }
 
-    internal static int hyj(RenderTarget* self, int canvasIndex) => (int)CanvasLayers(CanvasOf(self, canvasIndex));
+    internal static int GetRenderTargetLayerCount(RenderTarget* self, int canvasIndex) => (int)CanvasLayers(CanvasOf(self, canvasIndex));
 
-    internal static int hyk(RenderTarget* self, int canvasIndex) => 4;
+    internal static int GetRenderTargetComponentsPerPixel(RenderTarget* self, int canvasIndex) => 4;
 
-    internal static int hyl(RenderTarget* self, int canvasIndex) => hyn(self) ? 4 : 1;
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hyn(RenderTarget* self) => *((byte*)self + 24) != 0;
+    internal static int GetRenderTargetBytesPerComponent(RenderTarget* self, int canvasIndex) => IsRenderTargetHdr(self) ? 4 : 1;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hyo(RenderTarget* self) => *((byte*)self + 26) != 0;
+    internal static bool IsRenderTargetHdr(RenderTarget* self) => *((byte*)self + 24) != 0;
 
-    internal static void hyp(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool on)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsRenderTargetToonEnabled(RenderTarget* self) => *((byte*)self + 26) != 0;
+
+    internal static void SetRenderTargetToonEnabled(RenderTarget* self, [MarshalAs(UnmanagedType.U1)] bool on)
     {
         *((byte*)self + 26) = (byte)(on ? 1 : 0);
     }
 
-    internal static float hyu(RenderTarget* self) => *(float*)((byte*)self + 20);
+    internal static float GetRenderTargetToonDetailLevel(RenderTarget* self) => *(float*)((byte*)self + 20);
 
-    internal static void hyv(RenderTarget* self, float level)
+    internal static void SetRenderTargetToonDetailLevel(RenderTarget* self, float level)
     {
         *(float*)((byte*)self + 20) = level;
     }
 
-    internal static byte* hyy(RenderTarget* self, int canvasIndex, int layerIndex)
+    internal static byte* GetRenderTargetLayerData(RenderTarget* self, int canvasIndex, int layerIndex)
     {
         return (byte*)ITile.get_data(*(ITile**)((byte*)CanvasOf(self, canvasIndex) + 32 + layerIndex * 8));
     }
 
-    internal static void hyz(RenderTarget* self)
+    internal static void DeleteRenderTarget(RenderTarget* self)
     {
-        if (hyn(self))
+        if (IsRenderTargetHdr(self))
         {
             DisposeRenderTargetHdr((RenderTargetHDR*)self);
         }
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
         delete(self, 32uL);
     }
 
-    internal static void hxr(RenderTarget* self)
+    internal static void ReleaseRender_target(RenderTarget* self)
     {
         RenderTargetRelease(TargetOf(self));
         *(Render_target**)self = null;
@@ -400,7 +400,7 @@ internal unsafe partial class Module1
     #endregion Render target
 
     #region Render target buffer
-    internal static RenderTargetBuffer* ibt(RenderTargetBuffer* self)
+    internal static RenderTargetBuffer* ConstructRenderTargetBuffer(RenderTargetBuffer* self)
     {
         // RenderTargetBuffer: its pixels 0 (null when empty: each canvas's layers in turn), width 8,
         // height 12, canvas count 16, layers per canvas 20, HDR 21.
@@ -408,42 +408,42 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void ibu(RenderTargetBuffer* self)
+    internal static void DisposeRenderTargetBuffer(RenderTargetBuffer* self)
     {
         ReleaseBuffer(self);
     }
 
-    internal static int ibv(RenderTargetBuffer* self) => *(int*)((byte*)self + 8);
+    internal static int GetBufferWidth(RenderTargetBuffer* self) => *(int*)((byte*)self + 8);
 
-    internal static int ibw(RenderTargetBuffer* self) => *(int*)((byte*)self + 12);
+    internal static int GetBufferHeight(RenderTargetBuffer* self) => *(int*)((byte*)self + 12);
 
-    internal static int ibx(RenderTargetBuffer* self) => *(int*)((byte*)self + 16);
+    internal static int GetBufferCanvasCount(RenderTargetBuffer* self) => *(int*)((byte*)self + 16);
 
-    internal static int iby(RenderTargetBuffer* self, int canvasIndex) => *((byte*)self + 20);
+    internal static int GetBufferLayerCount(RenderTargetBuffer* self, int canvasIndex) => *((byte*)self + 20);
 
-    internal static int ica(RenderTargetBuffer* self, int canvasIndex) => 4;
+    internal static int GetBufferComponentsPerPixel(RenderTargetBuffer* self, int canvasIndex) => 4;
 
-    internal static int icb(RenderTargetBuffer* self, int canvasIndex) => icd(self) ? 4 : 1;
+    internal static int GetBufferBytesPerComponent(RenderTargetBuffer* self, int canvasIndex) => IsBufferHdr(self) ? 4 : 1;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool icd(RenderTargetBuffer* self) => *((byte*)self + 21) != 0;
+    internal static bool IsBufferHdr(RenderTargetBuffer* self) => *((byte*)self + 21) != 0;
 
     internal static ulong LayerBytes(RenderTargetBuffer* self)
     {
-        return (ulong)ibv(self) * (ulong)ibw(self) * 4 * (ulong)icb(self, 0);
+        return (ulong)GetBufferWidth(self) * (ulong)GetBufferHeight(self) * 4 * (ulong)GetBufferBytesPerComponent(self, 0);
     }
 
-    internal static byte* ibz(RenderTargetBuffer* self, int canvasIndex, int layerIndex)
+    internal static byte* GetBufferLayerData(RenderTargetBuffer* self, int canvasIndex, int layerIndex)
     {
-        return *(byte**)self + (ulong)(canvasIndex * iby(self, 0) + layerIndex) * LayerBytes(self);
+        return *(byte**)self + (ulong)(canvasIndex * GetBufferLayerCount(self, 0) + layerIndex) * LayerBytes(self);
     }
 
-    internal static void ice(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    internal static void StoreBufferFromRenderTarget(RenderTargetBuffer* self, RenderTarget* renderTarget)
     {
         PrepareBuffer(self, renderTarget);
     }
 
-    internal static void icf(RenderTargetBuffer* self)
+    internal static void FreeBufferPixels(RenderTargetBuffer* self)
     {
         free(*(void**)self);
         *(void**)self = null;
@@ -453,30 +453,30 @@ internal unsafe partial class Module1
     /// True when the buffer holds pixels of another shape than the target's.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool icl(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    internal static bool IsBufferShapeMismatched(RenderTargetBuffer* self, RenderTarget* renderTarget)
     {
-        return *(void**)self != null && (ibv(self) != hxv(renderTarget) || ibw(self) != hxw(renderTarget) || ibx(self) != hyb(renderTarget)
-            || iby(self, 0) != (hyb(renderTarget) == 0 ? 1 : hyj(renderTarget, 0)) || icd(self) != hyn(renderTarget));
+        return *(void**)self != null && (GetBufferWidth(self) != GetRenderTargetDescaledWidth(renderTarget) || GetBufferHeight(self) != GetRenderTargetDescaledHeight(renderTarget) || GetBufferCanvasCount(self) != GetRenderTargetCanvasCount(renderTarget)
+            || GetBufferLayerCount(self, 0) != (GetRenderTargetCanvasCount(renderTarget) == 0 ? 1 : GetRenderTargetLayerCount(renderTarget, 0)) || IsBufferHdr(self) != IsRenderTargetHdr(renderTarget));
     }
 
-    internal static void ici(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    internal static void AllocateBufferForTarget(RenderTargetBuffer* self, RenderTarget* renderTarget)
     {
-        *(int*)((byte*)self + 8) = hxv(renderTarget);
-        *(int*)((byte*)self + 12) = hxw(renderTarget);
-        *(int*)((byte*)self + 16) = hyb(renderTarget);
-        *((byte*)self + 20) = (byte)(hyb(renderTarget) == 0 ? 1 : hyj(renderTarget, 0));
-        *((byte*)self + 21) = (byte)(hyn(renderTarget) ? 1 : 0);
-        ulong size = LayerBytes(self) * (ulong)(ibx(self) * iby(self, 0));
+        *(int*)((byte*)self + 8) = GetRenderTargetDescaledWidth(renderTarget);
+        *(int*)((byte*)self + 12) = GetRenderTargetDescaledHeight(renderTarget);
+        *(int*)((byte*)self + 16) = GetRenderTargetCanvasCount(renderTarget);
+        *((byte*)self + 20) = (byte)(GetRenderTargetCanvasCount(renderTarget) == 0 ? 1 : GetRenderTargetLayerCount(renderTarget, 0));
+        *((byte*)self + 21) = (byte)(IsRenderTargetHdr(renderTarget) ? 1 : 0);
+        ulong size = LayerBytes(self) * (ulong)(GetBufferCanvasCount(self) * GetBufferLayerCount(self, 0));
         *(void**)self = size == 0 ? null : @new(size);
     }
 
-    internal static void ick(RenderTargetBuffer* self, RenderTarget* renderTarget)
+    internal static void CopyTargetPixelsToBuffer(RenderTargetBuffer* self, RenderTarget* renderTarget)
     {
-        for (int canvas = 0; canvas < ibx(self); canvas++)
+        for (int canvas = 0; canvas < GetBufferCanvasCount(self); canvas++)
         {
-            for (int layer = 0; layer < iby(self, canvas); layer++)
+            for (int layer = 0; layer < GetBufferLayerCount(self, canvas); layer++)
             {
-                Buffer.MemoryCopy(hyy(renderTarget, canvas, layer), ibz(self, canvas, layer), LayerBytes(self), LayerBytes(self));
+                Buffer.MemoryCopy(GetRenderTargetLayerData(renderTarget, canvas, layer), GetBufferLayerData(self, canvas, layer), LayerBytes(self), LayerBytes(self));
             }
         }
     }
@@ -491,8 +491,8 @@ internal unsafe partial class Module1
             progressCallbackTable = (void**)@new(40uL);
             progressCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&AddRefWa;
             progressCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseWa;
-            progressCallbackTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&kxf;
-            progressCallbackTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&hsu;
+            progressCallbackTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterfaceConst;
+            progressCallbackTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterface;
             progressCallbackTable[4] = (delegate*<Daldarix.cpp.WrappedDelegates*, double, sbyte*, void>)&WrappedProgress;
         }
         *(void***)self = progressCallbackTable;
@@ -506,19 +506,19 @@ internal unsafe partial class Module1
         renderer?.ProgressCallback(Daldarix.Common.Base.Renderer.RenderProgressEventArgs.ProgressEnum.Progress, value);
     }
 
-    internal static void hww(Daldarix.cpp.WrappedDelegates* self)
+    internal static void FreeWrappedDelegatesHandle(Daldarix.cpp.WrappedDelegates* self)
     {
         GCHandle.FromIntPtr(*(IntPtr*)((byte*)self + 8)).Free();
     }
 
-    internal static IInterface* hsu(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* ProgressCallbackGetInterface(IInterface* self, InterfaceId* interface_id)
     {
         return AnswerInterface(self, interface_id, IProgress_callback.IID);
     }
 
-    internal static IInterface* kxf(IInterface* self, InterfaceId* interface_id)
+    internal static IInterface* ProgressCallbackGetInterfaceConst(IInterface* self, InterfaceId* interface_id)
     {
-        return hsu(self, interface_id);
+        return ProgressCallbackGetInterface(self, interface_id);
     }
 
     internal static RendererExternal* ConstructRendererExternal(RendererExternal* self, sbyte* rootGroup, sbyte* cameraInstance, sbyte* options, sbyte* rendererName, Daldarix.cpp.WrappedDelegates* progress)
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
     /// Renders the scene into the target in a transaction of its own; -2 on another thread than
     /// the one that created the renderer.
     /// </summary>
-    internal static int htn(RendererExternal* self, RenderTarget* target, [MarshalAs(UnmanagedType.U1)] bool invalidate)
+    internal static int RenderToTarget(RendererExternal* self, RenderTarget* target, [MarshalAs(UnmanagedType.U1)] bool invalidate)
     {
         if (*(int*)((byte*)self + 24) != Environment.CurrentManagedThreadId)
         {
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static void hto(RendererExternal* self, [MarshalAs(UnmanagedType.U1)] bool quickStop)
+    internal static void CancelRendering(RendererExternal* self, [MarshalAs(UnmanagedType.U1)] bool quickStop)
     {
         IRender_context.cancel_render(GetRenderContext((NativeBlock8_52*)((byte*)self + 8)), quickStop ? 1 : 0);
     }

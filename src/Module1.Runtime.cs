@@ -39,17 +39,17 @@ internal unsafe partial class Module1
         NativeMemory.Free(ptr);
     }
 
-    internal static void* ghd(ulong size)
+    internal static void* AllocateLargeBlock(ulong size)
     {
         return @new(size);
     }
 
-    internal static void ghc()
+    internal static void _Throw_bad_array_new_length()
     {
         throw new OutOfMemoryException("bad array new length");
     }
 
-    internal static void jmx(void* ptr)
+    internal static void DeleteArray(void* ptr)
     {
         NativeMemory.Free(ptr);
     }
@@ -181,7 +181,7 @@ internal unsafe partial class Module1
         _exit_callback();
     }
 
-    internal static void ikd()
+    internal static void ReleaseHardwareInstances()
     {
         if (brb != null)
         {
@@ -218,31 +218,31 @@ internal unsafe partial class Module1
     /// True while the exit list has not been allocated.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jkc()
+    internal static bool IsExitListUnallocated()
     {
         return __onexitbegin_app_domain == null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jkl()
+    internal static bool IsAppDomainStartPending()
     {
         return ftv == Progress.NotStarted;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jkm()
+    internal static bool IsNativeStartPending()
     {
         return ftt == Progress.NotStarted;
     }
 
-    internal static void jkp()
+    internal static void MarkDefaultDomainInitialized()
     {
         fuf = Progress.Started;
         fuc = true;
         fuf = Progress.Finished;
     }
 
-    internal static void jld(LanguageSupport* a)
+    internal static void RunModuleStart(LanguageSupport* a)
     {
         InitializeDefaultAppDomain(a);
         if (NeedsInitialization())
@@ -272,7 +272,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The last user is gone: the module returns to its state before the start.
     /// </summary>
-    internal static void jlg()
+    internal static void ResetModuleStartState()
     {
         ResetEntered();
         ResetExited();

@@ -16,7 +16,7 @@ internal partial class Module1
     {
         bool b = true;
 
-        if (jkc() == b)
+        if (IsExitListUnallocated() == b)
         {
             // 256 bytes hold 32 eight-byte entries, which matches the list size set below.
             System.IntPtr ptr = Marshal.AllocHGlobal(256);
@@ -76,8 +76,8 @@ internal partial class Module1
     {
 
         // Initialization is needed if either path is pending and its flag is not yet set.
-        return jkl() && !fty
-            || jkm() && !fue && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
+        return IsAppDomainStartPending() && !fty
+            || IsNativeStartPending() && !fue && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -127,9 +127,9 @@ internal partial class Module1
     internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* msg)
     {
 
-        // The message is set before jkp runs, so a failure there reports this stage.
+        // The message is set before MarkDefaultDomainInitialized runs, so a failure there reports this stage.
         SetErrorMessage((aig*)msg, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        jkp();
+        MarkDefaultDomainInitialized();
     }
 
     [SecurityCritical]
@@ -174,13 +174,13 @@ internal partial class Module1
         // The exchange lets only the first caller through, and only after an entry was recorded.
         if (fua != 0 && Interlocked.Exchange(ref ftr, 1) == 0)
         {
-            // The counter is read before the app exit callback, but jlg runs after it, and only
+            // The counter is read before the app exit callback, but ResetModuleStartState runs after it, and only
             // for the last user.
             bool b = Interlocked.Decrement(ref ftz) == 0;
             InvokeAppExitCallback();
             if (b)
             {
-                jlg();
+                ResetModuleStartState();
             }
         }
     }
@@ -197,12 +197,12 @@ internal partial class Module1
         try
         {
             // This mirrors ProcessExitHandler: it decrements, runs the app exit callback, and
-            // calls jlg on reaching zero.
+            // calls ResetModuleStartState on reaching zero.
             bool flag = Interlocked.Decrement(ref ftz) == 0;
             InvokeAppExitCallback();
             if (flag)
             {
-                jlg();
+                ResetModuleStartState();
             }
         }
         catch (Exception nestedException)
@@ -241,7 +241,7 @@ internal partial class Module1
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            // This generic message stays in place unless jld sets a more specific one before it
+            // This generic message stays in place unless RunModuleStart sets a more specific one before it
             // fails.
             SetErrorMessage((aig*)a, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
@@ -254,7 +254,7 @@ internal partial class Module1
                 flag = true;
             }
 
-            jld(a);
+            RunModuleStart(a);
         }
         catch (Exception ex)
         {

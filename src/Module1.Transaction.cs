@@ -79,7 +79,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Sets one attribute from a value of its type, as gqt copies it.
+    /// Sets one attribute from a value of its type, as CopyAttributeValue copies it.
     /// </summary>
     internal static void SetAttribute(IInterface* element, sbyte* name, eAttributeType type, void* value)
     {
@@ -124,7 +124,7 @@ internal unsafe partial class Module1
         IInterface.release((IInterface*)data);
     }
 
-    internal static TransactionApi* iis(TransactionApi* self, ITransaction* transaction, IImport_api* importApi, INeuray* neuray, IMdl_factory* mdlFactory)
+    internal static TransactionApi* ConstructTransactionApi(TransactionApi* self, ITransaction* transaction, IImport_api* importApi, INeuray* neuray, IMdl_factory* mdlFactory)
     {
         // TransactionApi: the transaction 0 (owned), import API 8, neuray 16, MDL factory 24 and
         // the transaction's expression factory 32.
@@ -139,7 +139,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void iit(TransactionApi* self)
+    internal static void ReleaseTransactionApi(TransactionApi* self)
     {
         if (ITransaction.is_open(TransactionOf(self)))
         {
@@ -151,17 +151,17 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void iiu(TransactionApi* self)
+    internal static void CommitTransaction(TransactionApi* self)
     {
         ITransaction.commit(TransactionOf(self));
     }
 
-    internal static void iiv(TransactionApi* self)
+    internal static void AbortTransaction(TransactionApi* self)
     {
         ITransaction.abort(TransactionOf(self));
     }
 
-    internal static void iiz(TransactionApi* self, sbyte* objectName)
+    internal static void RemoveSceneElement(TransactionApi* self, sbyte* objectName)
     {
         if (ITransaction.remove(TransactionOf(self), objectName) != 0)
         {
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ijb(TransactionApi* self, sbyte* cameraName, sbyte* environmentShader)
+    internal static void SetBackplateFunction(TransactionApi* self, sbyte* cameraName, sbyte* environmentShader)
     {
         if (!HasElement(self, environmentShader))
         {
@@ -191,7 +191,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ijc(TransactionApi* self, sbyte* cameraName, float r, float g, float b, float a)
+    internal static void SetBackplateColor(TransactionApi* self, sbyte* cameraName, float r, float g, float b, float a)
     {
         IInterface* camera = EditElement(self, cameraName);
         if (camera != null)
@@ -205,7 +205,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ijj(TransactionApi* self, sbyte* lightProfileName, sbyte* lightShaderName, sbyte* profileFilepath)
+    internal static void CreateLightProfile(TransactionApi* self, sbyte* lightProfileName, sbyte* lightShaderName, sbyte* profileFilepath)
     {
         IInterface* shader = EditElement(self, lightShaderName);
         if (shader == null)
@@ -237,7 +237,7 @@ internal unsafe partial class Module1
         IInterface.release(shader);
     }
 
-    internal static void ikr(TransactionApi* self, sbyte* projectorName, sbyte* instanceName, sbyte* coordinateTransformShaderName)
+    internal static void DeclareProjector(TransactionApi* self, sbyte* projectorName, sbyte* instanceName, sbyte* coordinateTransformShaderName)
     {
         if (!HasElement(self, coordinateTransformShaderName))
         {
@@ -264,7 +264,7 @@ internal unsafe partial class Module1
         IInterface.release(instance);
     }
 
-    internal static void ijr(TransactionApi* self, sbyte* optionsName, float minTime, float maxTime)
+    internal static void SetShutterTimes(TransactionApi* self, sbyte* optionsName, float minTime, float maxTime)
     {
         IInterface* options = EditElement(self, optionsName);
         if (options != null)
@@ -275,7 +275,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ijs(TransactionApi* self, sbyte* objectName, AttributeSet* attributeSet)
+    internal static void ApplyAttributeSet(TransactionApi* self, sbyte* objectName, AttributeSet* attributeSet)
     {
         IInterface* element = EditElement(self, objectName);
         if (element == null)
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
         IInterface.release(element);
     }
 
-    internal static void ijz(TransactionApi* self, sbyte* objectName, sbyte* attribute)
+    internal static void DestroyElementAttribute(TransactionApi* self, sbyte* objectName, sbyte* attribute)
     {
         IInterface* element = EditElement(self, objectName);
         if (element != null)
@@ -302,7 +302,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void iki(TransactionApi* self, sbyte* functionName, sbyte* targetFunction, sbyte* parameterLinked, sbyte* resultParameter)
+    internal static void ConnectShaderArgument(TransactionApi* self, sbyte* functionName, sbyte* targetFunction, sbyte* parameterLinked, sbyte* resultParameter)
     {
         if (!HasElement(self, functionName))
         {
@@ -323,7 +323,7 @@ internal unsafe partial class Module1
         IInterface.release(target);
     }
 
-    internal static void ikl(TransactionApi* self, sbyte* targetFunction, sbyte* parameterLinked)
+    internal static void ResetShaderArgument(TransactionApi* self, sbyte* targetFunction, sbyte* parameterLinked)
     {
         IInterface* target = EditElement(self, targetFunction);
         if (target != null)
@@ -339,7 +339,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Distils the material and bakes each channel that it gives at width by height.
     /// </summary>
-    internal static void ikg(TransactionApi* self, sbyte* materialName, int width, int height, MDLDistillerData* mdlDistiller)
+    internal static void DistillAndBakeMaterial(TransactionApi* self, sbyte* materialName, int width, int height, MDLDistillerData* mdlDistiller)
     {
         IInterface* material = ITransaction.access(TransactionOf(self), materialName);
         if (material == null)
@@ -386,7 +386,7 @@ internal unsafe partial class Module1
         IInterface.release(material);
     }
 
-    internal static void ikv(TransactionApi* self, sbyte* meshName)
+    internal static void RemoveTriangleMesh(TransactionApi* self, sbyte* meshName)
     {
         sbyte* type = ITransaction.get_element_type_name(TransactionOf(self), meshName);
         if (type == null || new string(type) != "Triangle_mesh")
@@ -397,7 +397,7 @@ internal unsafe partial class Module1
         ITransaction.remove(TransactionOf(self), meshName);
     }
 
-    internal static void iks(TransactionApi* self, sbyte* meshName, [MarshalAs(UnmanagedType.U1)] bool displacable)
+    internal static void SetMeshDisplacement(TransactionApi* self, sbyte* meshName, [MarshalAs(UnmanagedType.U1)] bool displacable)
     {
         IInterface* mesh = EditElement(self, meshName);
         if (mesh != null)
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ikt(TransactionApi* self, sbyte* meshName, float maxEdgeLength)
+    internal static void SetMeshApproxMaxEdgeLength(TransactionApi* self, sbyte* meshName, float maxEdgeLength)
     {
         IInterface* mesh = EditElement(self, meshName);
         if (mesh != null)
@@ -420,7 +420,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ilc(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
+    internal static void AttachInstanceToGroup(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
     {
         if (!HasElement(self, instanceName))
         {
@@ -437,7 +437,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ild(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
+    internal static void DetachInstanceFromGroup(TransactionApi* self, sbyte* groupName, sbyte* instanceName)
     {
         IInterface* group = EditElement(self, groupName);
         if (group != null)
@@ -450,7 +450,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ili(TransactionApi* self, sbyte* filename, sbyte* worldName, sbyte* cameraInstanceName, sbyte* optionsName)
+    internal static void ExportScene(TransactionApi* self, sbyte* filename, sbyte* worldName, sbyte* cameraInstanceName, sbyte* optionsName)
     {
         IExport_api* exportApi = INeuray.get_api_component<IExport_api>(*(INeuray**)((byte*)self + 16));
         int result = IExport_api.export_scene(exportApi, TransactionOf(self), filename, worldName, cameraInstanceName, optionsName);
@@ -461,10 +461,10 @@ internal unsafe partial class Module1
         IInterface.release((IInterface*)exportApi);
     }
 
-    internal static AttributeSet* gue(AttributeSet* self, int count)
+    internal static AttributeSet* ConstructAttributeSet(AttributeSet* self, int count)
     {
         // AttributeSet: a vector of 24-byte AttributeEntry records (first 0, last 8, end 16); an
-        // entry holds its name 0 (a _strdup string), its eAttributeType 8 and its value 16 (gqt's).
+        // entry holds its name 0 (a _strdup string), its eAttributeType 8 and its value 16 (CopyAttributeValue's).
         byte* storage = count > 0 ? (byte*)@new((ulong)count * 24) : null;
         *(byte**)self = storage;
         *(byte**)((byte*)self + 8) = storage;
@@ -472,7 +472,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void gub(AttributeSet* self, sbyte* name, eAttributeType type, void* value)
+    internal static void AppendAttributeEntry(AttributeSet* self, sbyte* name, eAttributeType type, void* value)
     {
         byte** v = (byte**)self;
         GrowVector(v, 24);
@@ -487,7 +487,7 @@ internal unsafe partial class Module1
     /// A copy of the value that the set owns: a string is duplicated, other types are copied by
     /// their size.
     /// </summary>
-    internal static void* gqt(eAttributeType type, void* value)
+    internal static void* CopyAttributeValue(eAttributeType type, void* value)
     {
         if (type == eAttributeType.String)
         {
@@ -506,7 +506,7 @@ internal unsafe partial class Module1
         return copy;
     }
 
-    internal static void* gtn(AttributeSet* self, uint flags)
+    internal static void* DestroyAttributeSet(AttributeSet* self, uint flags)
     {
         byte** v = (byte**)self;
         for (byte* entry = v[0]; entry != v[1]; entry += 24)
@@ -522,7 +522,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static MDLDistillerData* gug(MDLDistillerData* self)
+    internal static MDLDistillerData* ConstructMDLDistillerData(MDLDistillerData* self)
     {
         // MDLDistillerData: width 0 and height 4 of the bake, then for each of the eight
         // distillerChannels at 8 + 16 * i its pixels (RGBA floats, null when the material gives no

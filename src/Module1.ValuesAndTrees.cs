@@ -76,8 +76,8 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NotEqualKey(Native.KeyPointer* _Left, sbyte* _Right)
     {
-        // This is the negation of gqg applied to the key and the raw string.
-        return (!gqg(_Left, _Right)) ? true : false;
+        // This is the negation of EqualKey applied to the key and the raw string.
+        return (!EqualKey(_Left, _Right)) ? true : false;
     }
 
     internal static mi.neuraylib.IValue* ReadValueFromHandle(mi.Core.NativeBlock8_73* a)
@@ -377,7 +377,7 @@ internal unsafe partial class Module1
     {
         // The tree head is passed as both the list head and the allocator, so both views must
         // begin at the same address.
-        het((Native.ListHead*)a, (Native.AllocatorBase*)a);
+        EraseMap((Native.ListHead*)a, (Native.AllocatorBase*)a);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -390,7 +390,7 @@ internal unsafe partial class Module1
 
     internal static Native.NodeRef* AdvanceNode(Native.NodeRef* a)
     {
-        hdl((Native.IteratorRef*)a);
+        IncrementNodeTreeIterator((Native.IteratorRef*)a);
         return a;
     }
 
@@ -402,7 +402,7 @@ internal unsafe partial class Module1
 
     internal static Native.MapRef* AdvanceMapRef(Native.MapRef* a)
     {
-        hec((Native.ListRef*)a);
+        IncrementMapIterator((Native.ListRef*)a);
         return a;
     }
 
@@ -422,7 +422,7 @@ internal unsafe partial class Module1
 
     internal static Native.MapRef* SetMapValue(Native.TreeHead* a, Native.MapRef* b, Native.KeyPointer* _Keyval)
     {
-        *(void**)b = hes(a, _Keyval);
+        *(void**)b = FindMapNode(a, _Keyval);
         return b;
     }
 
@@ -435,7 +435,7 @@ internal unsafe partial class Module1
     internal static void ResetTreeHead(Native.TreeHead* a)
     {
         // Passes the same single address in both roles, as ResetTree does.
-        het((Native.ListHead*)a, (Native.AllocatorBase*)a);
+        EraseMap((Native.ListHead*)a, (Native.AllocatorBase*)a);
     }
 
     internal static Native.NodeRef* SetNodePointer(Native.NodeRef* a, Native.NodePointer* A_0, Native.ListNodePointer* A_1)
@@ -492,7 +492,7 @@ internal unsafe partial class Module1
 
     internal static Native.TreeRef* AdvanceTree(Native.TreeRef* a)
     {
-        hec((Native.ListRef*)a);
+        IncrementMapIterator((Native.ListRef*)a);
         return a;
     }
 
@@ -538,7 +538,7 @@ internal unsafe partial class Module1
 
     internal static void AssignTreeNodeHead(Native.TreeHead* a)
     {
-        *(void**)a = hfa((Native.AllocatorBase*)a);
+        *(void**)a = AllocateMapHead((Native.AllocatorBase*)a);
     }
 
     internal static void NoOpDeallocate(Native.ListNodePointer* a, Native.NodePointer* _Ptr)
@@ -609,26 +609,26 @@ internal unsafe partial class Module1
     {
         // Guards the multiplication below against wrapping. The limit is ulong.MaxValue / 80 =
         // 230584300921369395, the same figure MaxAllocCount returns, so any count above it makes
-        // _Count * 80 overflow 64 bits and ghc is called instead.
+        // _Count * 80 overflow 64 bits and _Throw_bad_array_new_length is called instead.
         if (_Count > 230584300921369395)
         {
-            ghc();
+            _Throw_bad_array_new_length();
         }
         // Each map node takes 80 bytes, so 3 nodes need 240 bytes. This size must match the 80
         // passed to delete in DeallocatePairNodes.
         ulong num = _Count * 80;
-        // Requests of 4096 bytes or more go through ghd, and smaller nonzero ones through new. A
+        // Requests of 4096 bytes or more go through AllocateLargeBlock, and smaller nonzero ones through new. A
         // count of zero yields null without allocating. Memory must be released along the same
         // path that allocated it, so callers must not pick the release route independently of this
         // size split.
-        void* Ptr = ((num >= 4096) ? ghd(num) : ((num != 0) ? @new(num) : null));
+        void* Ptr = ((num >= 4096) ? AllocateLargeBlock(num) : ((num != 0) ? @new(num) : null));
         return (Native.NodePointerValue*)Ptr;
     }
 
     internal static void ResetListReference(Native.ListReference* a)
     {
         // Clears through the base view of the list reference.
-        hfl((Native.ListBaseRef*)a);
+        ClearListBase((Native.ListBaseRef*)a);
     }
 
     internal static Native.ListNodeRef* ListNodeFromSource(Native.ListNodeSource* a)
@@ -726,7 +726,7 @@ internal unsafe partial class Module1
 
     internal static void ClearMapValue(Native.AllocatorBase* __unnamed000, Native.MapValueRef* _Ptr)
     {
-        hgv(_Ptr, 0u);
+        DestroyMapValue(_Ptr, 0u);
     }
 
     internal static Native.NodePointerValue* ExchangeMapPointer(Native.NodePointerValue** _Val, void** _New_val)
@@ -750,10 +750,10 @@ internal unsafe partial class Module1
     internal static ulong MaxAllocBytes(ulong _Count)
     {
         // Checks the same bound as AllocateMapNodes before scaling. Past 230584300921369395 the
-        // product _Count * 80 would wrap, so ghc is called first.
+        // product _Count * 80 would wrap, so _Throw_bad_array_new_length is called first.
         if (_Count > 230584300921369395)
         {
-            ghc();
+            _Throw_bad_array_new_length();
         }
         // This is the byte size for _Count map nodes, for example 2 nodes give 160 bytes.
         return _Count * 80;
@@ -762,27 +762,27 @@ internal unsafe partial class Module1
     internal static void ClearListContainer(Native.ListContainer* a)
     {
         // The container address is passed as both the node pointer and the allocator.
-        hir((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
+        EraseNodeTree((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
     }
 
     internal static void ClearTreeContainer(Native.TreeContainer* a)
     {
-        // The container address is passed as the tree node reference to hhm.
-        hhm((Native.TreeNodeRef*)a);
+        // The container address is passed as the tree node reference to EraseContainerTree.
+        EraseContainerTree((Native.TreeNodeRef*)a);
     }
 
     internal static void ClearNodeHead(Native.NodeHead* a)
     {
         // Takes the same dual-role address as ClearListContainer.
-        hir((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
+        EraseNodeTree((Native.ListNodePointer*)a, (Native.NodeAllocator*)a);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool LessKey(Native.KeyRef* a, Native.KeyPointer* _Left, Native.KeyPointer* _Right)
     {
-        // Counts as "less" only when hjw returns a negative value. An equal result returns false,
+        // Counts as "less" only when CompareKeys returns a negative value. An equal result returns false,
         // so two keys that compare equal are never ordered before one another.
-        return (hjw(_Left, _Right) < 0) ? true : false;
+        return (CompareKeys(_Left, _Right) < 0) ? true : false;
     }
 
     internal static Native.KeyRef* KeyFromTree(Native.TreeHead* a)
@@ -797,8 +797,8 @@ internal unsafe partial class Module1
 
     internal static void ClearTreeNode(Native.TreeNodeHead* a)
     {
-        // Takes the same hhm path as ClearTreeContainer.
-        hhm((Native.TreeNodeRef*)a);
+        // Takes the same EraseContainerTree path as ClearTreeContainer.
+        EraseContainerTree((Native.TreeNodeRef*)a);
     }
 
     internal static ulong MaxTreeCount(Native.NodeHead* a)
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
     internal static bool LessKeyAlt(Native.KeyPointer* _Left, Native.KeyPointer* _Right)
     {
         // Uses the same strict ordering as LessKey, without the tree argument.
-        return (hjw(_Left, _Right) < 0) ? true : false;
+        return (CompareKeys(_Left, _Right) < 0) ? true : false;
     }
 
     internal static Native.NodePointer* AllocateNodes(Native.NodeAllocator* a, ulong _Count)
@@ -928,14 +928,14 @@ internal unsafe partial class Module1
         // 461168601842738790, matching MaxNodeCount and MaxTreeCount.
         if (_Count > 461168601842738790)
         {
-            ghc();
+            _Throw_bad_array_new_length();
         }
         // 40 bytes per node, so 10 nodes need 400 bytes. This size must stay in step with the 40
         // passed to delete in DeallocateNodes and DeallocateNodesAlt.
         ulong num = _Count * 40;
-        // Uses the same size split as AllocateMapNodes: ghd from 4096 bytes, new below that, and
+        // Uses the same size split as AllocateMapNodes: AllocateLargeBlock from 4096 bytes, new below that, and
         // null for a count of zero.
-        void* Ptr = ((num >= 4096) ? ghd(num) : ((num != 0) ? @new(num) : null));
+        void* Ptr = ((num >= 4096) ? AllocateLargeBlock(num) : ((num != 0) ? @new(num) : null));
         return (Native.NodePointer*)Ptr;
     }
 
@@ -978,7 +978,7 @@ internal unsafe partial class Module1
 
     internal static void ResetNodeHead(Native.NodeHead* a)
     {
-        *(Native.NodeAllocator**)a = hjo((Native.NodeAllocator*)a);
+        *(Native.NodeAllocator**)a = AllocateNodeTreeHead((Native.NodeAllocator*)a);
     }
 
     internal static Native.PairRef* PairArgIdentity(Native.PairRef* _Arg)
@@ -1031,14 +1031,14 @@ internal unsafe partial class Module1
 
     internal static mi.Core.IInterface* GetInterface(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
     {
-        // The block is viewed as an interface and the lookup is delegated to hkb.
-        return hkb((mi.Core.IInterface*)a, interface_id);
+        // The block is viewed as an interface and the lookup is delegated to CanvasParametersGetInterface.
+        return CanvasParametersGetInterface((mi.Core.IInterface*)a, interface_id);
     }
 
     internal static mi.Core.IInterface* GetInterfaceAlt(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
     {
-        // Same cast as GetInterface, but the lookup is delegated to kwr instead.
-        return kwr((mi.Core.IInterface*)a, interface_id);
+        // Same cast as GetInterface, but the lookup is delegated to CanvasParametersGetInterfaceConst instead.
+        return CanvasParametersGetInterfaceConst((mi.Core.IInterface*)a, interface_id);
     }
 
     internal static mi.neuraylib.ICanvas_parameters* ReadCanvasParameters(mi.Core.NativeBlock8_01* a)
@@ -1047,43 +1047,43 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool SetCanvasStringParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, sbyte** value)
+    internal static bool GetCanvasStringParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, sbyte** value)
     {
         // Only these five parameters are forwarded, and each case passes the same constant it
-        // matched. Any other parameter value returns false without calling hkn.
+        // matched. Any other parameter value returns false without calling TryGetCanvasParameterString.
         switch (param)
         {
             case mi.neuraylib.Canvas_parameter.CP_GAMMA:
-                return hkn(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
+                return TryGetCanvasParameterString(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
             case mi.neuraylib.Canvas_parameter.CP_MODE:
-                return hkn(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
+                return TryGetCanvasParameterString(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
             case mi.neuraylib.Canvas_parameter.CP_SRGB_MODE:
-                return hkn(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+                return TryGetCanvasParameterString(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
             case mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
-                return hkn(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+                return TryGetCanvasParameterString(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
             case mi.neuraylib.Canvas_parameter.CP_POSTFILTER:
-                return hkn(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+                return TryGetCanvasParameterString(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
         }
         // A parameter outside the listed five is reported as not set.
         return false;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool SetCanvasUintParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, uint* value)
+    internal static bool GetCanvasUintParameter(Canvas_parameters* a, mi.neuraylib.Canvas_parameter param, uint* value)
     {
-        // Uses the same five-parameter whitelist as the string setter, forwarded to hko.
+        // Uses the same five-parameter whitelist as the string getter, forwarded to TryGetCanvasParameterUint.
         switch (param)
         {
             case mi.neuraylib.Canvas_parameter.CP_GAMMA:
-                return hko(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
+                return TryGetCanvasParameterUint(a, mi.neuraylib.Canvas_parameter.CP_GAMMA, value);
             case mi.neuraylib.Canvas_parameter.CP_MODE:
-                return hko(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
+                return TryGetCanvasParameterUint(a, mi.neuraylib.Canvas_parameter.CP_MODE, value);
             case mi.neuraylib.Canvas_parameter.CP_SRGB_MODE:
-                return hko(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
+                return TryGetCanvasParameterUint(a, mi.neuraylib.Canvas_parameter.CP_SRGB_MODE, value);
             case mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA:
-                return hko(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
+                return TryGetCanvasParameterUint(a, mi.neuraylib.Canvas_parameter.CP_PER_OBJECT_GAMMA, value);
             case mi.neuraylib.Canvas_parameter.CP_POSTFILTER:
-                return hko(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
+                return TryGetCanvasParameterUint(a, mi.neuraylib.Canvas_parameter.CP_POSTFILTER, value);
         }
         // Any other parameter falls through to false.
         return false;

@@ -38,7 +38,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CStringEquals(Native.KeyPointer* _Left, sbyte* _Right)
     {
-        return gqg(_Left, _Right);
+        return EqualKey(_Left, _Right);
     }
 
     internal static ulong MinUInt64(ulong _Left, ulong _Right)
@@ -69,16 +69,16 @@ internal unsafe partial class Module1
     internal static CudaCheck* GetCudaCheckInstance()
     {
         // The instance is created lazily on first use and cached in brb, so every CudaCheck_*
-        // wrapper shares one object. If gra throws, brb stays null, so the next call tries again.
+        // wrapper shares one object. If ConstructCudaCheck throws, brb stays null, so the next call tries again.
         if (brb == null)
         {
             CudaCheck* ptr = (CudaCheck*)@new(40uL);
             CudaCheck* result;
             try
             {
-                // If gra throws, the 40-byte block is freed and the exception is rethrown, so a
+                // If ConstructCudaCheck throws, the 40-byte block is freed and the exception is rethrown, so a
                 // failed construction leaks nothing and brb is left untouched.
-                result = ((ptr == null) ? null : gra(ptr));
+                result = ((ptr == null) ? null : ConstructCudaCheck(ptr));
             }
             catch
             {
@@ -126,12 +126,12 @@ internal unsafe partial class Module1
 
     internal static void PushDeviceProperties(Native.NativeSlot* slot, CudaDeviceProperties* _Val)
     {
-        grt(slot, _Val);
+        PushBackDeviceProperties(slot, _Val);
     }
 
     internal static void ClearDeviceProperties(Native.NativeSlot* slot)
     {
-        gsa(slot);
+        FreeDevicePropertiesVector(slot);
     }
 
     internal static void SwapRenderingConfigurations(NativeBlock8_54* handle, NativeBlock8_54* other)
@@ -172,19 +172,19 @@ internal unsafe partial class Module1
 
     internal static void ConstructDeviceProperties(Native.lz* allocator, CudaDeviceProperties* _Ptr, CudaDeviceProperties* _Val)
     {
-        grb(_Ptr, _Val);
+        CopyConstructDeviceProperties(_Ptr, _Val);
     }
 
     internal static void CopyDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
     {
-        // Copies elements from the range into _Dest through gsx, which uses the slot as its
+        // Copies elements from the range into _Dest through CopyConstructDevicePropertiesRange, which uses the slot as its
         // allocator.
-        gsx(_First, _Last, _Dest, (Native.lz*)slot);
+        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
     }
 
     internal static CudaDeviceProperties* CopyDevicePropertiesRangeTo(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
     {
-        return gsx(_First, _Last, _Dest, (Native.lz*)slot);
+        return CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
     }
 
     internal static ulong MaxDevicePropertiesCount(Native.NativeSlot* slot)
@@ -196,21 +196,21 @@ internal unsafe partial class Module1
 
     internal static CudaDeviceProperties* AllocateDeviceProperties(Native.lz* allocator, ulong _Count)
     {
-        // The cap keeps _Count * 40 from wrapping past ulong; above it, ghc is called before any
+        // The cap keeps _Count * 40 from wrapping past ulong; above it, _Throw_bad_array_new_length is called before any
         // multiply happens.
         if (_Count > 461168601842738790uL)
         {
-            ghc();
+            _Throw_bad_array_new_length();
         }
 
         ulong num = _Count * 40;
-        // Requests of 4096 bytes or more go through ghd, smaller ones through plain new, and a
+        // Requests of 4096 bytes or more go through AllocateLargeBlock, smaller ones through plain new, and a
         // zero-byte request yields null with no allocation. For example, 100 elements are 4000
-        // bytes and use new, while 103 elements are 4120 bytes and use ghd.
+        // bytes and use new, while 103 elements are 4120 bytes and use AllocateLargeBlock.
         void* ptr;
         if (num >= 4096)
         {
-            ptr = ghd(num);
+            ptr = AllocateLargeBlock(num);
         }
         else
         {
@@ -231,11 +231,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The move uses the same gsx copy as the copy helpers, and the tag argument is ignored.
+    /// The move uses the same CopyConstructDevicePropertiesRange copy as the copy helpers, and the tag argument is ignored.
     /// </summary>
     internal static void MoveDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, Native.cg tag)
     {
-        gsx(_First, _Last, _Dest, (Native.lz*)slot);
+        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
     }
 
     internal static ulong MaxAllocatorSize(Native.lz* allocator)
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
         // count cannot wrap. For example, 3 elements give 120 bytes.
         if (_Count > 461168601842738790uL)
         {
-            ghc();
+            _Throw_bad_array_new_length();
         }
 
         return _Count * 40;
@@ -290,13 +290,13 @@ internal unsafe partial class Module1
 
     internal static MDLDistillerData* CreateMDLDistiller()
     {
-        // If gug throws, the 136-byte block is freed and the exception rethrown.
+        // If ConstructMDLDistillerData throws, the 136-byte block is freed and the exception rethrown.
         // DeleteMDLDistiller frees the same size.
         MDLDistillerData* ptr = (MDLDistillerData*)@new(136uL);
         MDLDistillerData* result;
         try
         {
-            result = ((ptr == null) ? null : gug(ptr));
+            result = ((ptr == null) ? null : ConstructMDLDistillerData(ptr));
         }
         catch
         {
@@ -309,12 +309,12 @@ internal unsafe partial class Module1
 
     internal static AttributeSet* CreateAttributeSet(int count)
     {
-        // If gue throws, the 24-byte block is freed before the exception is rethrown.
+        // If ConstructAttributeSet throws, the 24-byte block is freed before the exception is rethrown.
         AttributeSet* ptr = (AttributeSet*)@new(24uL);
         AttributeSet* result;
         try
         {
-            result = ((ptr == null) ? null : gue(ptr, count));
+            result = ((ptr == null) ? null : ConstructAttributeSet(ptr, count));
         }
         catch
         {
@@ -328,18 +328,18 @@ internal unsafe partial class Module1
     internal static void AttributeSet_AddAttribute(AttributeSet* attributeSet, sbyte* name, eAttributeType type, void* value)
     {
         // The name is duplicated with _strdup, so the attribute set holds its own copy and the
-        // caller keeps ownership of name. The value is passed on through gqt together with its
+        // caller keeps ownership of name. The value is passed on through CopyAttributeValue together with its
         // type.
-        gub(attributeSet, _strdup(name), type, gqt(type, value));
+        AppendAttributeEntry(attributeSet, _strdup(name), type, CopyAttributeValue(type, value));
     }
 
     internal static void DeleteAttributeSet(AttributeSet* attributeSet)
     {
-        // A null set is ignored. gtn is called with flag 1, following the same pattern as the
+        // A null set is ignored. DestroyAttributeSet is called with flag 1, following the same pattern as the
         // Destroy* helpers where bit 0 also frees the memory.
         if (attributeSet != null)
         {
-            gtn(attributeSet, 1u);
+            DestroyAttributeSet(attributeSet, 1u);
         }
     }
 
@@ -497,7 +497,7 @@ internal unsafe partial class Module1
         {
             // The size passed to new must match the size passed to delete in every path, which is
             // 40 bytes for TransactionApi.
-            result = ((ptr == null) ? null : iis(ptr, transaction, importApi, neuray, mdlFactory));
+            result = ((ptr == null) ? null : ConstructTransactionApi(ptr, transaction, importApi, neuray, mdlFactory));
         }
         catch
         {
@@ -514,15 +514,15 @@ internal unsafe partial class Module1
         // freed, so the pointer must not be used afterwards.
         if (transactionApi != null)
         {
-            iit(transactionApi);
+            ReleaseTransactionApi(transactionApi);
             delete(transactionApi, 40uL);
         }
     }
 
     internal static void* DestroyTransactionApi(TransactionApi* transactionApi, uint flags)
     {
-        iit(transactionApi);
-        // Bit 0 of flags decides whether the 40-byte block is freed after iit runs. Without that
+        ReleaseTransactionApi(transactionApi);
+        // Bit 0 of flags decides whether the 40-byte block is freed after ReleaseTransactionApi runs. Without that
         // bit only the contents are torn down, and the pointer is returned either way.
         if ((flags & 1) != 0)
         {
@@ -534,92 +534,92 @@ internal unsafe partial class Module1
 
     internal static void TransactionApi_Commit(TransactionApi* transactionApi)
     {
-        iiu(transactionApi);
+        CommitTransaction(transactionApi);
     }
 
     internal static void TransactionApi_Cancel(TransactionApi* transactionApi)
     {
-        iiv(transactionApi);
+        AbortTransaction(transactionApi);
     }
 
     internal static void TransactionApi_Delete(TransactionApi* transactionApi, sbyte* objectName)
     {
-        iiz(transactionApi, objectName);
+        RemoveSceneElement(transactionApi, objectName);
     }
 
     internal static void TransactionApi_SetBackplateFunction(TransactionApi* transactionApi, sbyte* cameraName, sbyte* environmentShader)
     {
-        ijb(transactionApi, cameraName, environmentShader);
+        SetBackplateFunction(transactionApi, cameraName, environmentShader);
     }
 
     internal static void TransactionApi_SetBackplateColor(TransactionApi* transactionApi, sbyte* cameraName, float r, float g, float b, float a)
     {
-        ijc(transactionApi, cameraName, r, g, b, a);
+        SetBackplateColor(transactionApi, cameraName, r, g, b, a);
     }
 
     internal static void TransactionApi_CreateLightProfile(TransactionApi* transactionApi, sbyte* lightProfileName, sbyte* lightShaderName, sbyte* profileFilepath)
     {
-        ijj(transactionApi, lightProfileName, lightShaderName, profileFilepath);
+        CreateLightProfile(transactionApi, lightProfileName, lightShaderName, profileFilepath);
     }
 
     internal static void TransactionApi_DeclareProjector(TransactionApi* transactionApi, sbyte* projectorName, sbyte* instanceName, sbyte* coordinateTransformShaderName)
     {
-        ikr(transactionApi, projectorName, instanceName, coordinateTransformShaderName);
+        DeclareProjector(transactionApi, projectorName, instanceName, coordinateTransformShaderName);
     }
 
     internal static void TransactionApi_SetCameraShutterTime(TransactionApi* transactionApi, sbyte* optionsName, float minTime, float maxTime)
     {
-        ijr(transactionApi, optionsName, minTime, maxTime);
+        SetShutterTimes(transactionApi, optionsName, minTime, maxTime);
     }
 
     internal static void TransactionApi_ModifyAttributes(TransactionApi* transactionApi, sbyte* objectName, AttributeSet* attributeSet)
     {
-        ijs(transactionApi, objectName, attributeSet);
+        ApplyAttributeSet(transactionApi, objectName, attributeSet);
     }
 
     internal static void TransactionApi_DeleteAttribute(TransactionApi* transactionApi, sbyte* attributeSet, sbyte* attribute)
     {
-        ijz(transactionApi, attributeSet, attribute);
+        DestroyElementAttribute(transactionApi, attributeSet, attribute);
     }
 
     internal static void TransactionApi_CreateShaderConnection(TransactionApi* transactionApi, sbyte* functionName, sbyte* targetFunction, sbyte* parameterLinked, sbyte* resultParameter)
     {
-        iki(transactionApi, functionName, targetFunction, parameterLinked, resultParameter);
+        ConnectShaderArgument(transactionApi, functionName, targetFunction, parameterLinked, resultParameter);
     }
 
     internal static void TransactionApi_RemoveShaderConnection(TransactionApi* transactionApi, sbyte* targetFunction, sbyte* parameterLinked)
     {
-        ikl(transactionApi, targetFunction, parameterLinked);
+        ResetShaderArgument(transactionApi, targetFunction, parameterLinked);
     }
 
     internal static void TransactionApi_ProcessMDLDistiller(TransactionApi* transactionApi, sbyte* materialName, int distillerTextureWidth, int distillerTextureHeight, MDLDistillerData* mdlDistiller)
     {
-        ikg(transactionApi, materialName, distillerTextureWidth, distillerTextureHeight, mdlDistiller);
+        DistillAndBakeMaterial(transactionApi, materialName, distillerTextureWidth, distillerTextureHeight, mdlDistiller);
     }
 
     internal static void TransactionApi_DeleteTriangleMesh(TransactionApi* transactionApi, sbyte* meshName)
     {
-        ikv(transactionApi, meshName);
+        RemoveTriangleMesh(transactionApi, meshName);
     }
 
     internal static void TransactionApi_ModifyTriangleMeshDisplacability(TransactionApi* transactionApi, sbyte* meshName, [MarshalAs(UnmanagedType.U1)] bool displacable)
     {
-        iks(transactionApi, meshName, displacable);
+        SetMeshDisplacement(transactionApi, meshName, displacable);
     }
 
     internal static void TransactionApi_ModifyTriangleMeshApprox(TransactionApi* transactionApi, sbyte* meshName, float maxEdgeLength)
     {
-        ikt(transactionApi, meshName, maxEdgeLength);
+        SetMeshApproxMaxEdgeLength(transactionApi, meshName, maxEdgeLength);
     }
 
     internal static void TransactionApi_GroupInstanceInsert(TransactionApi* transactionApi, sbyte* groupName, sbyte* instanceName)
     {
-        ilc(transactionApi, groupName, instanceName);
+        AttachInstanceToGroup(transactionApi, groupName, instanceName);
     }
 
     internal static void TransactionApi_GroupInstanceDelete(TransactionApi* transactionApi, sbyte* groupName, sbyte* instanceName)
     {
-        ild(transactionApi, groupName, instanceName);
+        DetachInstanceFromGroup(transactionApi, groupName, instanceName);
     }
 
     internal static void TransactionApi_Reshape(TransactionApi* transactionApi, sbyte* cameraName, int width, int height)
@@ -630,7 +630,7 @@ internal unsafe partial class Module1
 
     internal static void TransactionApi_ExportToMI(TransactionApi* transactionApi, sbyte* filename, sbyte* worldName, sbyte* cameraInstanceName, sbyte* optionsName)
     {
-        ili(transactionApi, filename, worldName, cameraInstanceName, optionsName);
+        ExportScene(transactionApi, filename, worldName, cameraInstanceName, optionsName);
     }
     #endregion Transaction API
 
@@ -638,100 +638,100 @@ internal unsafe partial class Module1
 
     internal static void RenderTarget_SetSize(RenderTarget* renderTarget, int width, int height)
     {
-        hxs(renderTarget, width, height);
+        ResizeRenderTarget(renderTarget, width, height);
     }
 
     internal static int RenderTarget_GetWidth(RenderTarget* renderTarget)
     {
-        return hxt(renderTarget);
+        return GetRenderTargetWidth(renderTarget);
     }
 
     internal static int RenderTarget_GetHeight(RenderTarget* renderTarget)
     {
-        return hxu(renderTarget);
+        return GetRenderTargetHeight(renderTarget);
     }
 
     internal static int RenderTarget_GetDescaledWidth(RenderTarget* renderTarget)
     {
-        return hxv(renderTarget);
+        return GetRenderTargetDescaledWidth(renderTarget);
     }
 
     internal static int RenderTarget_GetDescaledHeight(RenderTarget* renderTarget)
     {
-        return hxw(renderTarget);
+        return GetRenderTargetDescaledHeight(renderTarget);
     }
 
     internal static void RenderTarget_SetDescaling(RenderTarget* renderTarget, int divisor)
     {
-        hxx(renderTarget, divisor);
+        SetRenderTargetDescaling(renderTarget, divisor);
     }
 
     internal static int RenderTarget_GetDescaling(RenderTarget* renderTarget)
     {
-        return hxy(renderTarget);
+        return GetRenderTargetDescaling(renderTarget);
     }
 
     internal static void RenderTarget_SetStereo(RenderTarget* renderTarget, [MarshalAs(UnmanagedType.U1)] bool stereo)
     {
-        hxz(renderTarget, stereo);
+        SetRenderTargetStereo(renderTarget, stereo);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool RenderTarget_GetStereo(RenderTarget* renderTarget)
     {
-        return hya(renderTarget);
+        return IsRenderTargetStereo(renderTarget);
     }
 
     internal static int RenderTarget_GetCanvasCount(RenderTarget* renderTarget)
     {
-        return hyb(renderTarget);
+        return GetRenderTargetCanvasCount(renderTarget);
     }
 
     internal static void RenderTarget_SetActiveCanvasIndex(RenderTarget* renderTarget, int canvasIndex)
     {
-        hye(renderTarget, canvasIndex);
+        SetRenderTargetActiveCanvas(renderTarget, canvasIndex);
     }
 
     internal static int RenderTarget_GetLayerCount(RenderTarget* renderTarget, int canvasIndex)
     {
-        return hyj(renderTarget, canvasIndex);
+        return GetRenderTargetLayerCount(renderTarget, canvasIndex);
     }
 
     internal static int RenderTarget_GetComponentsPerPixel(RenderTarget* renderTarget, int canvasIndex)
     {
-        return hyk(renderTarget, canvasIndex);
+        return GetRenderTargetComponentsPerPixel(renderTarget, canvasIndex);
     }
 
     internal static int RenderTarget_GetBytesPerComponent(RenderTarget* renderTarget, int canvasIndex)
     {
-        return hyl(renderTarget, canvasIndex);
+        return GetRenderTargetBytesPerComponent(renderTarget, canvasIndex);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool RenderTarget_IsHdr(RenderTarget* renderTarget)
     {
-        return hyn(renderTarget);
+        return IsRenderTargetHdr(renderTarget);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool RenderTarget_GetToonEnabled(RenderTarget* renderTarget)
     {
-        return hyo(renderTarget);
+        return IsRenderTargetToonEnabled(renderTarget);
     }
 
     internal static void RenderTarget_SetToonEnabled(RenderTarget* renderTarget, [MarshalAs(UnmanagedType.U1)] bool on)
     {
-        hyp(renderTarget, on);
+        SetRenderTargetToonEnabled(renderTarget, on);
     }
 
     internal static float RenderTarget_GetToonDetailLevel(RenderTarget* renderTarget)
     {
-        return hyu(renderTarget);
+        return GetRenderTargetToonDetailLevel(renderTarget);
     }
 
     internal static void RenderTarget_SetToonDetailLevel(RenderTarget* renderTarget, float level)
     {
-        hyv(renderTarget, level);
+        SetRenderTargetToonDetailLevel(renderTarget, level);
     }
 
     /// <summary>
@@ -739,23 +739,23 @@ internal unsafe partial class Module1
     /// </summary>
     internal static byte* RenderTarget_GetData(RenderTarget* renderTarget, int canvasIndex, int layerIndex)
     {
-        return hyy(renderTarget, canvasIndex, layerIndex);
+        return GetRenderTargetLayerData(renderTarget, canvasIndex, layerIndex);
     }
 
     internal static void RenderTarget_DisposeTarget(RenderTarget* renderTarget)
     {
-        hyz(renderTarget);
+        DeleteRenderTarget(renderTarget);
     }
 
     internal static RenderTargetBuffer* RenderTargetBuffer_Constructor()
     {
-        // If ibt throws, the 24-byte block is freed and the exception rethrown, so the constructor
+        // If ConstructRenderTargetBuffer throws, the 24-byte block is freed and the exception rethrown, so the constructor
         // either returns a built buffer or nothing.
         RenderTargetBuffer* ptr = (RenderTargetBuffer*)@new(24uL);
         RenderTargetBuffer* result;
         try
         {
-            result = ((ptr == null) ? null : ibt(ptr));
+            result = ((ptr == null) ? null : ConstructRenderTargetBuffer(ptr));
         }
         catch
         {
@@ -768,18 +768,18 @@ internal unsafe partial class Module1
 
     internal static void RenderTargetBuffer_Destructor(RenderTargetBuffer* renderTargetBuffer)
     {
-        // Null is accepted and ignored. Otherwise the 24-byte block is released after ibu.
+        // Null is accepted and ignored. Otherwise the 24-byte block is released after DisposeRenderTargetBuffer.
         if (renderTargetBuffer != null)
         {
-            ibu(renderTargetBuffer);
+            DisposeRenderTargetBuffer(renderTargetBuffer);
             delete(renderTargetBuffer, 24uL);
         }
     }
 
     internal static void* DestroyRenderTargetBuffer(RenderTargetBuffer* renderTargetBuffer, uint flags)
     {
-        ibu(renderTargetBuffer);
-        // Same convention as DestroyTransactionApi: iit/ibu always runs, but memory is freed only
+        DisposeRenderTargetBuffer(renderTargetBuffer);
+        // Same convention as DestroyTransactionApi: ReleaseTransactionApi/DisposeRenderTargetBuffer always runs, but memory is freed only
         // when bit 0 of flags is set.
         if ((flags & 1) != 0)
         {
@@ -791,22 +791,22 @@ internal unsafe partial class Module1
 
     internal static int RenderTargetBuffer_GetWidth(RenderTargetBuffer* renderTargetBuffer)
     {
-        return ibv(renderTargetBuffer);
+        return GetBufferWidth(renderTargetBuffer);
     }
 
     internal static int RenderTargetBuffer_GetHeight(RenderTargetBuffer* renderTargetBuffer)
     {
-        return ibw(renderTargetBuffer);
+        return GetBufferHeight(renderTargetBuffer);
     }
 
     internal static int RenderTargetBuffer_GetCanvasCount(RenderTargetBuffer* renderTargetBuffer)
     {
-        return ibx(renderTargetBuffer);
+        return GetBufferCanvasCount(renderTargetBuffer);
     }
 
     internal static int RenderTargetBuffer_GetLayerCount(RenderTargetBuffer* renderTargetBuffer, int canvasIndex)
     {
-        return iby(renderTargetBuffer, canvasIndex);
+        return GetBufferLayerCount(renderTargetBuffer, canvasIndex);
     }
 
     /// <summary>
@@ -814,28 +814,28 @@ internal unsafe partial class Module1
     /// </summary>
     internal static byte* RenderTargetBuffer_GetData(RenderTargetBuffer* renderTargetBuffer, int canvasIndex, int layerIndex)
     {
-        return ibz(renderTargetBuffer, canvasIndex, layerIndex);
+        return GetBufferLayerData(renderTargetBuffer, canvasIndex, layerIndex);
     }
 
     internal static int RenderTargetBuffer_GetComponentsPerPixel(RenderTargetBuffer* renderTargetBuffer, int canvasIndex)
     {
-        return ica(renderTargetBuffer, canvasIndex);
+        return GetBufferComponentsPerPixel(renderTargetBuffer, canvasIndex);
     }
 
     internal static int RenderTargetBuffer_GetBytesPerComponent(RenderTargetBuffer* renderTargetBuffer, int canvasIndex)
     {
-        return icb(renderTargetBuffer, canvasIndex);
+        return GetBufferBytesPerComponent(renderTargetBuffer, canvasIndex);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool RenderTargetBuffer_IsHdr(RenderTargetBuffer* renderTargetBuffer)
     {
-        return icd(renderTargetBuffer);
+        return IsBufferHdr(renderTargetBuffer);
     }
 
     internal static void RenderTargetBuffer_StoreFromRenderTarget(RenderTargetBuffer* renderTargetBuffer, RenderTarget* renderTarget)
     {
-        ice(renderTargetBuffer, renderTarget);
+        StoreBufferFromRenderTarget(renderTargetBuffer, renderTarget);
     }
     #endregion Render Target
 
@@ -848,27 +848,27 @@ internal unsafe partial class Module1
 
     internal static int CudaCheck_GetDriverVersion()
     {
-        return grf(GetCudaCheckInstance());
+        return ReadCudaDriverVersion(GetCudaCheckInstance());
     }
 
     internal static int CudaCheck_GetRuntimeVersion()
     {
-        return grh(GetCudaCheckInstance());
+        return ReadCudaRuntimeVersion(GetCudaCheckInstance());
     }
 
     internal static int CudaCheck_GetDeviceCount()
     {
-        return grg(GetCudaCheckInstance());
+        return ReadCudaDeviceCount(GetCudaCheckInstance());
     }
 
     internal static int CudaCheck_GetComputeCapabilityMajorVersion(int device)
     {
-        return gri(GetCudaCheckInstance(), device);
+        return ReadComputeCapabilityMajor(GetCudaCheckInstance(), device);
     }
 
     internal static int CudaCheck_ComputeCapabilityMinorVersion(int device)
     {
-        return grj(GetCudaCheckInstance(), device);
+        return ReadComputeCapabilityMinor(GetCudaCheckInstance(), device);
     }
     #endregion Cuda Check
 
@@ -883,7 +883,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GpuInfo_SLIEnabled()
     {
-        return gut(GetGpuInfoInstance());
+        return ReadSliEnabledFlag(GetGpuInfoInstance());
     }
 
     internal static uint GpuInfo_DrvVersion()
@@ -906,13 +906,13 @@ internal unsafe partial class Module1
 
     internal static void DisposeRenderTargetHdr(RenderTargetHDR* renderTarget)
     {
-        // The HDR and LDR targets are both disposed as a base RenderTarget through hxr.
-        hxr((RenderTarget*)renderTarget);
+        // The HDR and LDR targets are both disposed as a base RenderTarget through ReleaseRender_target.
+        ReleaseRender_target((RenderTarget*)renderTarget);
     }
 
     internal static void DisposeRenderTargetLdr(RenderTargetLDR* renderTarget)
     {
-        hxr((RenderTarget*)renderTarget);
+        ReleaseRender_target((RenderTarget*)renderTarget);
     }
 
     internal static AttributeEntry* PassThroughAttributeEntry(AttributeEntry* entry)
@@ -955,12 +955,12 @@ internal unsafe partial class Module1
         // leaves ccw null, so the next call builds it again.
         if (ccw == null)
         {
-            // If gup throws, the 1048-byte block is freed and ccw keeps its earlier value.
+            // If ConstructGpuInfo throws, the 1048-byte block is freed and ccw keeps its earlier value.
             GpuInfo* ptr = (GpuInfo*)@new(1048uL);
             GpuInfo* result;
             try
             {
-                result = ((ptr == null) ? null : gup(ptr));
+                result = ((ptr == null) ? null : ConstructGpuInfo(ptr));
             }
             catch
             {
@@ -976,12 +976,12 @@ internal unsafe partial class Module1
 
     internal static NvAPI_Status InitializeGpuInfo(GpuInfo* gpuInfo)
     {
-        // NvAPI must initialize successfully before guv runs. Any other status is returned
+        // NvAPI must initialize successfully before QueryGpuDriverAndSli runs. Any other status is returned
         // unchanged, and gpuInfo is left as it was.
         NvAPI_Status status = NvAPI_Initialize();
         if (status == NvAPI_Status.NVAPI_OK)
         {
-            return guv(gpuInfo);
+            return QueryGpuDriverAndSli(gpuInfo);
         }
 
         return status;

@@ -38,7 +38,7 @@ partial class VcaCluster : IVcaCluster
             VcaCluster_unmanaged* unmanaged = um;
             if (unmanaged != null)
             {
-                Module1.gnj(unmanaged);
+                Module1.ReleaseVcaClusterUnmanaged(unmanaged);
                 // The 176 must match the size the native block was allocated with.
                 Module1.delete((void*)unmanaged, 176ul);
             }

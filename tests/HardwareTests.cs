@@ -28,7 +28,7 @@ public unsafe class HardwareTests : IDisposable
 
     private static void DropCaches()
     {
-        Module1.ikd();
+        Module1.ReleaseHardwareInstances();
         Module1.aqd = Module1.aqe = Module1.aqf = -1;
     }
 

@@ -16,7 +16,7 @@ namespace Native
             // A null target is skipped; source is passed through unchecked.
             if (target != null)
             {
-                Module1.kvf(target, source);
+                Module1.CopyConstructKey(target, source);
             }
         }
     }

@@ -27,7 +27,7 @@ namespace Daldarix.Raytrace.Iray
         /// <summary>
         /// Releases the native renderer and the progress callback; a second call does nothing.
         /// </summary>
-        private unsafe void kfm()
+        private unsafe void ReleaseNativeRenderer()
         {
             if (renderer != null)
             {

@@ -54,8 +54,8 @@ namespace Daldarix.Raytrace.Iray
                 log.DebugFormat("Renderer::~Renderer");
                 toll = new @lock(this);
                 // The native release runs inside the lock; the finally block always drops the
-                // lock, even if kfm throws.
-                this.kfm();
+                // lock, even if ReleaseNativeRenderer throws.
+                this.ReleaseNativeRenderer();
             }
             finally
             {
@@ -95,7 +95,7 @@ namespace Daldarix.Raytrace.Iray
                 log.DebugFormat("::Render begin");
                 int result;
                 RenderTarget* target2 = (RenderTarget*)target.ToPointer();
-                result = Module1.htn(renderer, target2, invalidate);
+                result = Module1.RenderToTarget(renderer, target2, invalidate);
                 // A result of -2 is only logged and is still returned to the caller unchanged.
                 if (result == -2)
                 {
@@ -118,7 +118,7 @@ namespace Daldarix.Raytrace.Iray
         /// </summary>
         public unsafe void Cancel([MarshalAs(UnmanagedType.U1)] bool quickStop)
         {
-            Module1.hto(renderer, quickStop);
+            Module1.CancelRendering(renderer, quickStop);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Daldarix.Raytrace.Iray
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Only the explicit dispose path takes the lock. The finalizer path calls kfm
+            // Only the explicit dispose path takes the lock. The finalizer path calls ReleaseNativeRenderer
             // directly, because no other thread can hold a reference to this object at that point.
             if (disposing)
             {
@@ -136,7 +136,7 @@ namespace Daldarix.Raytrace.Iray
             }
             else
             {
-                kfm();
+                ReleaseNativeRenderer();
             }
         }
 
