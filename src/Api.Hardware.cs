@@ -13,19 +13,19 @@ public unsafe partial class Api
     /// </summary>
     private static void InitHardware()
     {
-        Module1.aqd = (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
-        Module1.aqf = Environment.ProcessorCount;
-        if (Module1.aqm != null)
+        Module1.PhysicalMemoryMb = (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);
+        Module1.CpuCount = Environment.ProcessorCount;
+        if (Module1.NeurayInstance != null)
         {
             IRendering_configuration* configuration = RenderingConfiguration();
-            Module1.aqe = (int)IRendering_configuration.get_gpu_count(configuration);
+            Module1.GpuCount = (int)IRendering_configuration.get_gpu_count(configuration);
             Release(configuration);
         }
     }
 
     private static IRendering_configuration* RenderingConfiguration()
     {
-        return INeuray.get_api_component<IRendering_configuration>(Module1.aqm);
+        return INeuray.get_api_component<IRendering_configuration>(Module1.NeurayInstance);
     }
 
     private static void Release(void* handle)
@@ -171,11 +171,11 @@ public unsafe partial class Api
 internal unsafe partial class Module1
 {
     // Negative until InitHardware has counted them.
-    internal static int aqd = -1;
-    internal static int aqe = -1;
-    internal static int aqf = -1;
-    internal static CudaCheck* brb;
-    internal static GpuInfo* ccw;
+    internal static int PhysicalMemoryMb = -1;
+    internal static int GpuCount = -1;
+    internal static int CpuCount = -1;
+    internal static CudaCheck* CudaCheckInstance;
+    internal static GpuInfo* GpuInfoInstance;
 
     internal static CudaCheck* ConstructCudaCheck(CudaCheck* self)
     {

@@ -11,17 +11,17 @@ public unsafe partial class Api
     /// </summary>
     public static void InitializeNeuray()
     {
-        Module1.aqm = Library.mi_neuray_factory();
-        Module1.aqi = INeuray.get_api_component<IImage_api>(Module1.aqm);
-        Module1.aqj = INeuray.get_api_component<IFactory>(Module1.aqm);
-        ILogging_configuration* logging = INeuray.get_api_component<ILogging_configuration>(Module1.aqm);
+        Module1.NeurayInstance = Library.mi_neuray_factory();
+        Module1.ImageApiInstance = INeuray.get_api_component<IImage_api>(Module1.NeurayInstance);
+        Module1.FactoryInstance = INeuray.get_api_component<IFactory>(Module1.NeurayInstance);
+        ILogging_configuration* logging = INeuray.get_api_component<ILogging_configuration>(Module1.NeurayInstance);
         ILogging_configuration.set_receiving_logger(logging, (ILogger*)Module1.CreateLoggerCallback());
         IInterface.release((IInterface*)logging);
     }
 
     public static void AddShaderPath(sbyte* shaderSearchPath)
     {
-        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.aqm);
+        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.NeurayInstance);
         if (IMdl_configuration.add_mdl_path(configuration, shaderSearchPath) != 0)
         {
             log.Error("Adding the MDL path " + new string(shaderSearchPath) + " failed.");
@@ -31,7 +31,7 @@ public unsafe partial class Api
 
     public static void AddResourcePath(sbyte* resourceSearchPath)
     {
-        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.aqm);
+        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.NeurayInstance);
         if (IMdl_configuration.add_resource_path(configuration, resourceSearchPath) != 0)
         {
             log.Error("Adding the resource path " + new string(resourceSearchPath) + " failed.");
@@ -44,22 +44,22 @@ public unsafe partial class Api
     /// </summary>
     public static void Start(bool blocking)
     {
-        if (Module1.aqm == null)
+        if (Module1.NeurayInstance == null)
         {
             log.Error("Iray cannot start before InitializeNeuray.");
             return;
         }
-        int result = INeuray.start(Module1.aqm, blocking);
+        int result = INeuray.start(Module1.NeurayInstance, blocking);
         if (result != 0)
         {
             log.Error("Starting Iray failed with " + result + ".");
             return;
         }
-        IDatabase* database = INeuray.get_api_component<IDatabase>(Module1.aqm);
+        IDatabase* database = INeuray.get_api_component<IDatabase>(Module1.NeurayInstance);
         m_scope = IDatabase.get_global_scope(database);
         IInterface.release((IInterface*)database);
-        m_mdlFactory = INeuray.get_api_component<IMdl_factory>(Module1.aqm);
-        m_importApi = INeuray.get_api_component<IImport_api>(Module1.aqm);
+        m_mdlFactory = INeuray.get_api_component<IMdl_factory>(Module1.NeurayInstance);
+        m_importApi = INeuray.get_api_component<IImport_api>(Module1.NeurayInstance);
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ public unsafe partial class Api
     public static void LoadShaders()
     {
         ITransaction* transaction = IScope.create_transaction(m_scope);
-        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.aqm);
+        IMdl_configuration* configuration = INeuray.get_api_component<IMdl_configuration>(Module1.NeurayInstance);
         for (ulong i = 0; i < IMdl_configuration.get_mdl_paths_length(configuration); i++)
         {
             IString* path = IMdl_configuration.get_mdl_path(configuration, i);
@@ -90,23 +90,23 @@ public unsafe partial class Api
     /// </summary>
     public static void Shutdown()
     {
-        if (Module1.aqm == null)
+        if (Module1.NeurayInstance == null)
         {
             return;
         }
         ReleaseAtShutdown((IInterface*)m_importApi, "The import API");
         ReleaseAtShutdown((IInterface*)m_mdlFactory, "The MDL factory");
         ReleaseAtShutdown((IInterface*)m_scope, "The global scope");
-        ReleaseAtShutdown((IInterface*)Module1.aqi, "The image API");
-        ReleaseAtShutdown((IInterface*)Module1.aqj, "The factory");
+        ReleaseAtShutdown((IInterface*)Module1.ImageApiInstance, "The image API");
+        ReleaseAtShutdown((IInterface*)Module1.FactoryInstance, "The factory");
         m_importApi = null;
         m_mdlFactory = null;
         m_scope = null;
-        Module1.aqi = null;
-        Module1.aqj = null;
-        INeuray.shutdown(Module1.aqm, true);
-        ReleaseAtShutdown((IInterface*)Module1.aqm, "Neuray");
-        Module1.aqm = null;
+        Module1.ImageApiInstance = null;
+        Module1.FactoryInstance = null;
+        INeuray.shutdown(Module1.NeurayInstance, true);
+        ReleaseAtShutdown((IInterface*)Module1.NeurayInstance, "Neuray");
+        Module1.NeurayInstance = null;
     }
 
     /// <summary>
@@ -123,9 +123,9 @@ public unsafe partial class Api
 
 internal unsafe partial class Module1
 {
-    internal static INeuray* aqm;
-    internal static IImage_api* aqi;
-    internal static IFactory* aqj;
+    internal static INeuray* NeurayInstance;
+    internal static IImage_api* ImageApiInstance;
+    internal static IFactory* FactoryInstance;
     internal static bool AllowLeaks;
 
     internal static mi.bridge.IIray_bridge_client* GetIrayBridgeClient(INeuray* neuray)

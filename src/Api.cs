@@ -33,25 +33,25 @@ public unsafe partial class Api
     }
     public static mi.neuraylib.INeuray* Handle()
     {
-        return Module1.aqm;
+        return Module1.NeurayInstance;
     }
     public static  mi.neuraylib.IImage_api* ImageApi()
     {
-        return Module1.aqi;
+        return Module1.ImageApiInstance;
     }
    public  static mi.neuraylib.IFactory* Factory()
    {
-        return Module1.aqj;
+        return Module1.FactoryInstance;
    }
  
    public static mi.bridge.IIray_bridge_client* BridgeClient()
     {
         // Both bridge clients come from the same handle that Handle() returns.
-        return Module1.GetIrayBridgeClient(Module1.aqm);
+        return Module1.GetIrayBridgeClient(Module1.NeurayInstance);
     }
     public static mi.bridge.IBridge_client* NonIrayBridgeClient()
     {
-        return Module1.GetBridgeClient(Module1.aqm);
+        return Module1.GetBridgeClient(Module1.NeurayInstance);
     }
 
 
@@ -71,28 +71,28 @@ public unsafe partial class Api
     {
         // A negative count means the hardware has not been queried yet; InitHardware fills it in
         // the first time.
-        if (Module1.aqd < 0)
+        if (Module1.PhysicalMemoryMb < 0)
         {
             InitHardware();
         }
-        return Module1.aqd;
+        return Module1.PhysicalMemoryMb;
     }
     public static int GetCpuProcessourCount()
     {
-        if (Module1.aqf < 0)
+        if (Module1.CpuCount < 0)
         {
             InitHardware();
         }
-        return Module1.aqf;
+        return Module1.CpuCount;
 
     }
     public static int GetNumberOfGpus()
     {
-        if (Module1.aqe < 0)
+        if (Module1.GpuCount < 0)
         {
             InitHardware();
         }
-        return Module1.aqe;
+        return Module1.GpuCount;
     }
 
 

@@ -12,18 +12,18 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe Native.UwHandle* InitCanvasIterator(Native.UwHandle* self, Render_target.Canvas_info* canvas, Native._Container_base0* container) {
+    internal static unsafe Native.CanvasInfoIterator* InitCanvasIterator(Native.CanvasInfoIterator* self, Render_target.Canvas_info* canvas, Native._Container_base0* container) {
         *(long*)self = (long)canvas;
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullUu(mi.Core.HandleUu* self) {
+    internal static unsafe bool IsNullCanvasParametersHandle(mi.Core.CanvasParametersHandle* self) {
         return *(long*)self != 0L;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualIterator(Native.UtIterator* self, Native.UtIterator* _Right) {
+    internal static unsafe bool IsEqualIterator(Native.CanvasInfoConstIterator* self, Native.CanvasInfoConstIterator* _Right) {
         // Compares only the stored addresses, so iterators over different containers compare equal
         // when they point at the same record.
         return *(long*)self == *(long*)_Right;
@@ -33,22 +33,22 @@ internal partial class Module1
     /// Steps the cursor forward by one canvas record, so each record is taken to be exactly 48
     /// bytes. This must stay in step with the 48 used in AllocateCanvases and FreeCanvasBlock.
     /// </summary>
-    internal static unsafe Native.UtIterator* AdvanceIterator48(Native.UtIterator* self) {
+    internal static unsafe Native.CanvasInfoConstIterator* AdvanceIterator48(Native.CanvasInfoConstIterator* self) {
         *(long*)self += 48L;
         return self;
     }
 
-    internal static unsafe Render_target.Canvas_info* GetIteratorCanvas(Native.UtIterator* self) {
+    internal static unsafe Render_target.Canvas_info* GetIteratorCanvas(Native.CanvasInfoConstIterator* self) {
         return *(Render_target.Canvas_info**)self;
     }
 
-    internal static unsafe Native.UtIterator* SetIteratorCanvas(Native.UtIterator* self, Render_target.Canvas_info* _Parg, Native._Container_base0* _Pvector) {
+    internal static unsafe Native.CanvasInfoConstIterator* SetIteratorCanvas(Native.CanvasInfoConstIterator* self, Render_target.Canvas_info* _Parg, Native._Container_base0* _Pvector) {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe Native.UzRange* CastToRangeUz(Native.NativeCursor* self) {
-        return (Native.UzRange*)self;
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocator(Native.NativeCursor* self) {
+        return (Native.CanvasInfoAllocator*)self;
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void NoOpRangeFill(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last) {}
 
-    internal static unsafe void SwapUyHandles(mi.Core.HandleUy* self, mi.Core.HandleUy* other) {
+    internal static unsafe void SwapCanvasImplHandles(mi.Core.CanvasImplHandle* self, mi.Core.CanvasImplHandle* other) {
         // Exchanges only the stored pointers, so no reference count changes and each slot keeps
         // exactly one owner.
         Canvas* temp = *(Canvas**)self;
@@ -64,17 +64,17 @@ internal partial class Module1
         *(Canvas**)other = temp;
     }
 
-    internal static unsafe void SwapRcHandles(mi.Core.NativeBlock8_01* self, mi.Core.NativeBlock8_01* other) {
-        // Pointer-only exchange, as in SwapUyHandles.
+    internal static unsafe void SwapCanvasParametersHandles(mi.Core.NativeBlock8_01* self, mi.Core.NativeBlock8_01* other) {
+        // Pointer-only exchange, as in SwapCanvasImplHandles.
         mi.neuraylib.ICanvas_parameters* temp = *(mi.neuraylib.ICanvas_parameters**)self;
         *(mi.neuraylib.ICanvas_parameters**)self = *(mi.neuraylib.ICanvas_parameters**)other;
         *(mi.neuraylib.ICanvas_parameters**)other = temp;
     }
 
-    internal static unsafe void NoOpIteratorAssign(Native.UtIterator* self, Native.UtIterator* _Right) {}
+    internal static unsafe void NoOpIteratorAssign(Native.CanvasInfoConstIterator* self, Native.CanvasInfoConstIterator* _Right) {}
 
-    internal static unsafe Native.UzRange* CastToRangeUzFromVa(Native.VaRange* self) {
-        return (Native.UzRange*)self;
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocatorFromPair(Native.CanvasInfoAllocatorPair* self) {
+        return (Native.CanvasInfoAllocator*)self;
     }
 
     internal static unsafe Native.VbHandle* ReturnVbPointer(Native.VbHandle* _Val) {
@@ -89,7 +89,7 @@ internal partial class Module1
     /// Runs the record's cleanup through DestroyCanvasInfo without releasing its memory. The block itself is
     /// freed separately.
     /// </summary>
-    internal static unsafe void DestroyCanvasAt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr) {
+    internal static unsafe void DestroyCanvasAt(Native.CanvasInfoAllocator* allocator, Render_target.Canvas_info* _Ptr) {
         DestroyCanvasInfo(_Ptr);
     }
 
@@ -104,7 +104,7 @@ internal partial class Module1
     /// <summary>
     /// Handles the records from _Ptr up to last through DestroyCanvasInfoRange. The allocator argument is not used.
     /// </summary>
-    internal static unsafe void DestroyCanvasRange(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+    internal static unsafe void DestroyCanvasRange(Native.CanvasInfoAllocator* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
         DestroyCanvasInfoRange(_Ptr, last);
     }
 
@@ -128,7 +128,7 @@ internal partial class Module1
     /// destination must hold at least _Last - _First records.
     /// </summary>
     internal static unsafe void UninitCopyCanvasRange(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
-        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
+        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
     /// <summary>
@@ -136,7 +136,7 @@ internal partial class Module1
     /// destination range.
     /// </summary>
     internal static unsafe Render_target.Canvas_info* UninitCopyCanvasRangeResult(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
-        return CopyConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
+        return CopyConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
     /// <summary>
@@ -152,7 +152,7 @@ internal partial class Module1
     /// it. A count of zero returns null without allocating, so callers must accept a null block for
     /// an empty range.
     /// </summary>
-    internal static unsafe Render_target.Canvas_info* AllocateCanvases(Native.UzRange* self, ulong _Count) {
+    internal static unsafe Render_target.Canvas_info* AllocateCanvases(Native.CanvasInfoAllocator* self, ulong _Count) {
         // This guard runs before the multiply, so num below cannot wrap: 384307168202282325 * 48 =
         // 18446744073709551600, which still fits in an unsigned 64-bit value.
         if (_Count > 384307168202282325UL) {
@@ -174,16 +174,16 @@ internal partial class Module1
         return (Render_target.Canvas_info*)result;
     }
 
-    internal static unsafe Native.UzRange* ReturnUz(Native.UzRange* self) {
+    internal static unsafe Native.CanvasInfoAllocator* ReturnCanvasInfoAllocator(Native.CanvasInfoAllocator* self) {
         return self;
     }
 
-    internal static unsafe Canvas* GetCanvasFromUy(mi.Core.HandleUy* self) {
+    internal static unsafe Canvas* GetCanvasFromImplHandle(mi.Core.CanvasImplHandle* self) {
         return *(Canvas**)self;
     }
 
-    internal static unsafe Native.UzRange* CastToRangeUzAlt(Native.NativeCursor* self) {
-        return (Native.UzRange*)self;
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocatorAlt(Native.NativeCursor* self) {
+        return (Native.CanvasInfoAllocator*)self;
     }
 
     /// <summary>
@@ -191,23 +191,23 @@ internal partial class Module1
     /// UninitCopyCanvasRange.
     /// </summary>
     internal static unsafe void UninitCopyCanvasRangeAlloc(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, Native.CxAllocTag tag) {
-        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.UzRange*)self);
+        MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
     /// <summary>
     /// Same ceiling as MaxCanvasCount, reached through the range object instead of the cursor.
     /// </summary>
-    internal static unsafe ulong MaxCanvasCountUz(Native.UzRange* range) {
+    internal static unsafe ulong MaxCanvasCountFromAllocator(Native.CanvasInfoAllocator* range) {
         return 384307168202282325UL;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNullUy(mi.Core.HandleUy* self) {
+    internal static unsafe bool IsNullCanvasImplHandle(mi.Core.CanvasImplHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe Native.UzRange* CastToRangeUzFromVaAlt(Native.VaRange* self) {
-        return (Native.UzRange*)self;
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocatorFromPairAlt(Native.CanvasInfoAllocatorPair* self) {
+        return (Native.CanvasInfoAllocator*)self;
     }
 
     internal static unsafe Render_target.Canvas_info* GetCanvasAtIterator(Render_target.Canvas_info** _It) {
@@ -233,7 +233,7 @@ internal partial class Module1
     /// <summary>
     /// Same range shape as DestroyCanvasRange but goes through DestroyCanvasInfoRangeAlt.
     /// </summary>
-    internal static unsafe void DestroyCanvasRangeAlt(Native.UzRange* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
+    internal static unsafe void DestroyCanvasRangeAlt(Native.CanvasInfoAllocator* allocator, Render_target.Canvas_info* _Ptr, Render_target.Canvas_info* last) {
         DestroyCanvasInfoRangeAlt(_Ptr, last);
     }
 
@@ -337,10 +337,10 @@ internal partial class Module1
         _atexit_m(&ReleaseHardwareInstances);
     }
 
-    internal static unsafe void DestroyAdq(Native.AdqHandle* self) {
+    internal static unsafe void DestroySet40(Native.Set40* self) {
         // Tears down the list by passing the same address as both list and head, so the handle's
         // storage must start with the list header.
-        EraseEngineTree((Native.AfmList*)self, (Native.AfrHead*)self);
+        EraseEngineTree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
     }
 
     /// <summary>
@@ -407,15 +407,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandle(mi.Core.HandleAdw* self) {
+    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandle(mi.Core.AttributeVectorHandle* self) {
         return (mi.neuraylib.IAttribute_vector*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandleAlt(mi.Core.HandleAdw* self) {
+    internal static unsafe mi.neuraylib.IAttribute_vector* GetAttributeVectorHandleAlt(mi.Core.AttributeVectorHandle* self) {
         return (mi.neuraylib.IAttribute_vector*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAdw* SetAttributeVectorHandle(mi.Core.HandleAdw* self, mi.neuraylib.IAttribute_vector* ptr) {
+    internal static unsafe mi.Core.AttributeVectorHandle* SetAttributeVectorHandle(mi.Core.AttributeVectorHandle* self, mi.neuraylib.IAttribute_vector* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -433,11 +433,11 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.ISint8* GetSint8Handle(mi.Core.HandleAdy* self) {
+    internal static unsafe mi.ISint8* GetSint8Handle(mi.Core.Sint8Handle* self) {
         return (mi.ISint8*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAdy* SetSint8Handle(mi.Core.HandleAdy* self, mi.ISint8* ptr) {
+    internal static unsafe mi.Core.Sint8Handle* SetSint8Handle(mi.Core.Sint8Handle* self, mi.ISint8* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -531,43 +531,43 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.ICompound* GetCompoundHandle(mi.Core.HandleAei* self) {
+    internal static unsafe mi.ICompound* GetCompoundHandle(mi.Core.CompoundHandle* self) {
         return (mi.ICompound*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAei* SetCompoundHandle(mi.Core.HandleAei* self, mi.ICompound* ptr) {
+    internal static unsafe mi.Core.CompoundHandle* SetCompoundHandle(mi.Core.CompoundHandle* self, mi.ICompound* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.Core.HandleAej* SetFloat32Matrix4Handle(mi.Core.HandleAej* self, mi.IFloat32_4_4* ptr) {
+    internal static unsafe mi.Core.Float32_4_4Handle* SetFloat32Matrix4Handle(mi.Core.Float32_4_4Handle* self, mi.IFloat32_4_4* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.IFloat32_2* GetFloat32_2Handle(mi.Core.HandleAek* self) {
+    internal static unsafe mi.IFloat32_2* GetFloat32_2Handle(mi.Core.Float32_2Handle* self) {
         return (mi.IFloat32_2*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAek* SetFloat32_2Handle(mi.Core.HandleAek* self, mi.IFloat32_2* ptr) {
+    internal static unsafe mi.Core.Float32_2Handle* SetFloat32_2Handle(mi.Core.Float32_2Handle* self, mi.IFloat32_2* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandle(mi.Core.HandleAel* self) {
+    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandle(mi.Core.AttributeSetHandle* self) {
         return (mi.neuraylib.IAttribute_set*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandleAlt(mi.Core.HandleAel* self) {
+    internal static unsafe mi.neuraylib.IAttribute_set* GetAttributeSetHandleAlt(mi.Core.AttributeSetHandle* self) {
         return (mi.neuraylib.IAttribute_set*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasAttributeSet(mi.Core.HandleAel* self) {
+    internal static unsafe bool HasAttributeSet(mi.Core.AttributeSetHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.HandleAel* SetAttributeSetHandle(mi.Core.HandleAel* self, mi.neuraylib.IAttribute_set* ptr) {
+    internal static unsafe mi.Core.AttributeSetHandle* SetAttributeSetHandle(mi.Core.AttributeSetHandle* self, mi.neuraylib.IAttribute_set* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -585,34 +585,34 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.IStructure* GetStructureHandle(mi.Core.HandleAen* self) {
+    internal static unsafe mi.IStructure* GetStructureHandle(mi.Core.StructureHandle* self) {
         return (mi.IStructure*)*(long*)self;
     }
 
-    internal static unsafe mi.IStructure* GetStructureHandleAlt(mi.Core.HandleAen* self) {
+    internal static unsafe mi.IStructure* GetStructureHandleAlt(mi.Core.StructureHandle* self) {
         return (mi.IStructure*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAen* SetStructureHandle(mi.Core.HandleAen* self, mi.IStructure* ptr) {
+    internal static unsafe mi.Core.StructureHandle* SetStructureHandle(mi.Core.StructureHandle* self, mi.IStructure* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.Core.HandleAen* ClearStructureHandle(mi.Core.HandleAen* self) {
+    internal static unsafe mi.Core.StructureHandle* ClearStructureHandle(mi.Core.StructureHandle* self) {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe mi.IDynamic_array* GetDynamicArrayHandle(mi.Core.HandleAeo* self) {
+    internal static unsafe mi.IDynamic_array* GetDynamicArrayHandle(mi.Core.DynamicArrayHandle* self) {
         return (mi.IDynamic_array*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasDynamicArray(mi.Core.HandleAeo* self) {
+    internal static unsafe bool HasDynamicArray(mi.Core.DynamicArrayHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.HandleAeo* SetDynamicArrayHandle(mi.Core.HandleAeo* self, mi.IDynamic_array* ptr) {
+    internal static unsafe mi.Core.DynamicArrayHandle* SetDynamicArrayHandle(mi.Core.DynamicArrayHandle* self, mi.IDynamic_array* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -666,15 +666,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ICamera* GetCameraHandle(mi.Core.HandleAeu* self) {
+    internal static unsafe mi.neuraylib.ICamera* GetCameraHandle(mi.Core.CameraHandle* self) {
         return (mi.neuraylib.ICamera*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ICamera* GetCameraHandleAlt(mi.Core.HandleAeu* self) {
+    internal static unsafe mi.neuraylib.ICamera* GetCameraHandleAlt(mi.Core.CameraHandle* self) {
         return (mi.neuraylib.ICamera*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.HandleAeu* SetCameraHandle(mi.Core.HandleAeu* self, mi.neuraylib.ICamera* ptr) {
+    internal static unsafe mi.Core.CameraHandle* SetCameraHandle(mi.Core.CameraHandle* self, mi.neuraylib.ICamera* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -714,24 +714,24 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IBaker* GetBakerHandle(mi.Core.HandleAex* self) {
+    internal static unsafe mi.neuraylib.IBaker* GetBakerHandle(mi.Core.BakerHandle* self) {
         return (mi.neuraylib.IBaker*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasBaker(mi.Core.HandleAex* self) {
+    internal static unsafe bool HasBaker(mi.Core.BakerHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.HandleAex* SetBakerHandle(mi.Core.HandleAex* self, mi.neuraylib.IBaker* ptr) {
+    internal static unsafe mi.Core.BakerHandle* SetBakerHandle(mi.Core.BakerHandle* self, mi.neuraylib.IBaker* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe Native.AeyIterator* ResetAey(Native.AeyIterator* self) {
-        // Resets through the node-level helper, so this iterator type must share its leading
+    internal static unsafe Native.Set40Iterator* AdvanceSet40Iterator(Native.Set40Iterator* self) {
+        // Advances through the node-level helper, so this iterator type must share its leading
         // layout with the node type.
-        IncrementEngineTreeIterator((Native.AfqNode*)self);
+        IncrementEngineTreeIterator((Native.Set40UncheckedIterator*)self);
         return self;
     }
 
@@ -739,52 +739,52 @@ internal partial class Module1
     /// Address 32 bytes past the node the iterator points at, which is the node's payload field.
     /// The iterator must not be null.
     /// </summary>
-    internal static unsafe Native.AezPointer* GetAeyEndPointer(Native.AeyIterator* self) {
-        return (Native.AezPointer*)(*(long*)self + 32L);
+    internal static unsafe Native.Set40Value* GetSet40IteratorValue(Native.Set40Iterator* self) {
+        return (Native.Set40Value*)(*(long*)self + 32L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualAfa(Native.AfaIterator* self, Native.AfaIterator* _Right) {
+    internal static unsafe bool IsNotEqualSet40ConstIterator(Native.Set40ConstIterator* self, Native.Set40ConstIterator* _Right) {
         return *(long*)self != *(long*)_Right;
     }
 
-    internal static unsafe Native.AfaIterator* ResetAfa(Native.AfaIterator* self) {
-        // Same reset as ResetAey, relying on the same layout.
-        IncrementEngineTreeIterator((Native.AfqNode*)self);
+    internal static unsafe Native.Set40ConstIterator* AdvanceSet40ConstIterator(Native.Set40ConstIterator* self) {
+        // Same step as AdvanceSet40Iterator, relying on the same layout.
+        IncrementEngineTreeIterator((Native.Set40UncheckedIterator*)self);
         return self;
     }
 
     /// <summary>
-    /// Same 32-byte offset into the current node as GetAeyEndPointer, so both iterator kinds must
+    /// Same 32-byte offset into the current node as GetSet40IteratorValue, so both iterator kinds must
     /// share one node layout.
     /// </summary>
-    internal static unsafe Native.AezPointer* GetAfaEndPointer(Native.AfaIterator* self) {
-        return (Native.AezPointer*)(*(long*)self + 32L);
+    internal static unsafe Native.Set40Value* GetSet40ConstIteratorValue(Native.Set40ConstIterator* self) {
+        return (Native.Set40Value*)(*(long*)self + 32L);
     }
 
     /// <summary>
     /// Copies only the first 8 bytes, the node pointer. Any further state in the source is not
     /// carried over.
     /// </summary>
-    internal static unsafe Native.AfaIterator* CopyAfbToAfa(Native.AfbIterator* source, Native.AfaIterator* target) {
+    internal static unsafe Native.Set40ConstIterator* InitSet40ConstIteratorFromTree(Native.Set40Tree* source, Native.Set40ConstIterator* target) {
         *(long*)target = *(long*)source;
         return target;
     }
 
     /// <summary>
-    /// Copies only the node pointer, as in CopyAfbToAfa.
+    /// Copies only the node pointer, as in InitSet40ConstIteratorFromTree.
     /// </summary>
-    internal static unsafe Native.AeyIterator* CopyAfbToAey(Native.AfbIterator* source, Native.AeyIterator* target) {
+    internal static unsafe Native.Set40Iterator* InitSet40IteratorFromTree(Native.Set40Tree* source, Native.Set40Iterator* target) {
         *(long*)target = *(long*)source;
         return target;
     }
 
-    internal static unsafe void DestroyAfb(Native.AfbIterator* self) {
-        // Same teardown as DestroyAdq, which relies on the same list-header-first layout.
-        EraseEngineTree((Native.AfmList*)self, (Native.AfrHead*)self);
+    internal static unsafe void DestroySet40Tree(Native.Set40Tree* self) {
+        // Same teardown as DestroySet40, which relies on the same list-header-first layout.
+        EraseEngineTree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
     }
 
-    internal static unsafe mi.IFloat32* GetFloat32Handle(mi.Core.HandleDv* self) {
+    internal static unsafe mi.IFloat32* GetFloat32Handle(mi.Core.Float32HandleAlt* self) {
         return (mi.IFloat32*)*(long*)self;
     }
 
@@ -806,25 +806,25 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandle(mi.Core.HandleAfe* self) {
+    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandle(mi.Core.CanvasHandleAlt* self) {
         return (mi.neuraylib.ICanvas*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandleAlt(mi.Core.HandleAfe* self) {
+    internal static unsafe mi.neuraylib.ICanvas* GetCanvasHandleAlt(mi.Core.CanvasHandleAlt* self) {
         return (mi.neuraylib.ICanvas*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasCanvas(mi.Core.HandleAfe* self) {
+    internal static unsafe bool HasCanvas(mi.Core.CanvasHandleAlt* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.HandleAfe* SetCanvasHandle(mi.Core.HandleAfe* self, mi.neuraylib.ICanvas* ptr) {
+    internal static unsafe mi.Core.CanvasHandleAlt* SetCanvasHandle(mi.Core.CanvasHandleAlt* self, mi.neuraylib.ICanvas* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.Core.HandleAfe* ClearCanvasHandle(mi.Core.HandleAfe* self) {
+    internal static unsafe mi.Core.CanvasHandleAlt* ClearCanvasHandle(mi.Core.CanvasHandleAlt* self) {
         *(long*)self = 0L;
         return self;
     }
@@ -870,7 +870,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.IRef* GetRefHandle(mi.Core.HandleRl* self) {
+    internal static unsafe mi.IRef* GetRefHandle(mi.Core.IRefHandle* self) {
         return (mi.IRef*)*(long*)self;
     }
 
@@ -916,21 +916,21 @@ internal partial class Module1
         return (mi.neuraylib.IExpression_list*)*(long*)self;
     }
 
-    internal static unsafe Native.AfaIterator* InitAfaFromNode(Native.AfaIterator* self, Native.AflNode* node, Native.AfmList* list) {
+    internal static unsafe Native.Set40ConstIterator* InitSet40ConstIteratorFromNode(Native.Set40ConstIterator* self, Native.Set40Node* node, Native.Set40TreeVal* list) {
         *(long*)self = (long)node;
         return self;
     }
 
-    internal static unsafe Native.AeyIterator* InitAeyFromNode(Native.AeyIterator* self, Native.AflNode* node, Native.AfmList* list) {
+    internal static unsafe Native.Set40Iterator* InitSet40IteratorFromNode(Native.Set40Iterator* self, Native.Set40Node* node, Native.Set40TreeVal* list) {
         *(long*)self = (long)node;
         return self;
     }
 
-    internal static unsafe Native.AezPointer* ReturnAez(Native.AezPointer* _Val) {
+    internal static unsafe Native.Set40Value* ReturnSet40Value(Native.Set40Value* _Val) {
         return _Val;
     }
 
-    internal static unsafe Native.AezPointer* ReturnAezAlt(Native.AezPointer* _Val) {
+    internal static unsafe Native.Set40Value* ReturnSet40ValueAlt(Native.Set40Value* _Val) {
         return _Val;
     }
 
@@ -941,8 +941,8 @@ internal partial class Module1
         *(mi.neuraylib.IProjector**)other = temp;
     }
 
-    internal static unsafe Native.AfpHandle* CastToAfp(Native.NativeToken* self) {
-        return (Native.AfpHandle*)self;
+    internal static unsafe Native.CStringVectorAllocator* ToCStringVectorAllocator(Native.NativeToken* self) {
+        return (Native.CStringVectorAllocator*)self;
     }
 
     internal static unsafe void NoOpStringRange(Native.NativeToken* self, sbyte** _First, sbyte** _Last) {}
@@ -955,13 +955,13 @@ internal partial class Module1
         return (float*)self;
     }
 
-    internal static unsafe void SwapStructureHandles(mi.Core.HandleAen* self, mi.Core.HandleAen* other) {
+    internal static unsafe void SwapStructureHandles(mi.Core.StructureHandle* self, mi.Core.StructureHandle* other) {
         mi.IStructure* temp = *(mi.IStructure**)self;
         *(mi.IStructure**)self = *(mi.IStructure**)other;
         *(mi.IStructure**)other = temp;
     }
 
-    internal static unsafe void SwapDynamicArrayHandles(mi.Core.HandleAeo* self, mi.Core.HandleAeo* other) {
+    internal static unsafe void SwapDynamicArrayHandles(mi.Core.DynamicArrayHandle* self, mi.Core.DynamicArrayHandle* other) {
         mi.IDynamic_array* temp = *(mi.IDynamic_array**)self;
         *(mi.IDynamic_array**)self = *(mi.IDynamic_array**)other;
         *(mi.IDynamic_array**)other = temp;
@@ -988,47 +988,47 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same 32-byte payload offset as GetAeyEndPointer.
+    /// Same 32-byte payload offset as GetSet40IteratorValue.
     /// </summary>
-    internal static unsafe Native.AezPointer* GetAeyEndPointerAlt(Native.AeyIterator* self) {
-        return (Native.AezPointer*)(*(long*)self + 32L);
+    internal static unsafe Native.Set40Value* GetSet40IteratorValueAlt(Native.Set40Iterator* self) {
+        return (Native.Set40Value*)(*(long*)self + 32L);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAfa(Native.AfaIterator* self, Native.AfaIterator* _Right) {
+    internal static unsafe bool IsEqualSet40ConstIterator(Native.Set40ConstIterator* self, Native.Set40ConstIterator* _Right) {
         return *(long*)self == *(long*)_Right;
     }
 
     /// <summary>
-    /// Same 32-byte payload offset as GetAfaEndPointer.
+    /// Same 32-byte payload offset as GetSet40ConstIteratorValue.
     /// </summary>
-    internal static unsafe Native.AezPointer* GetAfaEndPointerAlt(Native.AfaIterator* self) {
-        return (Native.AezPointer*)(*(long*)self + 32L);
+    internal static unsafe Native.Set40Value* GetSet40ConstIteratorValueAlt(Native.Set40ConstIterator* self) {
+        return (Native.Set40Value*)(*(long*)self + 32L);
     }
 
-    internal static unsafe Native.AfqNode* InitAfqFromNode(Native.AfqNode* self, Native.AflNode* _Pnode, Native.AfmList* _Plist) {
+    internal static unsafe Native.Set40UncheckedIterator* InitSet40UncheckedIteratorFromNode(Native.Set40UncheckedIterator* self, Native.Set40Node* _Pnode, Native.Set40TreeVal* _Plist) {
         *(long*)self = (long)_Pnode;
         return self;
     }
 
-    internal static unsafe Native.AfmList* CastToAfm(Native.AfbIterator* self) {
-        return (Native.AfmList*)self;
+    internal static unsafe Native.Set40TreeVal* ToSet40TreeVal(Native.Set40Tree* self) {
+        return (Native.Set40TreeVal*)self;
     }
 
-    internal static unsafe Native.AfmList* CastToAfmAlt(Native.AfbIterator* self) {
-        return (Native.AfmList*)self;
+    internal static unsafe Native.Set40TreeVal* ToSet40TreeValAlt(Native.Set40Tree* self) {
+        return (Native.Set40TreeVal*)self;
     }
 
-    internal static unsafe Native.AfrHead* CastToAfr(Native.AfbIterator* self) {
-        return (Native.AfrHead*)self;
+    internal static unsafe Native.Set40NodeAllocator* ToSet40NodeAllocator(Native.Set40Tree* self) {
+        return (Native.Set40NodeAllocator*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasFloat32Handle(mi.Core.HandleDv* self) {
+    internal static unsafe bool HasFloat32Handle(mi.Core.Float32HandleAlt* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe void SwapCanvasHandles(mi.Core.HandleAfe* self, mi.Core.HandleAfe* other) {
+    internal static unsafe void SwapCanvasHandles(mi.Core.CanvasHandleAlt* self, mi.Core.CanvasHandleAlt* other) {
         // Pointer-only exchange of canvas handles, with no reference count changes.
         mi.neuraylib.ICanvas* temp = *(mi.neuraylib.ICanvas**)self;
         *(mi.neuraylib.ICanvas**)self = *(mi.neuraylib.ICanvas**)other;

@@ -45,7 +45,7 @@ internal unsafe partial class Module1
         Buffer.MemoryCopy(_Val, _Ptr, 40, 40);
     }
 
-    internal static CudaDeviceProperties* CopyConstructDevicePropertiesRange(CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, lz* allocator)
+    internal static CudaDeviceProperties* CopyConstructDevicePropertiesRange(CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, DevicePropertiesAllocator* allocator)
     {
         for (; _First != _Last; _First = (CudaDeviceProperties*)((byte*)_First + 40), _Dest = (CudaDeviceProperties*)((byte*)_Dest + 40))
         {
@@ -154,7 +154,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Copies the records into raw storage: each copy owns a new name and retains the canvas.
     /// </summary>
-    internal static Render_target.Canvas_info* CopyConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
+    internal static Render_target.Canvas_info* CopyConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, CanvasInfoAllocator* allocator)
     {
         for (; _First != _Last; _First = (Render_target.Canvas_info*)((byte*)_First + 48), _Dest = (Render_target.Canvas_info*)((byte*)_Dest + 48))
         {
@@ -172,7 +172,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves the records into raw storage: the sources keep no name and no canvas.
     /// </summary>
-    internal static void MoveConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, UzRange* allocator)
+    internal static void MoveConstructCanvasInfos(Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, CanvasInfoAllocator* allocator)
     {
         for (; _First != _Last; _First = (Render_target.Canvas_info*)((byte*)_First + 48), _Dest = (Render_target.Canvas_info*)((byte*)_Dest + 48))
         {
@@ -189,9 +189,9 @@ internal unsafe partial class Module1
         {
             ulong count = (ulong)(v[1] - v[0]) / 48;
             ulong capacity = count == 0 ? 1 : count * 2;
-            byte* storage = (byte*)AllocateCanvases(CastToRangeUz(a), capacity);
+            byte* storage = (byte*)AllocateCanvases(ToCanvasInfoAllocator(a), capacity);
             UninitCopyCanvasRange(a, (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1], (Render_target.Canvas_info*)storage);
-            DestroyCanvasRange(CastToRangeUz(a), (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
+            DestroyCanvasRange(ToCanvasInfoAllocator(a), (Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
             delete(v[0], (ulong)(v[2] - v[0]));
             v[0] = storage;
             v[1] = storage + count * 48;
@@ -213,21 +213,21 @@ internal unsafe partial class Module1
 
     // The 144-byte elements are plain data: a copy is a byte copy and nothing is destroyed.
 
-    internal static void CopyElementBytes(sa* _Ptr, sa* a)
+    internal static void CopyElementBytes(Element144* _Ptr, Element144* a)
     {
         Buffer.MemoryCopy(a, _Ptr, 144, 144);
     }
 
-    internal static sa* CopyConstructElementRange(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
+    internal static Element144* CopyConstructElementRange(Element144* _First, Element144* _Last, Element144* _Dest, Element144Allocator* allocator)
     {
-        for (; _First != _Last; _First = (sa*)((byte*)_First + 144), _Dest = (sa*)((byte*)_Dest + 144))
+        for (; _First != _Last; _First = (Element144*)((byte*)_First + 144), _Dest = (Element144*)((byte*)_Dest + 144))
         {
             ConstructElement(allocator, _Dest, _First);
         }
         return _Dest;
     }
 
-    internal static void MoveConstructElementRange(sa* _First, sa* _Last, sa* _Dest, sk* allocator)
+    internal static void MoveConstructElementRange(Element144* _First, Element144* _Last, Element144* _Dest, Element144Allocator* allocator)
     {
         CopyConstructElementRange(_First, _Last, _Dest, allocator);
     }
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
         TreeIncrement((byte**)a);
     }
 
-    internal static void IncrementEngineTreeIterator(AfqNode* a)
+    internal static void IncrementEngineTreeIterator(Set40UncheckedIterator* a)
     {
         TreeIncrement((byte**)a);
     }
@@ -345,9 +345,9 @@ internal unsafe partial class Module1
         return (NodePointerValue*)TreeFind((byte**)a, _Keyval);
     }
 
-    internal static sf* FindKeyTreeNode(sd* a, KeyPointer* _Keyval)
+    internal static Map72Node* FindKeyTreeNode(Map72* a, KeyPointer* _Keyval)
     {
-        return (sf*)TreeFind((byte**)a, _Keyval);
+        return (Map72Node*)TreeFind((byte**)a, _Keyval);
     }
 
     internal static NodePointerValue* AllocateMapHead(AllocatorBase* a)
@@ -360,9 +360,9 @@ internal unsafe partial class Module1
         return (NodeAllocator*)TreeBuyHead(40);
     }
 
-    internal static sf* AllocateKeyTreeHead(sj* a)
+    internal static Map72Node* AllocateKeyTreeHead(Map72NodeAllocator* a)
     {
-        return (sf*)TreeBuyHead(72);
+        return (Map72Node*)TreeBuyHead(72);
     }
 
     internal static void EraseMap(ListHead* a, AllocatorBase* allocator)
@@ -370,7 +370,7 @@ internal unsafe partial class Module1
         TreeTidy((byte**)a, 80, true);
     }
 
-    internal static void EraseKeyTree(sg* a, sj* allocator)
+    internal static void EraseKeyTree(Map72TreeVal* a, Map72NodeAllocator* allocator)
     {
         TreeTidy((byte**)a, 72, true);
     }
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
         TreeTidy((byte**)a, 40, false);
     }
 
-    internal static void EraseEngineTree(AfmList* a, AfrHead* head)
+    internal static void EraseEngineTree(Set40TreeVal* a, Set40NodeAllocator* head)
     {
         TreeTidy((byte**)a, 40, false);
     }
@@ -408,7 +408,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A node being built is its allocator then the node; one still held is destroyed.
     /// </summary>
-    internal static void DestroyHeldKeyTreeNode(sy* a)
+    internal static void DestroyHeldKeyTreeNode(Map72TempNodeAlloc* a)
     {
         byte* node = *(byte**)((byte*)a + 8);
         if (node != null)
@@ -423,7 +423,7 @@ internal unsafe partial class Module1
     // A list is its head node pointer then its size; a node holds next 0, previous 8 and its
     // value 16 bytes in.
 
-    internal static tq* InsertListNodeBefore(tl* a, long _Where, void** _Val)
+    internal static PointerListNode* InsertListNodeBefore(PointerList* a, long _Where, void** _Val)
     {
         byte* where = (byte*)_Where;
         byte* node = (byte*)AllocateListNodes(GetListAllocator(a), 1);
@@ -434,29 +434,29 @@ internal unsafe partial class Module1
         *(byte**)previous = node;
         *(byte**)(where + 8) = node;
         (*(ulong*)((byte*)a + 8))++;
-        return (tq*)node;
+        return (PointerListNode*)node;
     }
 
-    internal static void DestroyHeldListNode(tv* a)
+    internal static void DestroyHeldListNode(PointerListTempNodeAlloc* a)
     {
         byte* node = *(byte**)((byte*)a + 8);
         if (node != null)
         {
-            DeallocateListNode(null, (tq*)node);
+            DeallocateListNode(null, (PointerListNode*)node);
         }
     }
 
     /// <summary>
     /// Frees every node but the head.
     /// </summary>
-    internal static void FreeListNodes(tp* allocator, long head)
+    internal static void FreeListNodes(PointerListAllocator* allocator, long head)
     {
         byte* first = (byte*)head;
         byte* node = *(byte**)first;
         while (node != first)
         {
             byte* next = *(byte**)node;
-            DeallocateListNode(allocator, (tq*)node);
+            DeallocateListNode(allocator, (PointerListNode*)node);
             node = next;
         }
         *(byte**)first = *(byte**)(first + 8) = first;

@@ -9,31 +9,31 @@ using mi.neuraylib;
 internal partial class Module1
 {
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsRefHandleValid(HandleRl* a)
+	internal static unsafe bool IsRefHandleValid(IRefHandle* a)
 	{
 		// A handle counts as set when its first word is non-zero. The other IsXxxHandleValid
 		// methods use the same test.
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe IRef* GetRef(HandleRl* a)
+	internal static unsafe IRef* GetRef(IRefHandle* a)
 	{
 		return (IRef*)(*(long*)a);
 	}
 
-	internal static unsafe rn* SetEnumHandle(rn* a, IEnum* ptr)
+	internal static unsafe EnumHandle* SetEnumHandle(EnumHandle* a, IEnum* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsEnumHandleValid(rn* a)
+	internal static unsafe bool IsEnumHandleValid(EnumHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe IEnum* GetEnum(rn* a)
+	internal static unsafe IEnum* GetEnum(EnumHandle* a)
 	{
 		return (IEnum*)(*(long*)a);
 	}
@@ -49,19 +49,19 @@ internal partial class Module1
 		return (IData*)(*(long*)a);
 	}
 
-	internal static unsafe void ReleaseTreeNodes(ry* a)
+	internal static unsafe void ReleaseTreeNodes(Map72Tree* a)
 	{
-		EraseKeyTree((sg*)a, (sj*)a);
+		EraseKeyTree((Map72TreeVal*)a, (Map72NodeAllocator*)a);
 	}
 
-	internal static unsafe sb* GetNodeValue(rv* a)
+	internal static unsafe Map72Value* GetNodeValue(Map72ConstIterator* a)
 	{
 		// In a tree node the stored value begins 32 bytes in, after the node's link fields.
-		return (sb*)(*(long*)a + 32L);
+		return (Map72Value*)(*(long*)a + 32L);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IteratorNotEquals(sc* a, sc* _Right)
+	internal static unsafe bool IteratorNotEquals(Map72Iterator* a, Map72Iterator* _Right)
 	{
 		// Iterators are equal exactly when they point to the same node. Two equal values in
 		// different nodes do not count.
@@ -69,14 +69,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IteratorEquals(sc* a, sc* _Right)
+	internal static unsafe bool IteratorEquals(Map72Iterator* a, Map72Iterator* _Right)
 	{
 		return *(long*)a == *(long*)_Right;
 	}
 
-	internal static unsafe sb* GetIteratorValue(sc* a)
+	internal static unsafe Map72Value* GetIteratorValue(Map72Iterator* a)
 	{
-		return (sb*)(*(long*)a + 32L);
+		return (Map72Value*)(*(long*)a + 32L);
 	}
 
 	internal static unsafe NativeBlock8_01* SetCanvasParametersHandle(NativeBlock8_01* a, ICanvas_parameters* ptr)
@@ -85,45 +85,45 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe rv* FindKey(sd* a, rv* b, KeyPointer* _Keyval)
+	internal static unsafe Map72ConstIterator* FindKey(Map72* a, Map72ConstIterator* b, KeyPointer* _Keyval)
 	{
 		*(long*)b = (long)FindKeyTreeNode(a, _Keyval);
 		return b;
 	}
 
-	internal static unsafe sc* FindKey(sd* a, sc* b, KeyPointer* _Keyval)
+	internal static unsafe Map72Iterator* FindKey(Map72* a, Map72Iterator* b, KeyPointer* _Keyval)
 	{
 		*(long*)b = (long)FindKeyTreeNode(a, _Keyval);
 		return b;
 	}
 
-	internal static unsafe rv* GetBegin(sd* a, rv* b)
+	internal static unsafe Map72ConstIterator* GetBegin(Map72* a, Map72ConstIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
 	}
 
-	internal static unsafe sc* GetBegin(sd* a, sc* b)
+	internal static unsafe Map72Iterator* GetBegin(Map72* a, Map72Iterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
 	}
 
-	internal static unsafe void ClearMap(sd* a)
+	internal static unsafe void ClearMap(Map72* a)
 	{
-		EraseKeyTree((sg*)a, (sj*)a);
+		EraseKeyTree((Map72TreeVal*)a, (Map72NodeAllocator*)a);
 	}
 
-	internal static unsafe sa* ElementAt(NativeMarker* a, ulong _Pos)
+	internal static unsafe Element144* ElementAt(NativeMarker* a, ulong _Pos)
 	{
 		// Elements are 144 bytes apart, counted from the data pointer held in the first word.
 		// Position 3 lies at base + 432. _Pos is not checked against the size.
-		return (sa*)((long)(_Pos * 144UL) + *(long*)a);
+		return (Element144*)((long)(_Pos * 144UL) + *(long*)a);
 	}
 
-	internal static unsafe sa* ElementAtConst(NativeMarker* a, ulong _Pos)
+	internal static unsafe Element144* ElementAtConst(NativeMarker* a, ulong _Pos)
 	{
-		return (sa*)((long)(_Pos * 144UL) + *(long*)a);
+		return (Element144*)((long)(_Pos * 144UL) + *(long*)a);
 	}
 
 	internal static unsafe void DestroyVector(NativeMarker* a)
@@ -136,123 +136,123 @@ internal partial class Module1
 		return (IFactory*)(*(long*)a);
 	}
 
-	internal static unsafe sc* InitIterator(sc* a, sf* A_0, sg* A_1)
+	internal static unsafe Map72Iterator* InitIterator(Map72Iterator* a, Map72Node* A_0, Map72TreeVal* A_1)
 	{
 		*(long*)a = (long)A_0;
 		return a;
 	}
 
-	internal static unsafe rv* InitConstIterator(rv* a, sf* A_0, sg* A_1)
+	internal static unsafe Map72ConstIterator* InitConstIterator(Map72ConstIterator* a, Map72Node* A_0, Map72TreeVal* A_1)
 	{
 		*(long*)a = (long)A_0;
 		return a;
 	}
 
-	internal static unsafe sb* AddressOfValue(sb* _Val)
+	internal static unsafe Map72Value* AddressOfValue(Map72Value* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sb* AddressOfConstValue(sb* _Val)
+	internal static unsafe Map72Value* AddressOfConstValue(Map72Value* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sb* GetConstIteratorValue(rv* a)
+	internal static unsafe Map72Value* GetConstIteratorValue(Map72ConstIterator* a)
 	{
-		return (sb*)(*(long*)a + 32L);
+		return (Map72Value*)(*(long*)a + 32L);
 	}
 
-	internal static unsafe sb* DereferenceIterator(sc* a)
+	internal static unsafe Map72Value* DereferenceIterator(Map72Iterator* a)
 	{
-		return (sb*)(*(long*)a + 32L);
+		return (Map72Value*)(*(long*)a + 32L);
 	}
 
-	internal static unsafe rw* InitUncheckedIterator(rw* a, sf* _Pnode, sg* _Plist)
+	internal static unsafe Map72UncheckedIterator* InitUncheckedIterator(Map72UncheckedIterator* a, Map72Node* _Pnode, Map72TreeVal* _Plist)
 	{
 		*(long*)a = (long)_Pnode;
 		return a;
 	}
 
-	internal static unsafe sg* GetTree(sd* a)
+	internal static unsafe Map72TreeVal* GetTree(Map72* a)
 	{
-		return (sg*)a;
+		return (Map72TreeVal*)a;
 	}
 
-	internal static unsafe sg* GetTreeConst(sd* a)
+	internal static unsafe Map72TreeVal* GetTreeConst(Map72* a)
 	{
-		return (sg*)a;
+		return (Map72TreeVal*)a;
 	}
 
-	internal static unsafe sj* GetNodeAllocator(sd* a)
+	internal static unsafe Map72NodeAllocator* GetNodeAllocator(Map72* a)
 	{
-		return (sj*)a;
+		return (Map72NodeAllocator*)a;
 	}
 
-	internal static unsafe sk* GetVectorAllocator(NativeMarker* a)
+	internal static unsafe Element144Allocator* GetVectorAllocator(NativeMarker* a)
 	{
-		return (sk*)a;
+		return (Element144Allocator*)a;
 	}
 
-	internal static unsafe void DestroyRange(NativeMarker* a, sa* _First, sa* _Last)
+	internal static unsafe void DestroyRange(NativeMarker* a, Element144* _First, Element144* _Last)
 	{
 	}
 
-	internal static unsafe sj* GetNodeAllocatorFromPair(sl* a)
+	internal static unsafe Map72NodeAllocator* GetNodeAllocatorFromPair(Map72AllocatorPair* a)
 	{
-		return (sj*)a;
+		return (Map72NodeAllocator*)a;
 	}
 
 	/// <summary>
 	/// The first word is set to the node that AllocateKeyTreeHead allocates from the map's own allocator. This must
 	/// happen before GetBegin or FindKey read that word.
 	/// </summary>
-	internal static unsafe void InitHead(sd* a)
+	internal static unsafe void InitHead(Map72* a)
 	{
-		*(long*)a = (long)AllocateKeyTreeHead((sj*)a);
+		*(long*)a = (long)AllocateKeyTreeHead((Map72NodeAllocator*)a);
 	}
 
-	internal static unsafe sk* GetVectorAllocatorFromPair(sm* a)
+	internal static unsafe Element144Allocator* GetVectorAllocatorFromPair(Element144AllocatorPair* a)
 	{
-		return (sk*)a;
+		return (Element144Allocator*)a;
 	}
 
-	internal static unsafe sa* Unfancy(sa* _Arg)
-	{
-		return _Arg;
-	}
-
-	internal static unsafe sa* UnfancyConst(sa* _Arg)
+	internal static unsafe Element144* Unfancy(Element144* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe sa* ToRawPointer(sa* _Ptr)
+	internal static unsafe Element144* UnfancyConst(Element144* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe Element144* ToRawPointer(Element144* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal static unsafe sb* AddressOfEntry(sb* _Val)
+	internal static unsafe Map72Value* AddressOfEntry(Map72Value* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sb* AddressOfConstEntry(sb* _Val)
+	internal static unsafe Map72Value* AddressOfConstEntry(Map72Value* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sg* AddressOfTree(sg* _Val)
+	internal static unsafe Map72TreeVal* AddressOfTree(Map72TreeVal* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sg* AddressOfConstTree(sg* _Val)
+	internal static unsafe Map72TreeVal* AddressOfConstTree(Map72TreeVal* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sq* CopyIterator(rv* a, sq* b)
+	internal static unsafe Map72UncheckedConstIterator* CopyIterator(Map72ConstIterator* a, Map72UncheckedConstIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
@@ -263,7 +263,7 @@ internal partial class Module1
 	/// 256204778801521550 * 72 is just under 2^64, so the multiplication below cannot wrap. Larger
 	/// counts go to _Throw_bad_array_new_length before anything is allocated.
 	/// </summary>
-	internal static unsafe sf* AllocateNodes(sj* a, ulong _Count)
+	internal static unsafe Map72Node* AllocateNodes(Map72NodeAllocator* a, ulong _Count)
 	{
 		// Exceeding the limit calls _Throw_bad_array_new_length. If _Throw_bad_array_new_length returns, the size below is computed anyway.
 		if (_Count > 256204778801521550UL)
@@ -287,17 +287,17 @@ internal partial class Module1
 		{
 			result = (void*)0;
 		}
-		return (sf*)result;
+		return (Map72Node*)result;
 	}
 
-	internal static unsafe void MoveElements(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest)
+	internal static unsafe void MoveElements(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest)
 	{
-		MoveConstructElementRange(_First, _Last, _Dest, (sk*)a);
+		MoveConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
 
-	internal static unsafe sa* CopyElements(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest)
+	internal static unsafe Element144* CopyElements(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest)
 	{
-		return CopyConstructElementRange(_First, _Last, _Dest, (sk*)a);
+		return CopyConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
 
 	internal static unsafe ulong VectorMaxSize(NativeMarker* a)
@@ -309,7 +309,7 @@ internal partial class Module1
 	/// Same scheme as AllocateNodes, with 144-byte elements. 128102389400760775 * 144 stays below
 	/// 2^64, which is why this limit matches VectorMaxSize and AllocatorMaxSize.
 	/// </summary>
-	internal static unsafe sa* AllocateElements(sk* a, ulong _Count)
+	internal static unsafe Element144* AllocateElements(Element144Allocator* a, ulong _Count)
 	{
 		if (_Count > 128102389400760775UL)
 		{
@@ -329,42 +329,42 @@ internal partial class Module1
 		{
 			result = (void*)0;
 		}
-		return (sa*)result;
+		return (Element144*)result;
 	}
 
-	internal static unsafe sk* SelectAllocator(sk* a)
+	internal static unsafe Element144Allocator* SelectAllocator(Element144Allocator* a)
 	{
 		return a;
 	}
 
-	internal static unsafe sq* InitTreeIterator(sq* a, sf* A_0, sg* A_1)
+	internal static unsafe Map72UncheckedConstIterator* InitTreeIterator(Map72UncheckedConstIterator* a, Map72Node* A_0, Map72TreeVal* A_1)
 	{
 		*(long*)a = (long)A_0;
 		return a;
 	}
 
-	internal static unsafe void OrphanNodePointer(sg* a, sf* _Ptr)
+	internal static unsafe void OrphanNodePointer(Map72TreeVal* a, Map72Node* _Ptr)
 	{
 	}
 
-	internal static unsafe sk* GetVectorAllocatorConst(NativeMarker* a)
+	internal static unsafe Element144Allocator* GetVectorAllocatorConst(NativeMarker* a)
 	{
-		return (sk*)a;
+		return (Element144Allocator*)a;
 	}
 
-	internal static unsafe void MoveElementsTagged(NativeMarker* a, sa* _First, sa* _Last, sa* _Dest, CxAllocTag __unnamed003)
+	internal static unsafe void MoveElementsTagged(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest, CxAllocTag __unnamed003)
 	{
-		MoveConstructElementRange(_First, _Last, _Dest, (sk*)a);
+		MoveConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
 
-	internal static unsafe ulong AllocatorMaxSize(sk* A_0)
+	internal static unsafe ulong AllocatorMaxSize(Element144Allocator* A_0)
 	{
 		return 128102389400760775UL;
 	}
 
-	internal static unsafe sk* GetVectorAllocatorFromPairConst(sm* a)
+	internal static unsafe Element144Allocator* GetVectorAllocatorFromPairConst(Element144AllocatorPair* a)
 	{
-		return (sk*)a;
+		return (Element144Allocator*)a;
 	}
 
 	internal static unsafe int* ForwardInt(int* _Arg)
@@ -390,14 +390,14 @@ internal partial class Module1
 	/// <summary>
 	/// The 72-byte size passed to delete must match the node size used in AllocateNodes.
 	/// </summary>
-	internal static unsafe void DeallocateNode(sj* _Al, sf* _Ptr)
+	internal static unsafe void DeallocateNode(Map72NodeAllocator* _Al, Map72Node* _Ptr)
 	{
 		void* p0 = (void*)_Ptr;
 		ulong p = 72UL;
 		delete(p0, p);
 	}
 
-	internal static unsafe void ConstructNodePointer(sf** _Obj, sf** a)
+	internal static unsafe void ConstructNodePointer(Map72Node** _Obj, Map72Node** a)
 	{
 		*(long*)_Obj = *(long*)a;
 	}
@@ -415,9 +415,9 @@ internal partial class Module1
 		return _Count * 72UL;
 	}
 
-	internal static unsafe sa* GetIteratorPointer(sa** _It)
+	internal static unsafe Element144* GetIteratorPointer(Element144** _It)
 	{
-		return (sa*)(*(long*)_It);
+		return (Element144*)(*(long*)_It);
 	}
 
 	/// <summary>
@@ -433,43 +433,43 @@ internal partial class Module1
 		return _Count * 144UL;
 	}
 
-	internal static unsafe KeyRef* GetKeyCompare(sd* a)
+	internal static unsafe KeyRef* GetKeyCompare(Map72* a)
 	{
 		return (KeyRef*)a;
 	}
 
-	internal static unsafe sj* SelectNodeAllocator(sj* a)
+	internal static unsafe Map72NodeAllocator* SelectNodeAllocator(Map72NodeAllocator* a)
 	{
 		return a;
 	}
 
-	internal static unsafe KeyRef* GetKeyCompareFromPair(sp* a)
+	internal static unsafe KeyRef* GetKeyCompareFromPair(Map72ComparePair* a)
 	{
 		return (KeyRef*)a;
 	}
 
-	internal static unsafe KeyPointer* GetKeyFromEntry(sb* _Val)
+	internal static unsafe KeyPointer* GetKeyFromEntry(Map72Value* _Val)
 	{
 		return (KeyPointer*)_Val;
 	}
 
-	internal static unsafe sf* ExchangeNode(sf** _Val, sf** _New_val)
+	internal static unsafe Map72Node* ExchangeNode(Map72Node** _Val, Map72Node** _New_val)
 	{
 		long result = *(long*)_Val;
 		*(long*)_Val = *(long*)_New_val;
-		return (sf*)result;
+		return (Map72Node*)result;
 	}
 
-	internal static unsafe void DestroyNodePointer(sf** _Obj)
+	internal static unsafe void DestroyNodePointer(Map72Node** _Obj)
 	{
 	}
 
-	internal static unsafe sf** MoveNodePointer(sf** _Val)
+	internal static unsafe Map72Node** MoveNodePointer(Map72Node** _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe sf** ForwardNodePointer(sf** _Arg)
+	internal static unsafe Map72Node** ForwardNodePointer(Map72Node** _Arg)
 	{
 		return _Arg;
 	}
@@ -479,64 +479,64 @@ internal partial class Module1
 		return (KeyPointer*)_Val;
 	}
 
-	internal static unsafe void DestroyTreeTemp(tb* a)
+	internal static unsafe void DestroyTreeTemp(Map72TempNode* a)
 	{
-		DestroyHeldKeyTreeNode((sy*)a);
+		DestroyHeldKeyTreeNode((Map72TempNodeAlloc*)a);
 	}
 
-	internal static unsafe ulong TreeMaxSize(sd* a)
-	{
-		return 256204778801521550UL;
-	}
-
-	internal static unsafe sj* GetNodeAllocatorConst(sd* a)
-	{
-		return (sj*)a;
-	}
-
-	internal static unsafe ulong NodeAllocatorMaxSize(sj* A_0)
+	internal static unsafe ulong TreeMaxSize(Map72* a)
 	{
 		return 256204778801521550UL;
 	}
 
-	internal static unsafe sj* GetNodeAllocatorFromPairConst(sl* a)
+	internal static unsafe Map72NodeAllocator* GetNodeAllocatorConst(Map72* a)
 	{
-		return (sj*)a;
+		return (Map72NodeAllocator*)a;
 	}
 
-	internal static unsafe rv* ForwardConstIterator(rv* _Arg)
+	internal static unsafe ulong NodeAllocatorMaxSize(Map72NodeAllocator* A_0)
+	{
+		return 256204778801521550UL;
+	}
+
+	internal static unsafe Map72NodeAllocator* GetNodeAllocatorFromPairConst(Map72AllocatorPair* a)
+	{
+		return (Map72NodeAllocator*)a;
+	}
+
+	internal static unsafe Map72ConstIterator* ForwardConstIterator(Map72ConstIterator* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe sa* ForwardElement(sa* _Arg)
+	internal static unsafe Element144* ForwardElement(Element144* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void ConstructElement(sk* __unnamed000, sa* _Ptr, sa* a)
+	internal static unsafe void ConstructElement(Element144Allocator* __unnamed000, Element144* _Ptr, Element144* a)
 	{
 		CopyElementBytes(_Ptr, a);
 	}
 
-	internal static unsafe sf* ExchangeNodeFromVoid(sf** _Val, void** _New_val)
+	internal static unsafe Map72Node* ExchangeNodeFromVoid(Map72Node** _Val, void** _New_val)
 	{
 		long result = *(long*)_Val;
 		*(long*)_Val = *(long*)_New_val;
-		return (sf*)result;
+		return (Map72Node*)result;
 	}
 
-	internal static unsafe sf** MoveNodePointerArg(sf** _Arg)
+	internal static unsafe Map72Node** MoveNodePointerArg(Map72Node** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void ConstructNodePointerCopy(sf** _Obj, sf** a)
+	internal static unsafe void ConstructNodePointerCopy(Map72Node** _Obj, Map72Node** a)
 	{
 		*(long*)_Obj = *(long*)a;
 	}
 
-	internal static unsafe sf** ForwardNodePointerArg(sf** _Arg)
+	internal static unsafe Map72Node** ForwardNodePointerArg(Map72Node** _Arg)
 	{
 		return _Arg;
 	}
@@ -584,17 +584,17 @@ internal partial class Module1
 		return (void*)a;
 	}
 
-	internal static unsafe IString* GetString(bz* a)
+	internal static unsafe IString* GetString(IStringHandle* a)
 	{
 		return (IString*)(*(long*)a);
 	}
 
-	internal static unsafe IFloat32* GetFloat32(bu* a)
+	internal static unsafe IFloat32* GetFloat32(Float32Handle* a)
 	{
 		return (IFloat32*)(*(long*)a);
 	}
 
-	internal static unsafe IUint32* GetUint32(bw* a)
+	internal static unsafe IUint32* GetUint32(Uint32Handle* a)
 	{
 		return (IUint32*)(*(long*)a);
 	}
@@ -648,12 +648,12 @@ internal partial class Module1
 		return RenderTargetGetInterfaceConst((IInterface*)a, interface_id);
 	}
 
-	internal static unsafe IFloat32* GetFloat32FromHandle(HandleDv* a)
+	internal static unsafe IFloat32* GetFloat32FromHandle(Float32HandleAlt* a)
 	{
 		return (IFloat32*)(*(long*)a);
 	}
 
-	internal static unsafe IUint32* GetUint32FromHandle(dx* a)
+	internal static unsafe IUint32* GetUint32FromHandle(Uint32HandleAlt* a)
 	{
 		return (IUint32*)(*(long*)a);
 	}
@@ -683,7 +683,7 @@ internal partial class Module1
 	/// Same scheme again, with 24-byte list nodes. 768614336404564650 * 24 stays below 2^64, and
 	/// the limit matches ListMaxSize and ListAllocatorMaxSize.
 	/// </summary>
-	internal static unsafe tq* AllocateListNodes(tp* a, ulong _Count)
+	internal static unsafe PointerListNode* AllocateListNodes(PointerListAllocator* a, ulong _Count)
 	{
 		if (_Count > 768614336404564650UL)
 		{
@@ -703,7 +703,7 @@ internal partial class Module1
 		{
 			result = (void*)0;
 		}
-		return (tq*)result;
+		return (PointerListNode*)result;
 	}
 
 	internal static unsafe RenderTarget* ToRenderTarget(IntPtr ptr)
@@ -711,7 +711,7 @@ internal partial class Module1
 		return (RenderTarget*)ptr.ToPointer();
 	}
 
-	internal static unsafe void ConstructListNodePointer(tq** _Obj, tq** a)
+	internal static unsafe void ConstructListNodePointer(PointerListNode** _Obj, PointerListNode** a)
 	{
 		*(long*)_Obj = *(long*)a;
 	}
@@ -729,26 +729,26 @@ internal partial class Module1
 		return _Count * 24UL;
 	}
 
-	internal static unsafe tg* InitContextHolder(tg* a, IRender_context* p)
+	internal static unsafe RenderContextHolder* InitContextHolder(RenderContextHolder* a, IRender_context* p)
 	{
 		*(long*)a = (long)p;
 		return a;
 	}
 
-	internal static unsafe tf* InitSceneHolder(tf* a, IScene* p)
+	internal static unsafe SceneHolder* InitSceneHolder(SceneHolder* a, IScene* p)
 	{
 		*(long*)a = (long)p;
 		return a;
 	}
 
-	internal static unsafe void PushBack(tl* a, void** _Val)
+	internal static unsafe void PushBack(PointerList* a, void** _Val)
 	{
 		// The new element is inserted before the list head, which places it at the end of the
 		// list.
 		InsertListNodeBefore(a, *(long*)a, _Val);
 	}
 
-	internal static unsafe tp* SelectListAllocator(tp* a)
+	internal static unsafe PointerListAllocator* SelectListAllocator(PointerListAllocator* a)
 	{
 		return a;
 	}
@@ -765,12 +765,12 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe tq** MoveListNodePointer(tq** _Val)
+	internal static unsafe PointerListNode** MoveListNodePointer(PointerListNode** _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe tq** ForwardListNodePointer(tq** _Arg)
+	internal static unsafe PointerListNode** ForwardListNodePointer(PointerListNode** _Arg)
 	{
 		return _Arg;
 	}
@@ -780,29 +780,29 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void DestroyListTemp(tu* a)
+	internal static unsafe void DestroyListTemp(PointerListTempNode* a)
 	{
-		DestroyHeldListNode((tv*)a);
+		DestroyHeldListNode((PointerListTempNodeAlloc*)a);
 	}
 
-	internal static unsafe ulong ListMaxSize(tl* a)
+	internal static unsafe ulong ListMaxSize(PointerList* a)
 	{
 		return 768614336404564650UL;
 	}
 
-	internal static unsafe tp* GetListAllocator(tl* a)
+	internal static unsafe PointerListAllocator* GetListAllocator(PointerList* a)
 	{
-		return (tp*)a;
+		return (PointerListAllocator*)a;
 	}
 
-	internal static unsafe ulong ListAllocatorMaxSize(tp* A_0)
+	internal static unsafe ulong ListAllocatorMaxSize(PointerListAllocator* A_0)
 	{
 		return 768614336404564650UL;
 	}
 
-	internal static unsafe tp* GetListAllocatorFromPair(tr* a)
+	internal static unsafe PointerListAllocator* GetListAllocatorFromPair(PointerListAllocatorPair* a)
 	{
-		return (tp*)a;
+		return (PointerListAllocator*)a;
 	}
 
 	internal static unsafe void** ForwardPointerArg(void** _Arg)
@@ -810,79 +810,79 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void CopyListNodePointer(tq** _Obj, tq** a)
+	internal static unsafe void CopyListNodePointer(PointerListNode** _Obj, PointerListNode** a)
 	{
 		*(long*)_Obj = *(long*)a;
 	}
 
-	internal static unsafe void ConstructPointerElement(tp* __unnamed000, void** _Ptr, void** a)
+	internal static unsafe void ConstructPointerElement(PointerListAllocator* __unnamed000, void** _Ptr, void** a)
 	{
 		*(long*)_Ptr = *(long*)a;
 	}
 
-	internal static unsafe tq** ForwardListNodePointerArg(tq** _Arg)
+	internal static unsafe PointerListNode** ForwardListNodePointerArg(PointerListNode** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe tx* GetListHead(tl* a, tx* b)
+	internal static unsafe PointerListConstIterator* GetListHead(PointerList* a, PointerListConstIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
 	}
 
-	internal static unsafe ty* InitListUncheckedIterator(ty* a, tq* _Pnode, tt* _Plist)
+	internal static unsafe PointerListUncheckedIterator* InitListUncheckedIterator(PointerListUncheckedIterator* a, PointerListNode* _Pnode, PointerListVal* _Plist)
 	{
 		*(long*)a = (long)_Pnode;
 		return a;
 	}
 
-	internal static unsafe tz* InitListIterator(tz* a, tq* A_0, tt* A_1)
+	internal static unsafe PointerListIterator* InitListIterator(PointerListIterator* a, PointerListNode* A_0, PointerListVal* A_1)
 	{
 		*(long*)a = (long)A_0;
 		return a;
 	}
 
-	internal static unsafe tx* InitListConstIterator(tx* a, tq* A_0, tt* A_1)
+	internal static unsafe PointerListConstIterator* InitListConstIterator(PointerListConstIterator* a, PointerListNode* A_0, PointerListVal* A_1)
 	{
 		*(long*)a = (long)A_0;
 		return a;
 	}
 
-	internal static unsafe tt* AddressOfList(tt* _Val)
+	internal static unsafe PointerListVal* AddressOfList(PointerListVal* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ListIteratorEquals(tz* a, tz* _Right)
+	internal static unsafe bool ListIteratorEquals(PointerListIterator* a, PointerListIterator* _Right)
 	{
 		return *(long*)a == *(long*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ListIteratorNotEquals(tz* a, tz* _Right)
+	internal static unsafe bool ListIteratorNotEquals(PointerListIterator* a, PointerListIterator* _Right)
 	{
 		return *(long*)a != *(long*)_Right;
 	}
 
-	internal static unsafe void** GetListIteratorValue(tz* a)
+	internal static unsafe void** GetListIteratorValue(PointerListIterator* a)
 	{
 		// In a list node the stored pointer begins 16 bytes in, after the two links.
 		return (void**)(*(long*)a + 16L);
 	}
 
-	internal static unsafe tp* GetListAllocatorFromPairConst(tr* a)
+	internal static unsafe PointerListAllocator* GetListAllocatorFromPairConst(PointerListAllocatorPair* a)
 	{
-		return (tp*)a;
+		return (PointerListAllocator*)a;
 	}
 
-	internal static unsafe tp* GetListAllocatorConst(tl* a)
+	internal static unsafe PointerListAllocator* GetListAllocatorConst(PointerList* a)
 	{
-		return (tp*)a;
+		return (PointerListAllocator*)a;
 	}
 
-	internal static unsafe void DestroyPointerElement(tp* __unnamed000, void** _Ptr)
+	internal static unsafe void DestroyPointerElement(PointerListAllocator* __unnamed000, void** _Ptr)
 	{
 	}
 
@@ -894,18 +894,18 @@ internal partial class Module1
 	/// <summary>
 	/// The 24-byte size passed to delete must match the list node size used in AllocateListNodes.
 	/// </summary>
-	internal static unsafe void DeallocateListNode(tp* _Al, tq* _Ptr)
+	internal static unsafe void DeallocateListNode(PointerListAllocator* _Al, PointerListNode* _Ptr)
 	{
 		void* p0 = (void*)_Ptr;
 		ulong p = 24UL;
 		delete(p0, p);
 	}
 
-	internal static unsafe void DestroyListNodePointer(tq** _Obj)
+	internal static unsafe void DestroyListNodePointer(PointerListNode** _Obj)
 	{
 	}
 
-	internal static unsafe void FreeListNode(tp* _Al, tq* _Ptr)
+	internal static unsafe void FreeListNode(PointerListAllocator* _Al, PointerListNode* _Ptr)
 	{
 		void* p0 = (void*)_Ptr;
 		ulong p = 24UL;
@@ -916,9 +916,9 @@ internal partial class Module1
 	/// FreeListNodes runs with the head pointer before the 24-byte head node is deleted. Reversing these two
 	/// steps would hand FreeListNodes freed memory.
 	/// </summary>
-	internal static unsafe void FreeListHead(tl* a)
+	internal static unsafe void FreeListHead(PointerList* a)
 	{
-		FreeListNodes((tp*)a, *(long*)a);
+		FreeListNodes((PointerListAllocator*)a, *(long*)a);
 		ulong p = 24UL;
 		delete((void*)(*(long*)a), p);
 	}
@@ -926,7 +926,7 @@ internal partial class Module1
 	/// <summary>
 	/// Destroying the list only frees its nodes and head, through FreeListHead.
 	/// </summary>
-	internal static unsafe void DestroyList(tl* a)
+	internal static unsafe void DestroyList(PointerList* a)
 	{
 		FreeListHead(a);
 	}
@@ -936,9 +936,9 @@ internal partial class Module1
 		return (KeyPointer*)a;
 	}
 
-	internal static unsafe sb* GetUncheckedIteratorValue(rw* a)
+	internal static unsafe Map72Value* GetUncheckedIteratorValue(Map72UncheckedIterator* a)
 	{
-		return (sb*)(*(long*)a + 32L);
+		return (Map72Value*)(*(long*)a + 32L);
 	}
 
 	internal static unsafe ITile* GetTile(NativeBlock8_62* a)
@@ -958,47 +958,47 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe ICanvas* GetCanvas(ud* a)
+	internal static unsafe ICanvas* GetCanvas(CanvasHandle* a)
 	{
 		return (ICanvas*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsCanvasHandleValid(ud* a)
+	internal static unsafe bool IsCanvasHandleValid(CanvasHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe ud* InitCanvasHandle(ud* a, ICanvas* ptr)
+	internal static unsafe CanvasHandle* InitCanvasHandle(CanvasHandle* a, ICanvas* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
 	}
 
-	internal static unsafe ub* InitMatrixRef(ub* a, MatrixHandle* v)
+	internal static unsafe MatrixHandleRef* InitMatrixRef(MatrixHandleRef* a, MatrixHandle* v)
 	{
 		*(long*)a = (long)v;
 		return a;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool KeyIteratorNotEquals(ue* a, ue* _Right)
+	internal static unsafe bool KeyIteratorNotEquals(KeyVectorIterator* a, KeyVectorIterator* _Right)
 	{
 		return *(long*)a != *(long*)_Right;
 	}
 
-	internal static unsafe ue* AdvanceKeyIterator(ue* a)
+	internal static unsafe KeyVectorIterator* AdvanceKeyIterator(KeyVectorIterator* a)
 	{
 		*(long*)a = *(long*)a + 32L;
 		return a;
 	}
 
-	internal static unsafe KeyPointer* GetKeyIteratorValue(ue* a)
+	internal static unsafe KeyPointer* GetKeyIteratorValue(KeyVectorIterator* a)
 	{
 		return (KeyPointer*)(*(long*)a);
 	}
 
-	internal static unsafe ue* GetKeyBegin(NativeLease* a, ue* b)
+	internal static unsafe KeyVectorIterator* GetKeyBegin(NativeLease* a, KeyVectorIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
@@ -1009,30 +1009,30 @@ internal partial class Module1
 		return (ICanvas_parameters*)(*(long*)a);
 	}
 
-	internal static unsafe Render_target* GetRenderTargetImpl(ug* a)
+	internal static unsafe Render_target* GetRenderTargetImpl(RenderTargetImplHandle* a)
 	{
 		return (Render_target*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsRenderTargetImplHandleValid(ug* a)
+	internal static unsafe bool IsRenderTargetImplHandleValid(RenderTargetImplHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe ug* InitRenderTargetImplHandle(ug* a)
+	internal static unsafe RenderTargetImplHandle* InitRenderTargetImplHandle(RenderTargetImplHandle* a)
 	{
 		*(long*)a = 0L;
 		return a;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool KeyIteratorEquals(ue* a, ue* _Right)
+	internal static unsafe bool KeyIteratorEquals(KeyVectorIterator* a, KeyVectorIterator* _Right)
 	{
 		return *(long*)a == *(long*)_Right;
 	}
 
-	internal static unsafe ue* InitKeyIterator(ue* a, KeyPointer* _Parg, _Container_base0* _Pvector)
+	internal static unsafe KeyVectorIterator* InitKeyIterator(KeyVectorIterator* a, KeyPointer* _Parg, _Container_base0* _Pvector)
 	{
 		*(long*)a = (long)_Parg;
 		return a;
@@ -1044,20 +1044,20 @@ internal partial class Module1
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe void SwapRenderTargetImplHandles(ug* a, ug* other)
+	internal static unsafe void SwapRenderTargetImplHandles(RenderTargetImplHandle* a, RenderTargetImplHandle* other)
 	{
 		Render_target* content = (Render_target*)(*(long*)a);
 		*(long*)a = *(long*)other;
 		*(long*)other = (long)content;
 	}
 
-	internal static unsafe ug* InitRenderTargetImplHandle(ug* a, Render_target* ptr)
+	internal static unsafe RenderTargetImplHandle* InitRenderTargetImplHandle(RenderTargetImplHandle* a, Render_target* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
 	}
 
-	internal static unsafe void VerifyKeyRange(ue* a, ue* _Right)
+	internal static unsafe void VerifyKeyRange(KeyVectorIterator* a, KeyVectorIterator* _Right)
 	{
 	}
 
@@ -1129,7 +1129,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe Render_target* GetRenderTargetImplPointer(ug* a)
+	internal static unsafe Render_target* GetRenderTargetImplPointer(RenderTargetImplHandle* a)
 	{
 		return (Render_target*)(*(long*)a);
 	}
@@ -1146,18 +1146,18 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe IFloat32_3* GetFloat32_3(uo* a)
+	internal static unsafe IFloat32_3* GetFloat32_3(Float32_3Handle* a)
 	{
 		return (IFloat32_3*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsFloat32_3HandleValid(uo* a)
+	internal static unsafe bool IsFloat32_3HandleValid(Float32_3Handle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe uo* InitFloat32_3Handle(uo* a, IFloat32_3* ptr)
+	internal static unsafe Float32_3Handle* InitFloat32_3Handle(Float32_3Handle* a, IFloat32_3* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
@@ -1224,18 +1224,18 @@ internal partial class Module1
 		return RenderTargetDescaledHeight(a) * GetDescalingFactor(a);
 	}
 
-	internal static unsafe ICanvas_parameters* GetCanvasParametersFromHandle(HandleUu* a)
+	internal static unsafe ICanvas_parameters* GetCanvasParametersFromHandle(CanvasParametersHandle* a)
 	{
 		return (ICanvas_parameters*)(*(long*)a);
 	}
 
-	internal static unsafe UwHandle* AdvanceCanvasInfo(UwHandle* a)
+	internal static unsafe CanvasInfoIterator* AdvanceCanvasInfo(CanvasInfoIterator* a)
 	{
 		*(long*)a = *(long*)a + 48L;
 		return a;
 	}
 
-	internal static unsafe Render_target.Canvas_info* GetCanvasInfo(UwHandle* a)
+	internal static unsafe Render_target.Canvas_info* GetCanvasInfo(CanvasInfoIterator* a)
 	{
 		return (Render_target.Canvas_info*)(*(long*)a);
 	}
@@ -1246,7 +1246,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CanvasIteratorNotEquals(UtIterator* a, UtIterator* _Right)
+	internal static unsafe bool CanvasIteratorNotEquals(CanvasInfoConstIterator* a, CanvasInfoConstIterator* _Right)
 	{
 		return *(long*)a != *(long*)_Right;
 	}
@@ -1268,7 +1268,7 @@ internal partial class Module1
 		return (Render_target.Canvas_info*)(*(long*)a);
 	}
 
-	internal static unsafe UwHandle* GetCanvasInfoBegin(NativeCursor* a, UwHandle* b)
+	internal static unsafe CanvasInfoIterator* GetCanvasInfoBegin(NativeCursor* a, CanvasInfoIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
@@ -1284,12 +1284,12 @@ internal partial class Module1
 		DestroyCanvasInfoVector(a);
 	}
 
-	internal static unsafe Canvas* GetCanvasImpl(HandleUy* a)
+	internal static unsafe Canvas* GetCanvasImpl(CanvasImplHandle* a)
 	{
 		return (Canvas*)(*(long*)a);
 	}
 
-	internal static unsafe HandleUy* InitCanvasImplHandle(HandleUy* a, Canvas* ptr)
+	internal static unsafe CanvasImplHandle* InitCanvasImplHandle(CanvasImplHandle* a, Canvas* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;

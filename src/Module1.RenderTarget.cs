@@ -59,7 +59,7 @@ internal unsafe partial class Module1
         *(sbyte**)(canvas + 24) = pixelType;
         for (uint layer = 0; layer < layers; layer++)
         {
-            *(ITile**)(canvas + 32 + layer * 8) = IImage_api.create_tile(Module1.aqi, pixelType, width, height);
+            *(ITile**)(canvas + 32 + layer * 8) = IImage_api.create_tile(Module1.ImageApiInstance, pixelType, width, height);
         }
         return (Canvas*)canvas;
     }

@@ -9,18 +9,18 @@ internal unsafe partial class Module1
     #region Module state
     // Per-appdomain and native initialisation done, unloading needed, entered and exited once,
     // default domain set up, progress of each start stage, users of the module, _cexit pending.
-    internal static bool fty;
-    internal static bool fue;
-    internal static bool ftw;
-    internal static int fua;
-    internal static int ftr;
-    internal static bool fuc;
-    internal static Progress fud;
-    internal static Progress ftt;
-    internal static Progress fuf;
-    internal static Progress ftv;
-    internal static int ftz;
-    internal static bool fub;
+    internal static bool DefaultDomainInitializedPerProcess;
+    internal static bool DefaultDomainInitializedNative;
+    internal static bool DefaultDomainEntered;
+    internal static int CurrentDomainInitialized;
+    internal static int CurrentDomainUninitialized;
+    internal static bool CurrentDomainIsDefaultDomain;
+    internal static Progress CurrentDomainInitializedPerAppDomain;
+    internal static Progress CurrentDomainInitializedNative;
+    internal static Progress CurrentDomainInitializedVtables;
+    internal static Progress CurrentDomainInitializedPerProcess;
+    internal static int AllDomainsCount;
+    internal static bool DefaultDomainInitializedNativeFromCCTOR;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
     internal static delegate*<void>* __onexitbegin_app_domain;
@@ -183,15 +183,15 @@ internal unsafe partial class Module1
 
     internal static void ReleaseHardwareInstances()
     {
-        if (brb != null)
+        if (CudaCheckInstance != null)
         {
-            ClearDeviceProperties((Native.NativeSlot*)((byte*)brb + 16));
-            delete(brb, 40uL);
-            brb = null;
+            ClearDeviceProperties((Native.NativeSlot*)((byte*)CudaCheckInstance + 16));
+            delete(CudaCheckInstance, 40uL);
+            CudaCheckInstance = null;
         }
-        if (ccw != null)
+        if (GpuInfoInstance != null)
         {
-            GpuInfo* gpuInfo = ccw;
+            GpuInfo* gpuInfo = GpuInfoInstance;
             ReleaseGpuInfo(gpuInfo);
             delete(gpuInfo, 1048uL);
         }
@@ -226,20 +226,20 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsAppDomainStartPending()
     {
-        return ftv == Progress.NotStarted;
+        return CurrentDomainInitializedPerProcess == Progress.NotStarted;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeStartPending()
     {
-        return ftt == Progress.NotStarted;
+        return CurrentDomainInitializedNative == Progress.NotStarted;
     }
 
     internal static void MarkDefaultDomainInitialized()
     {
-        fuf = Progress.Started;
-        fuc = true;
-        fuf = Progress.Finished;
+        CurrentDomainInitializedVtables = Progress.Started;
+        CurrentDomainIsDefaultDomain = true;
+        CurrentDomainInitializedVtables = Progress.Finished;
     }
 
     internal static void RunModuleStart(LanguageSupport* a)
@@ -247,26 +247,26 @@ internal unsafe partial class Module1
         InitializeDefaultAppDomain(a);
         if (NeedsInitialization())
         {
-            SetErrorMessage((aig*)a, "The C++ module failed to load during native initialization.\n");
-            ftt = Progress.Started;
+            SetErrorMessage((ErrorMessageHandle*)a, "The C++ module failed to load during native initialization.\n");
+            CurrentDomainInitializedNative = Progress.Started;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
             RegisterExitHandler();
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-            ftt = Progress.Finished;
-            fue = true;
-            fub = true;
+            CurrentDomainInitializedNative = Progress.Finished;
+            DefaultDomainInitializedNative = true;
+            DefaultDomainInitializedNativeFromCCTOR = true;
 
-            SetErrorMessage((aig*)a, "The C++ module failed to load during appdomain initialization.\n");
-            ftv = Progress.Started;
-            fud = Progress.Started;
+            SetErrorMessage((ErrorMessageHandle*)a, "The C++ module failed to load during appdomain initialization.\n");
+            CurrentDomainInitializedPerProcess = Progress.Started;
+            CurrentDomainInitializedPerAppDomain = Progress.Started;
             _initatexit_app_domain();
-            fud = Progress.Finished;
-            ftv = Progress.Finished;
-            fty = true;
+            CurrentDomainInitializedPerAppDomain = Progress.Finished;
+            CurrentDomainInitializedPerProcess = Progress.Finished;
+            DefaultDomainInitializedPerProcess = true;
         }
         RegisterUnloadEvents(a);
-        fua = 1;
-        ftw = true;
+        CurrentDomainInitialized = 1;
+        DefaultDomainEntered = true;
     }
 
     /// <summary>
@@ -281,10 +281,10 @@ internal unsafe partial class Module1
         ResetSecondProgress();
         ResetThirdProgress();
         ResetFourthProgress();
-        fty = false;
-        fue = false;
-        fub = false;
-        ftw = false;
+        DefaultDomainInitializedPerProcess = false;
+        DefaultDomainInitializedNative = false;
+        DefaultDomainInitializedNativeFromCCTOR = false;
+        DefaultDomainEntered = false;
         __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
     }
     #endregion Module start

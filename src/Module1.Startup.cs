@@ -76,51 +76,51 @@ internal partial class Module1
     {
 
         // Initialization is needed if either path is pending and its flag is not yet set.
-        return IsAppDomainStartPending() && !fty
-            || IsNativeStartPending() && !fue && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
+        return IsAppDomainStartPending() && !DefaultDomainInitializedPerProcess
+            || IsNativeStartPending() && !DefaultDomainInitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NeedsUnloading()
     {
 
-        return ftw;
+        return DefaultDomainEntered;
 
     }
 
     internal static void ResetEntered()
     {
-        fua = 0;
+        CurrentDomainInitialized = 0;
     }
 
     internal static void ResetExited()
     {
-        ftr = 0;
+        CurrentDomainUninitialized = 0;
     }
 
     internal static void ResetFlag()
     {
-        fuc = false;
+        CurrentDomainIsDefaultDomain = false;
     }
 
     internal static void ResetFirstProgress()
     {
-        fud = Progress.NotStarted;
+        CurrentDomainInitializedPerAppDomain = Progress.NotStarted;
     }
 
     internal static void ResetSecondProgress()
     {
-        ftt = Progress.NotStarted;
+        CurrentDomainInitializedNative = Progress.NotStarted;
     }
 
     internal static void ResetThirdProgress()
     {
-        fuf = Progress.NotStarted;
+        CurrentDomainInitializedVtables = Progress.NotStarted;
     }
 
     internal static void ResetFourthProgress()
     {
-        ftv = Progress.NotStarted;
+        CurrentDomainInitializedPerProcess = Progress.NotStarted;
     }
 
     [SecuritySafeCritical]
@@ -128,7 +128,7 @@ internal partial class Module1
     {
 
         // The message is set before MarkDefaultDomainInitialized runs, so a failure there reports this stage.
-        SetErrorMessage((aig*)msg, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetErrorMessage((ErrorMessageHandle*)msg, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         MarkDefaultDomainInitialized();
     }
 
@@ -137,7 +137,7 @@ internal partial class Module1
     internal static unsafe void RegisterUnloadEvents(LanguageSupport* msg)
     {
         // The message is set before registering, so a failure there reports this stage.
-        SetErrorMessage((aig*)msg, "The C++ module failed to load during registration for the unload events.\n");
+        SetErrorMessage((ErrorMessageHandle*)msg, "The C++ module failed to load during registration for the unload events.\n");
         AddUserCallback(new EventHandler(ProcessExitHandler));
     }
 
@@ -153,16 +153,16 @@ internal partial class Module1
 
         // The exit callbacks run before the flags are cleared.
         _exit_callback();
-        fty = false;
-        if (fub)
+        DefaultDomainInitializedPerProcess = false;
+        if (DefaultDomainInitializedNativeFromCCTOR)
         {
-            // _cexit runs only while fub is set, and fub is then cleared, so a repeat call skips
+            // _cexit runs only while DefaultDomainInitializedNativeFromCCTOR is set, and DefaultDomainInitializedNativeFromCCTOR is then cleared, so a repeat call skips
             // it.
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            fub = false;
+            DefaultDomainInitializedNativeFromCCTOR = false;
         }
-        fue = false;
+        DefaultDomainInitializedNative = false;
         return 0;
     }
 
@@ -172,11 +172,11 @@ internal partial class Module1
     internal static void ProcessExitHandler(object A_0, EventArgs A_1)
     {
         // The exchange lets only the first caller through, and only after an entry was recorded.
-        if (fua != 0 && Interlocked.Exchange(ref ftr, 1) == 0)
+        if (CurrentDomainInitialized != 0 && Interlocked.Exchange(ref CurrentDomainUninitialized, 1) == 0)
         {
             // The counter is read before the app exit callback, but ResetModuleStartState runs after it, and only
             // for the last user.
-            bool b = Interlocked.Decrement(ref ftz) == 0;
+            bool b = Interlocked.Decrement(ref AllDomainsCount) == 0;
             InvokeAppExitCallback();
             if (b)
             {
@@ -198,7 +198,7 @@ internal partial class Module1
         {
             // This mirrors ProcessExitHandler: it decrements, runs the app exit callback, and
             // calls ResetModuleStartState on reaching zero.
-            bool flag = Interlocked.Decrement(ref ftz) == 0;
+            bool flag = Interlocked.Decrement(ref AllDomainsCount) == 0;
             InvokeAppExitCallback();
             if (flag)
             {
@@ -220,14 +220,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe LanguageSupport* CreateErrorMessageContext(LanguageSupport* msg)
     {
-        AllocateErrorMessage((aig*)msg);
+        AllocateErrorMessage((ErrorMessageHandle*)msg);
         return msg;
     }
 
     [SecurityCritical]
     internal static unsafe void ClearErrorMessageContext(LanguageSupport* msg)
     {
-        ClearErrorMessage((aig*)msg);
+        ClearErrorMessage((ErrorMessageHandle*)msg);
     }
 
     [SecurityCritical]
@@ -243,14 +243,14 @@ internal partial class Module1
         {
             // This generic message stays in place unless RunModuleStart sets a more specific one before it
             // fails.
-            SetErrorMessage((aig*)a, "The C++ module failed to load.\n");
+            SetErrorMessage((ErrorMessageHandle*)a, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
             }
             finally
             {
-                Interlocked.Increment(ref ftz);
+                Interlocked.Increment(ref AllDomainsCount);
                 flag = true;
             }
 
@@ -266,7 +266,7 @@ internal partial class Module1
             }
 
             ThrowModuleLoadException(
-                ReadErrorMessage((aig*)a),
+                ReadErrorMessage((ErrorMessageHandle*)a),
                 ex);
         }
         catch
@@ -277,13 +277,13 @@ internal partial class Module1
             }
 
             ThrowModuleLoadException(
-                ReadErrorMessage((aig*)a),
+                ReadErrorMessage((ErrorMessageHandle*)a),
                 null);
         }
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string ReadErrorMessage(aig* a)
+    internal static unsafe string ReadErrorMessage(ErrorMessageHandle* a)
     {
         // The first 8 bytes of a hold a GCHandle created by AllocateErrorMessage; that must run
         // first.
@@ -294,7 +294,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe aig* SetErrorMessage(aig* a, string t)
+    internal static unsafe ErrorMessageHandle* SetErrorMessage(ErrorMessageHandle* a, string t)
     {
         IntPtr target = new IntPtr(*(long*)a);
         GCHandle gCHandle = GCHandle.FromIntPtr(target);
@@ -304,7 +304,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void ClearErrorMessage(aig* a)
+    internal static unsafe void ClearErrorMessage(ErrorMessageHandle* a)
     {
         IntPtr target = new IntPtr(*(long*)a);
         GCHandle gCHandle = GCHandle.FromIntPtr(target);
@@ -315,7 +315,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe aig* AllocateErrorMessage(aig* a)
+    internal static unsafe ErrorMessageHandle* AllocateErrorMessage(ErrorMessageHandle* a)
     {
         // The handle starts with a null target until SetErrorMessage fills it.
         IntPtr target = (IntPtr)GCHandle.Alloc(null);

@@ -11,7 +11,7 @@ public unsafe partial class Api
     /// </summary>
     public static TransactionApi* CreateTransaction()
     {
-        return Module1.TransactionApi_Construct(IScope.create_transaction(m_scope), m_importApi, Module1.aqm, m_mdlFactory);
+        return Module1.TransactionApi_Construct(IScope.create_transaction(m_scope), m_importApi, Module1.NeurayInstance, m_mdlFactory);
     }
 }
 

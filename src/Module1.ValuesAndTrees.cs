@@ -970,7 +970,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static Native.rb* SetPairValue(Native.rb* a, Native.KeyPointer* _Arg)
+    internal static Native.KeyPointerRef* SetPairValue(Native.KeyPointerRef* a, Native.KeyPointer* _Arg)
     {
         *(Native.KeyPointer**)a = _Arg;
         return a;
@@ -1156,7 +1156,7 @@ internal unsafe partial class Module1
         return *(mi.IString**)a;
     }
 
-    internal static mi.Core.HandleRl* WriteReference(mi.Core.HandleRl* a, mi.IRef* ptr)
+    internal static mi.Core.IRefHandle* WriteReference(mi.Core.IRefHandle* a, mi.IRef* ptr)
     {
         *(mi.IRef**)a = ptr;
         return a;

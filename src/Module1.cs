@@ -68,16 +68,16 @@ internal unsafe partial class Module1
     #region Cuda Check
     internal static CudaCheck* GetCudaCheckInstance()
     {
-        // The instance is created lazily on first use and cached in brb, so every CudaCheck_*
-        // wrapper shares one object. If ConstructCudaCheck throws, brb stays null, so the next call tries again.
-        if (brb == null)
+        // The instance is created lazily on first use and cached in CudaCheckInstance, so every CudaCheck_*
+        // wrapper shares one object. If ConstructCudaCheck throws, CudaCheckInstance stays null, so the next call tries again.
+        if (CudaCheckInstance == null)
         {
             CudaCheck* ptr = (CudaCheck*)@new(40uL);
             CudaCheck* result;
             try
             {
                 // If ConstructCudaCheck throws, the 40-byte block is freed and the exception is rethrown, so a
-                // failed construction leaks nothing and brb is left untouched.
+                // failed construction leaks nothing and CudaCheckInstance is left untouched.
                 result = ((ptr == null) ? null : ConstructCudaCheck(ptr));
             }
             catch
@@ -86,10 +86,10 @@ internal unsafe partial class Module1
                 throw;
             }
 
-            brb = result;
+            CudaCheckInstance = result;
         }
 
-        return brb;
+        return CudaCheckInstance;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -142,9 +142,9 @@ internal unsafe partial class Module1
         *(IRendering_configuration**)other = ptr;
     }
 
-    internal static Native.lz* ToDevicePropertiesIterator(Native.NativeSlot* slot)
+    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesIterator(Native.NativeSlot* slot)
     {
-        return (Native.lz*)slot;
+        return (Native.DevicePropertiesAllocator*)slot;
     }
 
     /// <summary>
@@ -155,9 +155,9 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static Native.lz* ToAllocatorBase(Native.ma* allocator)
+    internal static Native.DevicePropertiesAllocator* ToAllocatorBase(Native.DevicePropertiesAllocatorPair* allocator)
     {
-        return (Native.lz*)allocator;
+        return (Native.DevicePropertiesAllocator*)allocator;
     }
 
     internal static CudaDeviceProperties* PassThroughDeviceProperties(CudaDeviceProperties* _Arg)
@@ -170,7 +170,7 @@ internal unsafe partial class Module1
         return _Ptr;
     }
 
-    internal static void ConstructDeviceProperties(Native.lz* allocator, CudaDeviceProperties* _Ptr, CudaDeviceProperties* _Val)
+    internal static void ConstructDeviceProperties(Native.DevicePropertiesAllocator* allocator, CudaDeviceProperties* _Ptr, CudaDeviceProperties* _Val)
     {
         CopyConstructDeviceProperties(_Ptr, _Val);
     }
@@ -179,12 +179,12 @@ internal unsafe partial class Module1
     {
         // Copies elements from the range into _Dest through CopyConstructDevicePropertiesRange, which uses the slot as its
         // allocator.
-        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
+        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }
 
     internal static CudaDeviceProperties* CopyDevicePropertiesRangeTo(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
     {
-        return CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
+        return CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }
 
     internal static ulong MaxDevicePropertiesCount(Native.NativeSlot* slot)
@@ -194,7 +194,7 @@ internal unsafe partial class Module1
         return 461168601842738790uL;
     }
 
-    internal static CudaDeviceProperties* AllocateDeviceProperties(Native.lz* allocator, ulong _Count)
+    internal static CudaDeviceProperties* AllocateDeviceProperties(Native.DevicePropertiesAllocator* allocator, ulong _Count)
     {
         // The cap keeps _Count * 40 from wrapping past ulong; above it, _Throw_bad_array_new_length is called before any
         // multiply happens.
@@ -220,32 +220,32 @@ internal unsafe partial class Module1
         return (CudaDeviceProperties*)ptr;
     }
 
-    internal static Native.lz* PassThroughAllocator(Native.lz* allocator)
+    internal static Native.DevicePropertiesAllocator* PassThroughAllocator(Native.DevicePropertiesAllocator* allocator)
     {
         return allocator;
     }
 
-    internal static Native.lz* ToDevicePropertiesAllocator(Native.NativeSlot* slot)
+    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesAllocator(Native.NativeSlot* slot)
     {
-        return (Native.lz*)slot;
+        return (Native.DevicePropertiesAllocator*)slot;
     }
 
     /// <summary>
     /// The move uses the same CopyConstructDevicePropertiesRange copy as the copy helpers, and the tag argument is ignored.
     /// </summary>
-    internal static void MoveDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, Native.cg tag)
+    internal static void MoveDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, Native.DevicePropertiesMoveTag tag)
     {
-        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.lz*)slot);
+        CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }
 
-    internal static ulong MaxAllocatorSize(Native.lz* allocator)
+    internal static ulong MaxAllocatorSize(Native.DevicePropertiesAllocator* allocator)
     {
         return 461168601842738790uL;
     }
 
-    internal static Native.lz* ToAllocatorCast(Native.ma* allocator)
+    internal static Native.DevicePropertiesAllocator* ToAllocatorCast(Native.DevicePropertiesAllocatorPair* allocator)
     {
-        return (Native.lz*)allocator;
+        return (Native.DevicePropertiesAllocator*)allocator;
     }
 
     internal static CudaDeviceProperties* DereferenceDevicePropertiesIterator(CudaDeviceProperties** _It)
@@ -943,19 +943,19 @@ internal unsafe partial class Module1
 
     internal static void ReleaseGpuInfo(GpuInfo* gpuInfo)
     {
-        // Clearing ccw makes the next GetGpuInfoInstance build a fresh instance. The gpuInfo
+        // Clearing GpuInfoInstance makes the next GetGpuInfoInstance build a fresh instance. The gpuInfo
         // argument itself is not used here.
         NvAPI_Unload();
-        ccw = null;
+        GpuInfoInstance = null;
     }
 
     internal static GpuInfo* GetGpuInfoInstance()
     {
-        // The GpuInfo instance is also lazy and cached in ccw. A null from a failed construction
-        // leaves ccw null, so the next call builds it again.
-        if (ccw == null)
+        // The GpuInfo instance is also lazy and cached in GpuInfoInstance. A null from a failed construction
+        // leaves GpuInfoInstance null, so the next call builds it again.
+        if (GpuInfoInstance == null)
         {
-            // If ConstructGpuInfo throws, the 1048-byte block is freed and ccw keeps its earlier value.
+            // If ConstructGpuInfo throws, the 1048-byte block is freed and GpuInfoInstance keeps its earlier value.
             GpuInfo* ptr = (GpuInfo*)@new(1048uL);
             GpuInfo* result;
             try
@@ -968,10 +968,10 @@ internal unsafe partial class Module1
                 throw;
             }
 
-            ccw = result;
+            GpuInfoInstance = result;
         }
 
-        return ccw;
+        return GpuInfoInstance;
     }
 
     internal static NvAPI_Status InitializeGpuInfo(GpuInfo* gpuInfo)

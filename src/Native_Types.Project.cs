@@ -200,7 +200,7 @@ internal struct VectorHandle
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct aig
+internal struct ErrorMessageHandle
 {
     private long data;
 }

@@ -29,7 +29,7 @@ public unsafe class HardwareTests : IDisposable
     private static void DropCaches()
     {
         Module1.ReleaseHardwareInstances();
-        Module1.aqd = Module1.aqe = Module1.aqf = -1;
+        Module1.PhysicalMemoryMb = Module1.GpuCount = Module1.CpuCount = -1;
     }
 
     [Fact]

@@ -27,8 +27,8 @@ public unsafe class ModuleTests
     [Fact]
     public void ModuleStartsOnLoadAndRunsExitCallbacks()
     {
-        Assert.Equal(1, Module1.fua);
-        Assert.True(Module1.fue && Module1.fty);
+        Assert.Equal(1, Module1.CurrentDomainInitialized);
+        Assert.True(Module1.DefaultDomainInitializedNative && Module1.DefaultDomainInitializedPerProcess);
         Assert.True(Module1.__onexitbegin_app_domain != null);
 
         exitCalls = 0;

@@ -7,70 +7,70 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AdqHandle
+    internal struct Set40
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AeyIterator
+    internal struct Set40Iterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AezPointer
+    internal struct Set40Value
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfaIterator
+    internal struct Set40ConstIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfbIterator
+    internal struct Set40Tree
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AflNode
+    internal struct Set40Node
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfmList
+    internal struct Set40TreeVal
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfpHandle
+    internal struct CStringVectorAllocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfqNode
+    internal struct Set40UncheckedIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct AfrHead
+    internal struct Set40NodeAllocator
     {
         private long data;
     }
@@ -301,28 +301,28 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct UtIterator
+    internal struct CanvasInfoConstIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct UwHandle
+    internal struct CanvasInfoIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct UzRange
+    internal struct CanvasInfoAllocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct VaRange
+    internal struct CanvasInfoAllocatorPair
     {
         private long data;
     }
@@ -378,35 +378,35 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct bu
+    internal struct Float32Handle
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct bw
+    internal struct Uint32Handle
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct bz
+    internal struct IStringHandle
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct cg
+    internal struct DevicePropertiesMoveTag
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct dx
+    internal struct Uint32HandleAlt
     {
         private long data;
     }
@@ -427,14 +427,14 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct lz
+    internal struct DevicePropertiesAllocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ma
+    internal struct DevicePropertiesAllocatorPair
     {
         private long data;
     }
@@ -448,35 +448,35 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct rb
+    internal struct KeyPointerRef
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct rn
+    internal struct EnumHandle
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct rv
+    internal struct Map72ConstIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct rw
+    internal struct Map72UncheckedIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ry
+    internal struct Map72Tree
     {
         private long data;
     }
@@ -490,196 +490,196 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sa
+    internal struct Element144
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sb
+    internal struct Map72Value
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sc
+    internal struct Map72Iterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sd
+    internal struct Map72
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sf
+    internal struct Map72Node
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sg
+    internal struct Map72TreeVal
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sj
+    internal struct Map72NodeAllocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sk
+    internal struct Element144Allocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sl
+    internal struct Map72AllocatorPair
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sm
+    internal struct Element144AllocatorPair
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sp
+    internal struct Map72ComparePair
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sq
+    internal struct Map72UncheckedConstIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tb
+    internal struct Map72TempNode
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tf
+    internal struct SceneHolder
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tg
+    internal struct RenderContextHolder
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tl
+    internal struct PointerList
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tp
+    internal struct PointerListAllocator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tq
+    internal struct PointerListNode
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tr
+    internal struct PointerListAllocatorPair
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tt
+    internal struct PointerListVal
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tu
+    internal struct PointerListTempNode
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tx
+    internal struct PointerListConstIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ty
+    internal struct PointerListUncheckedIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tz
+    internal struct PointerListIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ub
+    internal struct MatrixHandleRef
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ud
+    internal struct CanvasHandle
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ue
+    internal struct KeyVectorIterator
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ug
+    internal struct RenderTargetImplHandle
     {
         private long data;
     }
@@ -700,7 +700,7 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct uo
+    internal struct Float32_3Handle
     {
         private long data;
     }
@@ -721,14 +721,14 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct sy
+    internal struct Map72TempNodeAlloc
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct tv
+    internal struct PointerListTempNodeAlloc
     {
         private long data;
     }
