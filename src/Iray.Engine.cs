@@ -153,21 +153,21 @@ internal partial class Module1
     /// an empty range.
     /// </summary>
     internal static unsafe Render_target.Canvas_info* AllocateCanvases(Native.CanvasInfoAllocator* self, ulong _Count) {
-        // This guard runs before the multiply, so num below cannot wrap: 384307168202282325 * 48 =
+        // This guard runs before the multiply, so byteCount below cannot wrap: 384307168202282325 * 48 =
         // 18446744073709551600, which still fits in an unsigned 64-bit value.
         if (_Count > 384307168202282325UL) {
             _Throw_bad_array_new_length();
         }
         // Byte size of the block, for example 3 canvases * 48 = 144 bytes and 100 canvases * 48 =
         // 4800 bytes.
-        ulong num = _Count * 48UL;
+        ulong byteCount = _Count * 48UL;
         void* result;
         // Blocks of 4096 bytes or more go through AllocateLargeBlock and smaller ones through new. Memory from
         // each path has to be released through the matching routine.
-        if (num >= 4096UL) {
-            result = AllocateLargeBlock(num);
-        } else if (num != 0UL) {
-            result = @new(num);
+        if (byteCount >= 4096UL) {
+            result = AllocateLargeBlock(byteCount);
+        } else if (byteCount != 0UL) {
+            result = @new(byteCount);
         } else {
             result = null;
         }

@@ -270,18 +270,18 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		ulong num = _Count * 72UL;
+		ulong byteCount = _Count * 72UL;
 		void* result;
 		// Requests of 4096 bytes or more are served by AllocateLargeBlock and smaller non-zero ones by new. A
 		// zero count allocates nothing and returns null, so callers must accept a null result for
 		// an empty request.
-		if (num >= 4096UL)
+		if (byteCount >= 4096UL)
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(byteCount);
 		}
-		else if (num != 0UL)
+		else if (byteCount != 0UL)
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		else
 		{
@@ -315,15 +315,15 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		ulong num = _Count * 144UL;
+		ulong byteCount = _Count * 144UL;
 		void* result;
-		if (num >= 4096UL)
+		if (byteCount >= 4096UL)
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(byteCount);
 		}
-		else if (num != 0UL)
+		else if (byteCount != 0UL)
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		else
 		{
@@ -689,15 +689,15 @@ internal partial class Module1
 		{
 			_Throw_bad_array_new_length();
 		}
-		ulong num = _Count * 24UL;
+		ulong byteCount = _Count * 24UL;
 		void* result;
-		if (num >= 4096UL)
+		if (byteCount >= 4096UL)
 		{
-			result = AllocateLargeBlock(num);
+			result = AllocateLargeBlock(byteCount);
 		}
-		else if (num != 0UL)
+		else if (byteCount != 0UL)
 		{
-			result = @new(num);
+			result = @new(byteCount);
 		}
 		else
 		{

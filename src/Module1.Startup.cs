@@ -1,4 +1,4 @@
-using e;
+using CrtImplementationDetails;
 using Exception = System.Exception;
 using System;
 using System.Diagnostics;
@@ -14,9 +14,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool b = true;
-
-        if (IsExitListUnallocated() == b)
+        if (IsExitListUnallocated())
         {
             // 256 bytes hold 32 eight-byte entries, which matches the list size set below.
             System.IntPtr ptr = Marshal.AllocHGlobal(256);
@@ -35,7 +33,7 @@ internal partial class Module1
     internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
         throw new ModuleLoadExceptionHandlerException(
-                "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n",
+                ModuleLoadException.Nested,
                 innerException,
                 nestedException);
     }
@@ -47,7 +45,7 @@ internal partial class Module1
 
     internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
     {
-        throw new e.ModuleLoadException(errorMessage, innerException);
+        throw new ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void AddUserCallback(EventHandler handler)

@@ -616,12 +616,12 @@ internal unsafe partial class Module1
         }
         // Each map node takes 80 bytes, so 3 nodes need 240 bytes. This size must match the 80
         // passed to delete in DeallocatePairNodes.
-        ulong num = _Count * 80;
+        ulong byteCount = _Count * 80;
         // Requests of 4096 bytes or more go through AllocateLargeBlock, and smaller nonzero ones through new. A
         // count of zero yields null without allocating. Memory must be released along the same
         // path that allocated it, so callers must not pick the release route independently of this
         // size split.
-        void* Ptr = ((num >= 4096) ? AllocateLargeBlock(num) : ((num != 0) ? @new(num) : null));
+        void* Ptr = ((byteCount >= 4096) ? AllocateLargeBlock(byteCount) : ((byteCount != 0) ? @new(byteCount) : null));
         return (Native.NodePointerValue*)Ptr;
     }
 
@@ -932,10 +932,10 @@ internal unsafe partial class Module1
         }
         // 40 bytes per node, so 10 nodes need 400 bytes. This size must stay in step with the 40
         // passed to delete in DeallocateNodes and DeallocateNodesAlt.
-        ulong num = _Count * 40;
+        ulong byteCount = _Count * 40;
         // Uses the same size split as AllocateMapNodes: AllocateLargeBlock from 4096 bytes, new below that, and
         // null for a count of zero.
-        void* Ptr = ((num >= 4096) ? AllocateLargeBlock(num) : ((num != 0) ? @new(num) : null));
+        void* Ptr = ((byteCount >= 4096) ? AllocateLargeBlock(byteCount) : ((byteCount != 0) ? @new(byteCount) : null));
         return (Native.NodePointer*)Ptr;
     }
 

@@ -203,18 +203,18 @@ internal unsafe partial class Module1
             _Throw_bad_array_new_length();
         }
 
-        ulong num = _Count * 40;
+        ulong byteCount = _Count * 40;
         // Requests of 4096 bytes or more go through AllocateLargeBlock, smaller ones through plain new, and a
         // zero-byte request yields null with no allocation. For example, 100 elements are 4000
         // bytes and use new, while 103 elements are 4120 bytes and use AllocateLargeBlock.
         void* ptr;
-        if (num >= 4096)
+        if (byteCount >= 4096)
         {
-            ptr = AllocateLargeBlock(num);
+            ptr = AllocateLargeBlock(byteCount);
         }
         else
         {
-            ptr = ((num == 0L) ? null : @new(num));
+            ptr = ((byteCount == 0L) ? null : @new(byteCount));
         }
 
         return (CudaDeviceProperties*)ptr;

@@ -91,7 +91,7 @@ namespace vc.cppcli.attributes.aj
     }
 }
 
-namespace e
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// This is an internal exception type with the standard serialization constructor, so instances
@@ -189,15 +189,14 @@ namespace e
         /// </summary>
         public override string ToString()
         {
-            string text = ((InnerException != null) ? InnerException.ToString() : string.Empty);
-            string text2 = ((NestedException != null) ? NestedException.ToString() : string.Empty);
-            // The literal repeats formatString; if one is changed, the other must change with it.
-            return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", new object[4]
+            string innerText = ((InnerException != null) ? InnerException.ToString() : string.Empty);
+            string nestedText = ((NestedException != null) ? NestedException.ToString() : string.Empty);
+            return string.Format(formatString, new object[4]
             {
                 GetType(),
                 (Message != null) ? Message : string.Empty,
-                text ?? string.Empty,
-                text2 ?? string.Empty
+                innerText ?? string.Empty,
+                nestedText ?? string.Empty
             });
         }
 
