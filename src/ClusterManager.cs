@@ -41,7 +41,7 @@ class ClusterManager : IClusterManager
             {
                 Module1.ReleaseClusterManagerUnmanaged(unmanaged);
                 // The 16 must match the size the native block was allocated with.
-                Module1.delete((void*)unmanaged, 16ul);
+                Module1.delete(unmanaged, 16ul);
                 um = null;
             } }
     }

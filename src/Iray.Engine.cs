@@ -284,15 +284,15 @@ internal partial class Module1
     /// Forwards to LoggerGetInterfaceConst with the block treated as an engine interface. The block must begin with an
     /// interface layout for this cast to hold.
     /// </summary>
-    internal static unsafe mi.Core.IInterface* QueryInterfaceWa(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+    internal static unsafe mi.Core.IInterface* QueryLoggerInterfaceConst(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
         return LoggerGetInterfaceConst((mi.Core.IInterface*)self, interface_id);
     }
 
     /// <summary>
-    /// Same query as QueryInterfaceWa but through LoggerGetInterface. The two are not interchangeable unless LoggerGetInterface
+    /// Same query as QueryLoggerInterfaceConst but through LoggerGetInterface. The two are not interchangeable unless LoggerGetInterface
     /// and LoggerGetInterfaceConst behave alike.
     /// </summary>
-    internal static unsafe mi.Core.IInterface* QueryInterfaceWaAlt(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+    internal static unsafe mi.Core.IInterface* QueryLoggerInterface(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
         return LoggerGetInterface((mi.Core.IInterface*)self, interface_id);
     }
 
@@ -300,14 +300,14 @@ internal partial class Module1
     /// Always reports a count of 1 and changes nothing, so the object's lifetime is not governed by
     /// reference counting here.
     /// </summary>
-    internal static unsafe uint AddRefWa(mi.Core.NativeBlock8_118* self) {
+    internal static unsafe uint RetainUncounted(mi.Core.NativeBlock8_118* self) {
         return 1U;
     }
 
     /// <summary>
     /// Always reports 1 and never destroys the object. The owner has to free it by other means.
     /// </summary>
-    internal static unsafe uint ReleaseWa(mi.Core.NativeBlock8_118* self) {
+    internal static unsafe uint ReleaseUncounted(mi.Core.NativeBlock8_118* self) {
         return 1U;
     }
 
@@ -322,13 +322,7 @@ internal partial class Module1
     /// Callers therefore read 1 as success only if the native call reports success as 0.
     /// </summary>
     internal static int CheckFn(int result) {
-        int result2;
-        if (result == 0) {
-            result2 = 1;
-        } else {
-            result2 = 0;
-        }
-        return result2;
+        return result == 0 ? 1 : 0;
     }
 
     internal static unsafe void RegisterExitHandler() {

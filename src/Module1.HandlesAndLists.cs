@@ -392,9 +392,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DeallocateNode(Map72NodeAllocator* _Al, Map72Node* _Ptr)
 	{
-		void* p0 = (void*)_Ptr;
-		ulong p = 72UL;
-		delete(p0, p);
+		delete(_Ptr, 72UL);
 	}
 
 	internal static unsafe void ConstructNodePointer(Map72Node** _Obj, Map72Node** a)
@@ -577,9 +575,7 @@ internal partial class Module1
 		FreeWrappedDelegatesHandle(a);
 		if ((A_0 & 1U) != 0U)
 		{
-			void* p0 = (void*)a;
-			ulong p = 16UL;
-			delete(p0, p);
+			delete(a, 16UL);
 		}
 		return (void*)a;
 	}
@@ -896,9 +892,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DeallocateListNode(PointerListAllocator* _Al, PointerListNode* _Ptr)
 	{
-		void* p0 = (void*)_Ptr;
-		ulong p = 24UL;
-		delete(p0, p);
+		delete(_Ptr, 24UL);
 	}
 
 	internal static unsafe void DestroyListNodePointer(PointerListNode** _Obj)
@@ -907,9 +901,7 @@ internal partial class Module1
 
 	internal static unsafe void FreeListNode(PointerListAllocator* _Al, PointerListNode* _Ptr)
 	{
-		void* p0 = (void*)_Ptr;
-		ulong p = 24UL;
-		delete(p0, p);
+		delete(_Ptr, 24UL);
 	}
 
 	/// <summary>

@@ -13,10 +13,10 @@ internal unsafe partial class Module1
         if (Api.Logger == null)
         {
             loggerCallbackTable = (void**)@new(40uL);
-            loggerCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&AddRefWa;
-            loggerCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseWa;
-            loggerCallbackTable[2] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryInterfaceWa;
-            loggerCallbackTable[3] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryInterfaceWaAlt;
+            loggerCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&RetainUncounted;
+            loggerCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseUncounted;
+            loggerCallbackTable[2] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryLoggerInterfaceConst;
+            loggerCallbackTable[3] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryLoggerInterface;
             loggerCallbackTable[4] = (delegate*<NativeBlock8_118*, Message_severity, sbyte*, sbyte*, void>)&LoggerMessage;
             Api.Logger = (LoggerCallback*)@new(8uL);
             *(void***)Api.Logger = loggerCallbackTable;

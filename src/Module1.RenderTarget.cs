@@ -489,8 +489,8 @@ internal unsafe partial class Module1
         if (progressCallbackTable == null)
         {
             progressCallbackTable = (void**)@new(40uL);
-            progressCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&AddRefWa;
-            progressCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseWa;
+            progressCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&RetainUncounted;
+            progressCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseUncounted;
             progressCallbackTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterfaceConst;
             progressCallbackTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterface;
             progressCallbackTable[4] = (delegate*<Daldarix.cpp.WrappedDelegates*, double, sbyte*, void>)&WrappedProgress;

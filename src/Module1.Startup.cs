@@ -334,8 +334,7 @@ internal partial class Module1
     internal static ModuleHandle GetThisModuleHandle()
     {
         // Methods are resolved against the module that contains ThisModule.
-        ModuleHandle moduleHandle = typeof(ThisModule).Module.ModuleHandle;
-        return moduleHandle;
+        return typeof(ThisModule).Module.ModuleHandle;
     }
 
 

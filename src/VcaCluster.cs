@@ -40,7 +40,7 @@ partial class VcaCluster : IVcaCluster
             {
                 Module1.ReleaseVcaClusterUnmanaged(unmanaged);
                 // The 176 must match the size the native block was allocated with.
-                Module1.delete((void*)unmanaged, 176ul);
+                Module1.delete(unmanaged, 176ul);
             }
         }
         um = null;

@@ -93,9 +93,7 @@ namespace Daldarix.Raytrace.Iray
             {
                 toll = new @lock(this);
                 log.DebugFormat("::Render begin");
-                int result;
-                RenderTarget* target2 = (RenderTarget*)target.ToPointer();
-                result = Module1.RenderToTarget(renderer, target2, invalidate);
+                int result = Module1.RenderToTarget(renderer, (RenderTarget*)target.ToPointer(), invalidate);
                 // A result of -2 is only logged and is still returned to the caller unchanged.
                 if (result == -2)
                 {
