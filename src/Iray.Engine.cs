@@ -7,7 +7,7 @@ internal partial class Module1
     /// The handle slot is the first 8 bytes of the block. The old pointer is overwritten without
     /// being released, so the caller must release it first if it owns a reference.
     /// </summary>
-    internal static unsafe mi.Core.NativeBlock8_63* SetTileHandle(mi.Core.NativeBlock8_63* self, mi.neuraylib.ITile* ptr) {
+    internal static unsafe mi.Core.TileHandleAlt* SetTileHandle(mi.Core.TileHandleAlt* self, mi.neuraylib.ITile* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -64,7 +64,7 @@ internal partial class Module1
         *(Canvas**)other = temp;
     }
 
-    internal static unsafe void SwapCanvasParametersHandles(mi.Core.NativeBlock8_01* self, mi.Core.NativeBlock8_01* other) {
+    internal static unsafe void SwapCanvasParametersHandles(mi.Core.CanvasParametersHandleAlt* self, mi.Core.CanvasParametersHandleAlt* other) {
         // Pointer-only exchange, as in SwapCanvasImplHandles.
         mi.neuraylib.ICanvas_parameters* temp = *(mi.neuraylib.ICanvas_parameters**)self;
         *(mi.neuraylib.ICanvas_parameters**)self = *(mi.neuraylib.ICanvas_parameters**)other;
@@ -284,7 +284,7 @@ internal partial class Module1
     /// Forwards to LoggerGetInterfaceConst with the block treated as an engine interface. The block must begin with an
     /// interface layout for this cast to hold.
     /// </summary>
-    internal static unsafe mi.Core.IInterface* QueryLoggerInterfaceConst(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+    internal static unsafe mi.Core.IInterface* QueryLoggerInterfaceConst(mi.Core.UncountedCallbackObject* self, mi.Core.InterfaceId* interface_id) {
         return LoggerGetInterfaceConst((mi.Core.IInterface*)self, interface_id);
     }
 
@@ -292,7 +292,7 @@ internal partial class Module1
     /// Same query as QueryLoggerInterfaceConst but through LoggerGetInterface. The two are not interchangeable unless LoggerGetInterface
     /// and LoggerGetInterfaceConst behave alike.
     /// </summary>
-    internal static unsafe mi.Core.IInterface* QueryLoggerInterface(mi.Core.NativeBlock8_118* self, mi.Core.InterfaceId* interface_id) {
+    internal static unsafe mi.Core.IInterface* QueryLoggerInterface(mi.Core.UncountedCallbackObject* self, mi.Core.InterfaceId* interface_id) {
         return LoggerGetInterface((mi.Core.IInterface*)self, interface_id);
     }
 
@@ -300,14 +300,14 @@ internal partial class Module1
     /// Always reports a count of 1 and changes nothing, so the object's lifetime is not governed by
     /// reference counting here.
     /// </summary>
-    internal static unsafe uint RetainUncounted(mi.Core.NativeBlock8_118* self) {
+    internal static unsafe uint RetainUncounted(mi.Core.UncountedCallbackObject* self) {
         return 1U;
     }
 
     /// <summary>
     /// Always reports 1 and never destroys the object. The owner has to free it by other means.
     /// </summary>
-    internal static unsafe uint ReleaseUncounted(mi.Core.NativeBlock8_118* self) {
+    internal static unsafe uint ReleaseUncounted(mi.Core.UncountedCallbackObject* self) {
         return 1U;
     }
 
@@ -369,34 +369,34 @@ internal partial class Module1
         mi.Core.IInterface.release((mi.Core.IInterface*)camera);
     }
 
-    internal static unsafe mi.neuraylib.IScene* GetSceneHandle(mi.Core.NativeBlock8_55* self) {
+    internal static unsafe mi.neuraylib.IScene* GetSceneHandle(mi.Core.SceneHandle* self) {
         // Reads the raw pointer in the first 8 bytes. The result may be null when nothing has been
         // set.
         return (mi.neuraylib.IScene*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IGroup* GetGroupHandle(mi.Core.NativeBlock8_29* self) {
+    internal static unsafe mi.neuraylib.IGroup* GetGroupHandle(mi.Core.GroupHandle* self) {
         return (mi.neuraylib.IGroup*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IGroup* GetGroupHandleAlt(mi.Core.NativeBlock8_29* self) {
+    internal static unsafe mi.neuraylib.IGroup* GetGroupHandleAlt(mi.Core.GroupHandle* self) {
         return (mi.neuraylib.IGroup*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_29* SetGroupHandle(mi.Core.NativeBlock8_29* self, mi.neuraylib.IGroup* ptr) {
+    internal static unsafe mi.Core.GroupHandle* SetGroupHandle(mi.Core.GroupHandle* self, mi.neuraylib.IGroup* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ILight* GetLightHandle(mi.Core.NativeBlock8_38* self) {
+    internal static unsafe mi.neuraylib.ILight* GetLightHandle(mi.Core.LightHandle* self) {
         return (mi.neuraylib.ILight*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ILight* GetLightHandleAlt(mi.Core.NativeBlock8_38* self) {
+    internal static unsafe mi.neuraylib.ILight* GetLightHandleAlt(mi.Core.LightHandle* self) {
         return (mi.neuraylib.ILight*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_38* SetLightHandle(mi.Core.NativeBlock8_38* self, mi.neuraylib.ILight* ptr) {
+    internal static unsafe mi.Core.LightHandle* SetLightHandle(mi.Core.LightHandle* self, mi.neuraylib.ILight* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -414,15 +414,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandle(mi.Core.NativeBlock8_65* self) {
+    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandle(mi.Core.TriangleConnectivityHandle* self) {
         return (mi.neuraylib.ITriangle_connectivity*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandleAlt(mi.Core.NativeBlock8_65* self) {
+    internal static unsafe mi.neuraylib.ITriangle_connectivity* GetTriangleConnectivityHandleAlt(mi.Core.TriangleConnectivityHandle* self) {
         return (mi.neuraylib.ITriangle_connectivity*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_65* SetTriangleConnectivityHandle(mi.Core.NativeBlock8_65* self, mi.neuraylib.ITriangle_connectivity* ptr) {
+    internal static unsafe mi.Core.TriangleConnectivityHandle* SetTriangleConnectivityHandle(mi.Core.TriangleConnectivityHandle* self, mi.neuraylib.ITriangle_connectivity* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -436,52 +436,52 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ITriangle_mesh* GetTriangleMeshHandle(mi.Core.NativeBlock8_66* self) {
+    internal static unsafe mi.neuraylib.ITriangle_mesh* GetTriangleMeshHandle(mi.Core.TriangleMeshHandle* self) {
         return (mi.neuraylib.ITriangle_mesh*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_66* SetTriangleMeshHandle(mi.Core.NativeBlock8_66* self, mi.neuraylib.ITriangle_mesh* ptr) {
+    internal static unsafe mi.Core.TriangleMeshHandle* SetTriangleMeshHandle(mi.Core.TriangleMeshHandle* self, mi.neuraylib.ITriangle_mesh* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandle(mi.Core.NativeBlock8_51* self) {
+    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandle(mi.Core.ProjectorHandle* self) {
         return (mi.neuraylib.IProjector*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandleAlt(mi.Core.NativeBlock8_51* self) {
+    internal static unsafe mi.neuraylib.IProjector* GetProjectorHandleAlt(mi.Core.ProjectorHandle* self) {
         return (mi.neuraylib.IProjector*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasProjector(mi.Core.NativeBlock8_51* self) {
+    internal static unsafe bool HasProjector(mi.Core.ProjectorHandle* self) {
         // Reports whether a projector pointer is stored.
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_51* SetProjectorHandle(mi.Core.NativeBlock8_51* self, mi.neuraylib.IProjector* ptr) {
+    internal static unsafe mi.Core.ProjectorHandle* SetProjectorHandle(mi.Core.ProjectorHandle* self, mi.neuraylib.IProjector* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandle(mi.Core.NativeBlock8_34* self) {
+    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandle(mi.Core.ImageApiHandle* self) {
         return (mi.neuraylib.IImage_api*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandleAlt(mi.Core.NativeBlock8_34* self) {
+    internal static unsafe mi.neuraylib.IImage_api* GetImageApiHandleAlt(mi.Core.ImageApiHandle* self) {
         return (mi.neuraylib.IImage_api*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_34* SetImageApiHandle(mi.Core.NativeBlock8_34* self, mi.neuraylib.IImage_api* ptr) {
+    internal static unsafe mi.Core.ImageApiHandle* SetImageApiHandle(mi.Core.ImageApiHandle* self, mi.neuraylib.IImage_api* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IMdl_distiller_api* GetDistillerApiHandle(mi.Core.NativeBlock8_44* self) {
+    internal static unsafe mi.neuraylib.IMdl_distiller_api* GetDistillerApiHandle(mi.Core.DistillerApiHandle* self) {
         return (mi.neuraylib.IMdl_distiller_api*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_44* SetDistillerApiHandle(mi.Core.NativeBlock8_44* self, mi.neuraylib.IMdl_distiller_api* ptr) {
+    internal static unsafe mi.Core.DistillerApiHandle* SetDistillerApiHandle(mi.Core.DistillerApiHandle* self, mi.neuraylib.IMdl_distiller_api* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -502,20 +502,20 @@ internal partial class Module1
         FreeStringPointerVector(self);
     }
 
-    internal static unsafe mi.neuraylib.IValue_factory* GetValueFactoryHandle(mi.Core.NativeBlock8_86* self) {
+    internal static unsafe mi.neuraylib.IValue_factory* GetValueFactoryHandle(mi.Core.ValueFactoryHandle* self) {
         return (mi.neuraylib.IValue_factory*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_86* SetValueFactoryHandle(mi.Core.NativeBlock8_86* self, mi.neuraylib.IValue_factory* ptr) {
+    internal static unsafe mi.Core.ValueFactoryHandle* SetValueFactoryHandle(mi.Core.ValueFactoryHandle* self, mi.neuraylib.IValue_factory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IExpression_factory* GetExpressionFactoryHandle(mi.Core.NativeBlock8_18* self) {
+    internal static unsafe mi.neuraylib.IExpression_factory* GetExpressionFactoryHandle(mi.Core.ExpressionFactoryHandle* self) {
         return (mi.neuraylib.IExpression_factory*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_18* SetExpressionFactoryHandle(mi.Core.NativeBlock8_18* self, mi.neuraylib.IExpression_factory* ptr) {
+    internal static unsafe mi.Core.ExpressionFactoryHandle* SetExpressionFactoryHandle(mi.Core.ExpressionFactoryHandle* self, mi.neuraylib.IExpression_factory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -566,15 +566,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IDecal* GetDecalHandle(mi.Core.NativeBlock8_09* self) {
+    internal static unsafe mi.neuraylib.IDecal* GetDecalHandle(mi.Core.DecalHandle* self) {
         return (mi.neuraylib.IDecal*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IDecal* GetDecalHandleAlt(mi.Core.NativeBlock8_09* self) {
+    internal static unsafe mi.neuraylib.IDecal* GetDecalHandleAlt(mi.Core.DecalHandle* self) {
         return (mi.neuraylib.IDecal*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_09* SetDecalHandle(mi.Core.NativeBlock8_09* self, mi.neuraylib.IDecal* ptr) {
+    internal static unsafe mi.Core.DecalHandle* SetDecalHandle(mi.Core.DecalHandle* self, mi.neuraylib.IDecal* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -611,15 +611,15 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandle(mi.Core.NativeBlock8_48* self) {
+    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandle(mi.Core.OptionsHandle* self) {
         return (mi.neuraylib.IOptions*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandleAlt(mi.Core.NativeBlock8_48* self) {
+    internal static unsafe mi.neuraylib.IOptions* GetOptionsHandleAlt(mi.Core.OptionsHandle* self) {
         return (mi.neuraylib.IOptions*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_48* SetOptionsHandle(mi.Core.NativeBlock8_48* self, mi.neuraylib.IOptions* ptr) {
+    internal static unsafe mi.Core.OptionsHandle* SetOptionsHandle(mi.Core.OptionsHandle* self, mi.neuraylib.IOptions* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -634,28 +634,28 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandle(mi.Core.NativeBlock8_39* self) {
+    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandle(mi.Core.LightprofileHandleAlt* self) {
         return (mi.neuraylib.ILightprofile*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandleAlt(mi.Core.NativeBlock8_39* self) {
+    internal static unsafe mi.neuraylib.ILightprofile* GetLightprofileHandleAlt(mi.Core.LightprofileHandleAlt* self) {
         return (mi.neuraylib.ILightprofile*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandle(mi.Core.NativeBlock8_36* self) {
+    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandle(mi.Core.InstanceHandle* self) {
         return (mi.neuraylib.IInstance*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandleAlt(mi.Core.NativeBlock8_36* self) {
+    internal static unsafe mi.neuraylib.IInstance* GetInstanceHandleAlt(mi.Core.InstanceHandle* self) {
         return (mi.neuraylib.IInstance*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasInstance(mi.Core.NativeBlock8_36* self) {
+    internal static unsafe bool HasInstance(mi.Core.InstanceHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_36* SetInstanceHandle(mi.Core.NativeBlock8_36* self, mi.neuraylib.IInstance* ptr) {
+    internal static unsafe mi.Core.InstanceHandle* SetInstanceHandle(mi.Core.InstanceHandle* self, mi.neuraylib.IInstance* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -673,37 +673,37 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.ITexture* GetTextureHandle(mi.Core.NativeBlock8_61* self) {
+    internal static unsafe mi.neuraylib.ITexture* GetTextureHandle(mi.Core.TextureHandleAlt* self) {
         return (mi.neuraylib.ITexture*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ITexture* GetTextureHandleAlt(mi.Core.NativeBlock8_61* self) {
+    internal static unsafe mi.neuraylib.ITexture* GetTextureHandleAlt(mi.Core.TextureHandleAlt* self) {
         return (mi.neuraylib.ITexture*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_61* SetTextureHandle(mi.Core.NativeBlock8_61* self, mi.neuraylib.ITexture* ptr) {
+    internal static unsafe mi.Core.TextureHandleAlt* SetTextureHandle(mi.Core.TextureHandleAlt* self, mi.neuraylib.ITexture* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IImage* GetImageHandle(mi.Core.NativeBlock8_33* self) {
+    internal static unsafe mi.neuraylib.IImage* GetImageHandle(mi.Core.ImageHandleAlt* self) {
         return (mi.neuraylib.IImage*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IImage* GetImageHandleAlt(mi.Core.NativeBlock8_33* self) {
+    internal static unsafe mi.neuraylib.IImage* GetImageHandleAlt(mi.Core.ImageHandleAlt* self) {
         return (mi.neuraylib.IImage*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_33* SetImageHandle(mi.Core.NativeBlock8_33* self, mi.neuraylib.IImage* ptr) {
+    internal static unsafe mi.Core.ImageHandleAlt* SetImageHandle(mi.Core.ImageHandleAlt* self, mi.neuraylib.IImage* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IExport_api* GetExportApiHandle(mi.Core.NativeBlock8_10* self) {
+    internal static unsafe mi.neuraylib.IExport_api* GetExportApiHandle(mi.Core.ExportApiHandle* self) {
         return (mi.neuraylib.IExport_api*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_10* SetExportApiHandle(mi.Core.NativeBlock8_10* self, mi.neuraylib.IExport_api* ptr) {
+    internal static unsafe mi.Core.ExportApiHandle* SetExportApiHandle(mi.Core.ExportApiHandle* self, mi.neuraylib.IExport_api* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -783,19 +783,19 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasTileHandle(mi.Core.NativeBlock8_63* self) {
+    internal static unsafe bool HasTileHandle(mi.Core.TileHandleAlt* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandle(mi.Core.NativeBlock8_07* self) {
+    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandle(mi.Core.CompiledMaterialHandle* self) {
         return (mi.neuraylib.ICompiled_material*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandleAlt(mi.Core.NativeBlock8_07* self) {
+    internal static unsafe mi.neuraylib.ICompiled_material* GetCompiledMaterialHandleAlt(mi.Core.CompiledMaterialHandle* self) {
         return (mi.neuraylib.ICompiled_material*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_07* SetCompiledMaterialHandle(mi.Core.NativeBlock8_07* self, mi.neuraylib.ICompiled_material* ptr) {
+    internal static unsafe mi.Core.CompiledMaterialHandle* SetCompiledMaterialHandle(mi.Core.CompiledMaterialHandle* self, mi.neuraylib.ICompiled_material* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -823,43 +823,43 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandle(mi.Core.NativeBlock8_17* self) {
+    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandle(mi.Core.DirectCallExpressionHandle* self) {
         return (mi.neuraylib.IExpression_direct_call*)*(long*)self;
     }
 
-    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandleAlt(mi.Core.NativeBlock8_17* self) {
+    internal static unsafe mi.neuraylib.IExpression_direct_call* GetDirectCallHandleAlt(mi.Core.DirectCallExpressionHandle* self) {
         return (mi.neuraylib.IExpression_direct_call*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_17* SetDirectCallHandle(mi.Core.NativeBlock8_17* self, mi.neuraylib.IExpression_direct_call* ptr) {
+    internal static unsafe mi.Core.DirectCallExpressionHandle* SetDirectCallHandle(mi.Core.DirectCallExpressionHandle* self, mi.neuraylib.IExpression_direct_call* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_17* ClearDirectCallHandle(mi.Core.NativeBlock8_17* self) {
+    internal static unsafe mi.Core.DirectCallExpressionHandle* ClearDirectCallHandle(mi.Core.DirectCallExpressionHandle* self) {
         *(long*)self = 0L;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IExpression_temporary* GetTemporaryHandle(mi.Core.NativeBlock8_22* self) {
+    internal static unsafe mi.neuraylib.IExpression_temporary* GetTemporaryHandle(mi.Core.TemporaryExpressionHandle* self) {
         return (mi.neuraylib.IExpression_temporary*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_22* SetTemporaryHandle(mi.Core.NativeBlock8_22* self, mi.neuraylib.IExpression_temporary* ptr) {
+    internal static unsafe mi.Core.TemporaryExpressionHandle* SetTemporaryHandle(mi.Core.TemporaryExpressionHandle* self, mi.neuraylib.IExpression_temporary* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.neuraylib.IVersion* GetVersionHandle(mi.Core.NativeBlock8_100* self) {
+    internal static unsafe mi.neuraylib.IVersion* GetVersionHandle(mi.Core.VersionHandle* self) {
         return (mi.neuraylib.IVersion*)*(long*)self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_100* SetVersionHandle(mi.Core.NativeBlock8_100* self, mi.neuraylib.IVersion* ptr) {
+    internal static unsafe mi.Core.VersionHandle* SetVersionHandle(mi.Core.VersionHandle* self, mi.neuraylib.IVersion* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_23* SetFactoryHandle(mi.Core.NativeBlock8_23* self, mi.neuraylib.IFactory* ptr) {
+    internal static unsafe mi.Core.FactoryHandle* SetFactoryHandle(mi.Core.FactoryHandle* self, mi.neuraylib.IFactory* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -874,25 +874,25 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasNoHandle(mi.Core.NativeBlock8_41* self) {
+    internal static unsafe bool HasMaterialDefinitionHandle(mi.Core.MaterialDefinitionHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.neuraylib.IFunction_call* GetFunctionCallHandle(mi.Core.NativeBlock8_25* self) {
+    internal static unsafe mi.neuraylib.IFunction_call* GetFunctionCallHandle(mi.Core.FunctionCallHandle* self) {
         return (mi.neuraylib.IFunction_call*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasFunctionCall(mi.Core.NativeBlock8_25* self) {
+    internal static unsafe bool HasFunctionCall(mi.Core.FunctionCallHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.neuraylib.IMaterial_instance* GetMaterialInstanceHandle(mi.Core.NativeBlock8_43* self) {
+    internal static unsafe mi.neuraylib.IMaterial_instance* GetMaterialInstanceHandle(mi.Core.MaterialInstanceHandle* self) {
         return (mi.neuraylib.IMaterial_instance*)*(long*)self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasMaterialInstance(mi.Core.NativeBlock8_43* self) {
+    internal static unsafe bool HasMaterialInstance(mi.Core.MaterialInstanceHandle* self) {
         return *(long*)self != 0L;
     }
 
@@ -906,7 +906,7 @@ internal partial class Module1
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.neuraylib.IExpression_list* GetExpressionListHandle(mi.Core.NativeBlock8_20* self) {
+    internal static unsafe mi.neuraylib.IExpression_list* GetExpressionListHandle(mi.Core.ExpressionListHandle* self) {
         return (mi.neuraylib.IExpression_list*)*(long*)self;
     }
 
@@ -928,7 +928,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void SwapProjectorHandles(mi.Core.NativeBlock8_51* self, mi.Core.NativeBlock8_51* other) {
+    internal static unsafe void SwapProjectorHandles(mi.Core.ProjectorHandle* self, mi.Core.ProjectorHandle* other) {
         // Pointer-only exchange, so ownership moves with the pointer.
         mi.neuraylib.IProjector* temp = *(mi.neuraylib.IProjector**)self;
         *(mi.neuraylib.IProjector**)self = *(mi.neuraylib.IProjector**)other;
@@ -962,11 +962,11 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasLightprofileHandle(mi.Core.NativeBlock8_39* self) {
+    internal static unsafe bool HasLightprofileHandle(mi.Core.LightprofileHandleAlt* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe mi.Core.NativeBlock8_39* SetLightprofileHandleAlt(mi.Core.NativeBlock8_39* self, mi.neuraylib.ILightprofile* ptr) {
+    internal static unsafe mi.Core.LightprofileHandleAlt* SetLightprofileHandleAlt(mi.Core.LightprofileHandleAlt* self, mi.neuraylib.ILightprofile* ptr) {
         *(long*)self = (long)ptr;
         return self;
     }
@@ -975,7 +975,7 @@ internal partial class Module1
         return (double*)self;
     }
 
-    internal static unsafe void SwapInstanceHandles(mi.Core.NativeBlock8_36* self, mi.Core.NativeBlock8_36* other) {
+    internal static unsafe void SwapInstanceHandles(mi.Core.InstanceHandle* self, mi.Core.InstanceHandle* other) {
         mi.neuraylib.IInstance* temp = *(mi.neuraylib.IInstance**)self;
         *(mi.neuraylib.IInstance**)self = *(mi.neuraylib.IInstance**)other;
         *(mi.neuraylib.IInstance**)other = temp;
@@ -1030,18 +1030,18 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasDirectCallHandle(mi.Core.NativeBlock8_17* self) {
+    internal static unsafe bool HasDirectCallHandle(mi.Core.DirectCallExpressionHandle* self) {
         return *(long*)self != 0L;
     }
 
-    internal static unsafe void SwapDirectCallHandles(mi.Core.NativeBlock8_17* self, mi.Core.NativeBlock8_17* other) {
+    internal static unsafe void SwapDirectCallHandles(mi.Core.DirectCallExpressionHandle* self, mi.Core.DirectCallExpressionHandle* other) {
         mi.neuraylib.IExpression_direct_call* temp = *(mi.neuraylib.IExpression_direct_call**)self;
         *(mi.neuraylib.IExpression_direct_call**)self = *(mi.neuraylib.IExpression_direct_call**)other;
         *(mi.neuraylib.IExpression_direct_call**)other = temp;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasVersionHandle(mi.Core.NativeBlock8_100* self) {
+    internal static unsafe bool HasVersionHandle(mi.Core.VersionHandle* self) {
         return *(long*)self != 0L;
     }
 }

@@ -3,21 +3,21 @@ using mi.Core;
 internal unsafe partial class Module1
 {
     /// <summary>
-    /// ClusterManager_Unmanaged: the cluster manager configuration handle (NativeBlock8_03) at 0,
-    /// the connection handle (NativeBlock8_04) at 8.
+    /// ClusterManager_Unmanaged: the cluster manager configuration handle (ClusterConfigurationHandle) at 0,
+    /// the connection handle (ClusterConnectionHandle) at 8.
     /// </summary>
     internal static void ReleaseClusterManagerUnmanaged(ClusterManager_Unmanaged* self)
     {
-        ReleaseClusterConnection((NativeBlock8_04*)((byte*)self + 8));
+        ReleaseClusterConnection((ClusterConnectionHandle*)((byte*)self + 8));
         IInterface* configuration = *(IInterface**)self;
         if (configuration != null)
         {
             IInterface.release(configuration);
-            AssignClusterConfiguration((NativeBlock8_03*)self, null);
+            AssignClusterConfiguration((ClusterConfigurationHandle*)self, null);
         }
     }
 
-    internal static void ReleaseClusterConnection(NativeBlock8_04* handle)
+    internal static void ReleaseClusterConnection(ClusterConnectionHandle* handle)
     {
         IInterface* connection = *(IInterface**)handle;
         if (connection != null)

@@ -79,7 +79,7 @@ internal partial class Module1
 		return (Map72Value*)(*(long*)a + 32L);
 	}
 
-	internal static unsafe NativeBlock8_01* SetCanvasParametersHandle(NativeBlock8_01* a, ICanvas_parameters* ptr)
+	internal static unsafe CanvasParametersHandleAlt* SetCanvasParametersHandle(CanvasParametersHandleAlt* a, ICanvas_parameters* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
@@ -131,7 +131,7 @@ internal partial class Module1
 		FreeElementVector(a);
 	}
 
-	internal static unsafe IFactory* GetFactory(NativeBlock8_23* a)
+	internal static unsafe IFactory* GetFactory(FactoryHandle* a)
 	{
 		return (IFactory*)(*(long*)a);
 	}
@@ -549,12 +549,12 @@ internal partial class Module1
 		return (IData*)(*(long*)a);
 	}
 
-	internal static unsafe IInterface* GetInterface(NativeBlock16_07* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterface(ProgressCallbackInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return ProgressCallbackGetInterface((IInterface*)a, interface_id);
 	}
 
-	internal static unsafe IInterface* GetInterfaceConst(NativeBlock16_07* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterfaceConst(ProgressCallbackInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return ProgressCallbackGetInterfaceConst((IInterface*)a, interface_id);
 	}
@@ -595,51 +595,51 @@ internal partial class Module1
 		return (IUint32*)(*(long*)a);
 	}
 
-	internal static unsafe IScene* GetScene(NativeBlock8_55* a)
+	internal static unsafe IScene* GetScene(SceneHandle* a)
 	{
 		return (IScene*)(*(long*)a);
 	}
 
-	internal static unsafe IRender_target* GetRenderTarget(NativeBlock8_53* a)
+	internal static unsafe IRender_target* GetRenderTarget(RenderTargetHandle* a)
 	{
 		return (IRender_target*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsRenderTargetHandleValid(NativeBlock8_53* a)
+	internal static unsafe bool IsRenderTargetHandleValid(RenderTargetHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe NativeBlock8_53* ResetRenderTargetHandle(NativeBlock8_53* a)
+	internal static unsafe RenderTargetHandle* ResetRenderTargetHandle(RenderTargetHandle* a)
 	{
 		*(long*)a = 0L;
 		return a;
 	}
 
-	internal static unsafe IRender_context* GetRenderContext(NativeBlock8_52* a)
+	internal static unsafe IRender_context* GetRenderContext(RenderContextHandle* a)
 	{
 		return (IRender_context*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsRenderContextHandleValid(NativeBlock8_52* a)
+	internal static unsafe bool IsRenderContextHandleValid(RenderContextHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe NativeBlock8_52* InitRenderContextHandle(NativeBlock8_52* a)
+	internal static unsafe RenderContextHandle* InitRenderContextHandle(RenderContextHandle* a)
 	{
 		*(long*)a = 0L;
 		return a;
 	}
 
-	internal static unsafe IInterface* GetInterfaceFromBlock(NativeBlock16_09* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterfaceFromBlock(RenderTargetInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return RenderTargetGetInterface((IInterface*)a, interface_id);
 	}
 
-	internal static unsafe IInterface* GetInterfaceFromBlockConst(NativeBlock16_09* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterfaceFromBlockConst(RenderTargetInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return RenderTargetGetInterfaceConst((IInterface*)a, interface_id);
 	}
@@ -654,7 +654,7 @@ internal partial class Module1
 		return (IUint32*)(*(long*)a);
 	}
 
-	internal static unsafe void SwapRenderTargetHandles(NativeBlock8_53* a, NativeBlock8_53* other)
+	internal static unsafe void SwapRenderTargetHandles(RenderTargetHandle* a, RenderTargetHandle* other)
 	{
 		// Swaps only the raw handles. No reference count is touched, so each handle keeps exactly
 		// the ownership it had.
@@ -663,7 +663,7 @@ internal partial class Module1
 		*(long*)other = (long)content;
 	}
 
-	internal static unsafe void SwapRenderContextHandles(NativeBlock8_52* a, NativeBlock8_52* other)
+	internal static unsafe void SwapRenderContextHandles(RenderContextHandle* a, RenderContextHandle* other)
 	{
 		IRender_context* content = (IRender_context*)(*(long*)a);
 		*(long*)a = *(long*)other;
@@ -749,13 +749,13 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe NativeBlock8_55* InitSceneHandle(NativeBlock8_55* a, IScene* ptr)
+	internal static unsafe SceneHandle* InitSceneHandle(SceneHandle* a, IScene* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
 	}
 
-	internal static unsafe NativeBlock8_52* InitRenderContextHandle(NativeBlock8_52* a, IRender_context* ptr)
+	internal static unsafe RenderContextHandle* InitRenderContextHandle(RenderContextHandle* a, IRender_context* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
@@ -933,18 +933,18 @@ internal partial class Module1
 		return (Map72Value*)(*(long*)a + 32L);
 	}
 
-	internal static unsafe ITile* GetTile(NativeBlock8_62* a)
+	internal static unsafe ITile* GetTile(TileHandle* a)
 	{
 		return (ITile*)(*(long*)a);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsTileHandleValid(NativeBlock8_62* a)
+	internal static unsafe bool IsTileHandleValid(TileHandle* a)
 	{
 		return *(long*)a != 0L;
 	}
 
-	internal static unsafe NativeBlock8_62* InitTileHandle(NativeBlock8_62* a, ITile* ptr)
+	internal static unsafe TileHandle* InitTileHandle(TileHandle* a, ITile* ptr)
 	{
 		*(long*)a = (long)ptr;
 		return a;
@@ -996,7 +996,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe ICanvas_parameters* GetCanvasParameters(NativeBlock8_01* a)
+	internal static unsafe ICanvas_parameters* GetCanvasParameters(CanvasParametersHandleAlt* a)
 	{
 		return (ICanvas_parameters*)(*(long*)a);
 	}
@@ -1031,7 +1031,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsCanvasParametersHandleValid(NativeBlock8_01* a)
+	internal static unsafe bool IsCanvasParametersHandleValid(CanvasParametersHandleAlt* a)
 	{
 		return *(long*)a != 0L;
 	}
@@ -1287,12 +1287,12 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe IInterface* GetInterfaceFromCanvasBlock(NativeBlock16_10* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterfaceFromCanvasBlock(CanvasInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return CanvasGetInterface((IInterface*)a, interface_id);
 	}
 
-	internal static unsafe IInterface* GetInterfaceFromCanvasBlockConst(NativeBlock16_10* a, InterfaceId* interface_id)
+	internal static unsafe IInterface* GetInterfaceFromCanvasBlockConst(CanvasInterfaceImpl* a, InterfaceId* interface_id)
 	{
 		return CanvasGetInterfaceConst((IInterface*)a, interface_id);
 	}

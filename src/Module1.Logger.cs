@@ -13,18 +13,18 @@ internal unsafe partial class Module1
         if (Api.Logger == null)
         {
             loggerCallbackTable = (void**)@new(40uL);
-            loggerCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&RetainUncounted;
-            loggerCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseUncounted;
-            loggerCallbackTable[2] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryLoggerInterfaceConst;
-            loggerCallbackTable[3] = (delegate*<NativeBlock8_118*, InterfaceId*, IInterface*>)&QueryLoggerInterface;
-            loggerCallbackTable[4] = (delegate*<NativeBlock8_118*, Message_severity, sbyte*, sbyte*, void>)&LoggerMessage;
+            loggerCallbackTable[0] = (delegate*<UncountedCallbackObject*, uint>)&RetainUncounted;
+            loggerCallbackTable[1] = (delegate*<UncountedCallbackObject*, uint>)&ReleaseUncounted;
+            loggerCallbackTable[2] = (delegate*<UncountedCallbackObject*, InterfaceId*, IInterface*>)&QueryLoggerInterfaceConst;
+            loggerCallbackTable[3] = (delegate*<UncountedCallbackObject*, InterfaceId*, IInterface*>)&QueryLoggerInterface;
+            loggerCallbackTable[4] = (delegate*<UncountedCallbackObject*, Message_severity, sbyte*, sbyte*, void>)&LoggerMessage;
             Api.Logger = (LoggerCallback*)@new(8uL);
             *(void***)Api.Logger = loggerCallbackTable;
         }
         return Api.Logger;
     }
 
-    internal static void LoggerMessage(NativeBlock8_118* self, Message_severity level, sbyte* module_category, sbyte* message)
+    internal static void LoggerMessage(UncountedCallbackObject* self, Message_severity level, sbyte* module_category, sbyte* message)
     {
         switch (level)
         {

@@ -489,8 +489,8 @@ internal unsafe partial class Module1
         if (progressCallbackTable == null)
         {
             progressCallbackTable = (void**)@new(40uL);
-            progressCallbackTable[0] = (delegate*<NativeBlock8_118*, uint>)&RetainUncounted;
-            progressCallbackTable[1] = (delegate*<NativeBlock8_118*, uint>)&ReleaseUncounted;
+            progressCallbackTable[0] = (delegate*<UncountedCallbackObject*, uint>)&RetainUncounted;
+            progressCallbackTable[1] = (delegate*<UncountedCallbackObject*, uint>)&ReleaseUncounted;
             progressCallbackTable[2] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterfaceConst;
             progressCallbackTable[3] = (delegate*<IInterface*, InterfaceId*, IInterface*>)&ProgressCallbackGetInterface;
             progressCallbackTable[4] = (delegate*<Daldarix.cpp.WrappedDelegates*, double, sbyte*, void>)&WrappedProgress;
@@ -530,8 +530,8 @@ internal unsafe partial class Module1
         IScene.set_rootgroup(scene, rootGroup);
         IScene.set_camera_instance(scene, cameraInstance);
         IScene.set_options(scene, options);
-        InitSceneHandle((NativeBlock8_55*)self, scene);
-        InitRenderContextHandle((NativeBlock8_52*)((byte*)self + 8), IScene.create_render_context(scene, transaction, rendererName));
+        InitSceneHandle((SceneHandle*)self, scene);
+        InitRenderContextHandle((RenderContextHandle*)((byte*)self + 8), IScene.create_render_context(scene, transaction, rendererName));
         *(Daldarix.cpp.WrappedDelegates**)((byte*)self + 16) = progress;
         *(int*)((byte*)self + 24) = Environment.CurrentManagedThreadId;
         ITransaction.commit(transaction);
@@ -541,8 +541,8 @@ internal unsafe partial class Module1
 
     internal static void DestroyRendererExternal(RendererExternal* self)
     {
-        IInterface.release((IInterface*)GetRenderContext((NativeBlock8_52*)((byte*)self + 8)));
-        IInterface.release((IInterface*)GetScene((NativeBlock8_55*)self));
+        IInterface.release((IInterface*)GetRenderContext((RenderContextHandle*)((byte*)self + 8)));
+        IInterface.release((IInterface*)GetScene((SceneHandle*)self));
         delete(self, 32uL);
     }
 
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
             return -2;
         }
         ITransaction* transaction = IScope.create_transaction(Api.m_scope);
-        int result = IRender_context.render(GetRenderContext((NativeBlock8_52*)((byte*)self + 8)), transaction, (IRender_target*)TargetOf(target), *(IProgress_callback**)((byte*)self + 16));
+        int result = IRender_context.render(GetRenderContext((RenderContextHandle*)((byte*)self + 8)), transaction, (IRender_target*)TargetOf(target), *(IProgress_callback**)((byte*)self + 16));
         ITransaction.commit(transaction);
         IInterface.release((IInterface*)transaction);
         return result;
@@ -565,7 +565,7 @@ internal unsafe partial class Module1
 
     internal static void CancelRendering(RendererExternal* self, [MarshalAs(UnmanagedType.U1)] bool quickStop)
     {
-        IRender_context.cancel_render(GetRenderContext((NativeBlock8_52*)((byte*)self + 8)), quickStop ? 1 : 0);
+        IRender_context.cancel_render(GetRenderContext((RenderContextHandle*)((byte*)self + 8)), quickStop ? 1 : 0);
     }
     #endregion Renderer
 }

@@ -3,14 +3,14 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static mi.neuraylib.IValue* ReadValue(mi.Core.NativeBlock8_73* a)
+    internal static mi.neuraylib.IValue* ReadValue(mi.Core.ValueHandle* a)
     {
         // Returns the stored pointer as it is, with no acquire, so the caller must not release it
         // unless it owns it.
         return *(mi.neuraylib.IValue**)a;
     }
 
-    internal static mi.Core.NativeBlock8_73* WriteValue(mi.Core.NativeBlock8_73* a, mi.neuraylib.IValue* ptr)
+    internal static mi.Core.ValueHandle* WriteValue(mi.Core.ValueHandle* a, mi.neuraylib.IValue* ptr)
     {
         *(mi.neuraylib.IValue**)a = ptr;
         return a;
@@ -33,12 +33,12 @@ internal unsafe partial class Module1
         return *(mi.neuraylib.IAnnotation_list**)a;
     }
 
-    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinition(mi.Core.NativeBlock8_41* a)
+    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinition(mi.Core.MaterialDefinitionHandle* a)
     {
         return *(mi.neuraylib.IMaterial_definition**)a;
     }
 
-    internal static mi.neuraylib.IType* ReadType(mi.Core.NativeBlock8_67* a)
+    internal static mi.neuraylib.IType* ReadType(mi.Core.TypeHandle* a)
     {
         return *(mi.neuraylib.IType**)a;
     }
@@ -54,17 +54,17 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static mi.neuraylib.IValue_float* ReadFloatValue(mi.Core.NativeBlock8_88* a)
+    internal static mi.neuraylib.IValue_float* ReadFloatValue(mi.Core.FloatValueHandle* a)
     {
         return *(mi.neuraylib.IValue_float**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasValueHandle(mi.Core.NativeBlock8_60* a)
+    internal static bool HasTextureHandle(mi.Core.TextureHandle* a)
     {
         // The stored pointer is viewed as a base interface only to test it against null. It is
         // never dereferenced.
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     internal static mi.Core.AnnotationListRef* WriteAnnotationListRef(mi.Core.AnnotationListRef* a, mi.neuraylib.IAnnotation_list* ptr)
@@ -77,138 +77,138 @@ internal unsafe partial class Module1
     internal static bool NotEqualKey(Native.KeyPointer* _Left, sbyte* _Right)
     {
         // This is the negation of EqualKey applied to the key and the raw string.
-        return (!EqualKey(_Left, _Right)) ? true : false;
+        return !EqualKey(_Left, _Right);
     }
 
-    internal static mi.neuraylib.IValue* ReadValueFromHandle(mi.Core.NativeBlock8_73* a)
+    internal static mi.neuraylib.IValue* ReadValueFromHandle(mi.Core.ValueHandle* a)
     {
         return *(mi.neuraylib.IValue**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasValueAt(mi.Core.NativeBlock8_73* a)
+    internal static bool HasValueAt(mi.Core.ValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasNodeHandle(mi.Core.NativeBlock8_90* a)
+    internal static bool HasIntValueHandle(mi.Core.IntValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasFloatValue(mi.Core.NativeBlock8_88* a)
+    internal static bool HasFloatValue(mi.Core.FloatValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.Core.NativeBlock8_82* WriteDoubleValue(mi.Core.NativeBlock8_82* a, mi.neuraylib.IValue_double* ptr)
+    internal static mi.Core.DoubleValueHandle* WriteDoubleValue(mi.Core.DoubleValueHandle* a, mi.neuraylib.IValue_double* ptr)
     {
         *(mi.neuraylib.IValue_double**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasDoubleValue(mi.Core.NativeBlock8_82* a)
+    internal static bool HasDoubleValue(mi.Core.DoubleValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.neuraylib.IValue_double* ReadDoubleValue(mi.Core.NativeBlock8_82* a)
+    internal static mi.neuraylib.IValue_double* ReadDoubleValue(mi.Core.DoubleValueHandle* a)
     {
         return *(mi.neuraylib.IValue_double**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasModelValue(mi.Core.NativeBlock8_84* a)
+    internal static bool HasEnumValueHandle(mi.Core.EnumValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasAnyResource(mi.Core.NativeBlock8_95* a)
+    internal static bool HasStringValueHandle(mi.Core.StringValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.Core.NativeBlock8_93* WriteResourceValue(mi.Core.NativeBlock8_93* a, mi.neuraylib.IValue_resource* ptr)
+    internal static mi.Core.ResourceValueHandle* WriteResourceValue(mi.Core.ResourceValueHandle* a, mi.neuraylib.IValue_resource* ptr)
     {
         *(mi.neuraylib.IValue_resource**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasResourceValue(mi.Core.NativeBlock8_93* a)
+    internal static bool HasResourceValue(mi.Core.ResourceValueHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.neuraylib.IValue_resource* ReadResourceValue(mi.Core.NativeBlock8_93* a)
+    internal static mi.neuraylib.IValue_resource* ReadResourceValue(mi.Core.ResourceValueHandle* a)
     {
         return *(mi.neuraylib.IValue_resource**)a;
     }
 
-    internal static mi.neuraylib.ITransaction* ReadTransaction(mi.Core.NativeBlock8_64* a)
+    internal static mi.neuraylib.ITransaction* ReadTransaction(mi.Core.TransactionHandleAlt* a)
     {
         return *(mi.neuraylib.ITransaction**)a;
     }
 
-    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinitionAlt(mi.Core.NativeBlock8_41* a)
+    internal static mi.neuraylib.IMaterial_definition* ReadMaterialDefinitionAlt(mi.Core.MaterialDefinitionHandle* a)
     {
         return *(mi.neuraylib.IMaterial_definition**)a;
     }
 
-    internal static mi.Core.NativeBlock8_41* WriteMaterialDefinition(mi.Core.NativeBlock8_41* a, mi.neuraylib.IMaterial_definition* ptr)
+    internal static mi.Core.MaterialDefinitionHandle* WriteMaterialDefinition(mi.Core.MaterialDefinitionHandle* a, mi.neuraylib.IMaterial_definition* ptr)
     {
         *(mi.neuraylib.IMaterial_definition**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IValue_string* ReadStringValue(mi.Core.NativeBlock8_95* a)
+    internal static mi.neuraylib.IValue_string* ReadStringValue(mi.Core.StringValueHandle* a)
     {
         return *(mi.neuraylib.IValue_string**)a;
     }
 
-    internal static mi.Core.NativeBlock8_95* WriteStringValue(mi.Core.NativeBlock8_95* a, mi.neuraylib.IValue_string* ptr)
+    internal static mi.Core.StringValueHandle* WriteStringValue(mi.Core.StringValueHandle* a, mi.neuraylib.IValue_string* ptr)
     {
         *(mi.neuraylib.IValue_string**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IValue_enum* ReadEnumValue(mi.Core.NativeBlock8_84* a)
+    internal static mi.neuraylib.IValue_enum* ReadEnumValue(mi.Core.EnumValueHandle* a)
     {
         return *(mi.neuraylib.IValue_enum**)a;
     }
 
-    internal static mi.Core.NativeBlock8_84* WriteEnumValue(mi.Core.NativeBlock8_84* a, mi.neuraylib.IValue_enum* ptr)
+    internal static mi.Core.EnumValueHandle* WriteEnumValue(mi.Core.EnumValueHandle* a, mi.neuraylib.IValue_enum* ptr)
     {
         *(mi.neuraylib.IValue_enum**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IValue_bool* ReadBoolValue(mi.Core.NativeBlock8_78* a)
+    internal static mi.neuraylib.IValue_bool* ReadBoolValue(mi.Core.BoolValueHandle* a)
     {
         return *(mi.neuraylib.IValue_bool**)a;
     }
 
-    internal static mi.Core.NativeBlock8_78* WriteBoolValue(mi.Core.NativeBlock8_78* a, mi.neuraylib.IValue_bool* ptr)
+    internal static mi.Core.BoolValueHandle* WriteBoolValue(mi.Core.BoolValueHandle* a, mi.neuraylib.IValue_bool* ptr)
     {
         *(mi.neuraylib.IValue_bool**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IValue_float* ReadFloatValueAlt(mi.Core.NativeBlock8_88* a)
+    internal static mi.neuraylib.IValue_float* ReadFloatValueAlt(mi.Core.FloatValueHandle* a)
     {
         return *(mi.neuraylib.IValue_float**)a;
     }
 
-    internal static mi.neuraylib.IValue_color* ReadColorValue(mi.Core.NativeBlock8_80* a)
+    internal static mi.neuraylib.IValue_color* ReadColorValue(mi.Core.ColorValueHandle* a)
     {
         return *(mi.neuraylib.IValue_color**)a;
     }
 
-    internal static mi.Core.NativeBlock8_80* WriteColorValue(mi.Core.NativeBlock8_80* a, mi.neuraylib.IValue_color* ptr)
+    internal static mi.Core.ColorValueHandle* WriteColorValue(mi.Core.ColorValueHandle* a, mi.neuraylib.IValue_color* ptr)
     {
         *(mi.neuraylib.IValue_color**)a = ptr;
         return a;
@@ -222,7 +222,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStringHandle(mi.Core.StringRef* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     internal static mi.Core.StringRef* WriteStringHandle(mi.Core.StringRef* a, mi.IString* ptr)
@@ -231,86 +231,86 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static mi.Core.NativeBlock8_88* WriteFloatValue(mi.Core.NativeBlock8_88* a, mi.neuraylib.IValue_float* ptr)
+    internal static mi.Core.FloatValueHandle* WriteFloatValue(mi.Core.FloatValueHandle* a, mi.neuraylib.IValue_float* ptr)
     {
         *(mi.neuraylib.IValue_float**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IExpression_call* ReadCallExpression(mi.Core.NativeBlock8_13* a)
+    internal static mi.neuraylib.IExpression_call* ReadCallExpression(mi.Core.CallExpressionHandle* a)
     {
         return *(mi.neuraylib.IExpression_call**)a;
     }
 
-    internal static mi.Core.NativeBlock8_13* WriteCallExpression(mi.Core.NativeBlock8_13* a, mi.neuraylib.IExpression_call* ptr)
+    internal static mi.Core.CallExpressionHandle* WriteCallExpression(mi.Core.CallExpressionHandle* a, mi.neuraylib.IExpression_call* ptr)
     {
         *(mi.neuraylib.IExpression_call**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IType_list* ReadTypeList(mi.Core.NativeBlock8_70* a)
+    internal static mi.neuraylib.IType_list* ReadTypeList(mi.Core.TypeListHandle* a)
     {
         return *(mi.neuraylib.IType_list**)a;
     }
 
-    internal static mi.Core.NativeBlock8_67* WriteTypeRef(mi.Core.NativeBlock8_67* a, mi.neuraylib.IType* ptr)
+    internal static mi.Core.TypeHandle* WriteTypeRef(mi.Core.TypeHandle* a, mi.neuraylib.IType* ptr)
     {
         *(mi.neuraylib.IType**)a = ptr;
         return a;
     }
 
-    internal static mi.Core.NativeBlock8_70* WriteTypeList(mi.Core.NativeBlock8_70* a, mi.neuraylib.IType_list* ptr)
+    internal static mi.Core.TypeListHandle* WriteTypeList(mi.Core.TypeListHandle* a, mi.neuraylib.IType_list* ptr)
     {
         *(mi.neuraylib.IType_list**)a = ptr;
         return a;
     }
 
-    internal static mi.neuraylib.IExpression_constant* ReadConstantExpression(mi.Core.NativeBlock8_15* a)
+    internal static mi.neuraylib.IExpression_constant* ReadConstantExpression(mi.Core.ConstantExpressionHandle* a)
     {
         return *(mi.neuraylib.IExpression_constant**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasConstantExpression(mi.Core.NativeBlock8_15* a)
+    internal static bool HasConstantExpression(mi.Core.ConstantExpressionHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.neuraylib.IExpression* ReadExpression(mi.Core.NativeBlock8_11* a)
+    internal static mi.neuraylib.IExpression* ReadExpression(mi.Core.ExpressionHandle* a)
     {
         return *(mi.neuraylib.IExpression**)a;
     }
 
-    internal static mi.Core.NativeBlock8_15* WriteConstantExpression(mi.Core.NativeBlock8_15* a, mi.neuraylib.IExpression_constant* ptr)
+    internal static mi.Core.ConstantExpressionHandle* WriteConstantExpression(mi.Core.ConstantExpressionHandle* a, mi.neuraylib.IExpression_constant* ptr)
     {
         *(mi.neuraylib.IExpression_constant**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasExpression(mi.Core.NativeBlock8_11* a)
+    internal static bool HasExpression(mi.Core.ExpressionHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.neuraylib.IExpression_list* ReadExpressionList(mi.Core.NativeBlock8_20* a)
+    internal static mi.neuraylib.IExpression_list* ReadExpressionList(mi.Core.ExpressionListHandle* a)
     {
         return *(mi.neuraylib.IExpression_list**)a;
     }
 
-    internal static mi.Core.NativeBlock8_11* WriteExpression(mi.Core.NativeBlock8_11* a, mi.neuraylib.IExpression* ptr)
+    internal static mi.Core.ExpressionHandle* WriteExpression(mi.Core.ExpressionHandle* a, mi.neuraylib.IExpression* ptr)
     {
         *(mi.neuraylib.IExpression**)a = ptr;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasExpressionList(mi.Core.NativeBlock8_20* a)
+    internal static bool HasExpressionList(mi.Core.ExpressionListHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
-    internal static mi.Core.NativeBlock8_20* WriteExpressionList(mi.Core.NativeBlock8_20* a, mi.neuraylib.IExpression_list* ptr)
+    internal static mi.Core.ExpressionListHandle* WriteExpressionList(mi.Core.ExpressionListHandle* a, mi.neuraylib.IExpression_list* ptr)
     {
         *(mi.neuraylib.IExpression_list**)a = ptr;
         return a;
@@ -319,13 +319,13 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasAnnotationRef(mi.Core.AnnotationRef* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasAnnotationBlockRef(mi.Core.AnnotationBlockRef* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     internal static mi.neuraylib.IAnnotation* ReadAnnotation(mi.Core.AnnotationRef* a)
@@ -353,7 +353,7 @@ internal unsafe partial class Module1
         *(mi.neuraylib.IAnnotation_block**)other = ptr;
     }
 
-    internal static void SwapTransactions(mi.Core.NativeBlock8_64* a, mi.Core.NativeBlock8_64* other)
+    internal static void SwapTransactions(mi.Core.TransactionHandleAlt* a, mi.Core.TransactionHandleAlt* other)
     {
         // Swaps the two transaction pointers without touching their reference counts.
         mi.neuraylib.ITransaction* ptr = *(mi.neuraylib.ITransaction**)a;
@@ -361,7 +361,7 @@ internal unsafe partial class Module1
         *(mi.neuraylib.ITransaction**)other = ptr;
     }
 
-    internal static mi.Core.NativeBlock8_64* ClearTransaction(mi.Core.NativeBlock8_64* a)
+    internal static mi.Core.TransactionHandleAlt* ClearTransaction(mi.Core.TransactionHandleAlt* a)
     {
         *(mi.neuraylib.ITransaction**)a = null;
         return a;
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
     {
         // Iterators are compared by the node address held in their first word only. Two iterators
         // over different containers that share no node are never equal.
-        return (!(*(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right)) ? true : false;
+        return !(*(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right);
     }
 
     internal static Native.NodeRef* AdvanceNode(Native.NodeRef* a)
@@ -417,7 +417,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NotEqualTree(Native.TreeRef* a, Native.TreeRef* _Right)
     {
-        return (!(*(void**)a == *(void**)_Right)) ? true : false;
+        return !(*(void**)a == *(void**)_Right);
     }
 
     internal static Native.MapRef* SetMapValue(Native.TreeHead* a, Native.MapRef* b, Native.KeyPointer* _Keyval)
@@ -464,7 +464,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool EqualNode(Native.NodeRef* a, Native.NodeRef* _Right)
     {
-        return (*(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right) ? true : false;
+        return *(Native.NodeAllocator**)a == *(Native.NodeAllocator**)_Right;
     }
 
     internal static Native.IteratorRef* SetIteratorNode(Native.IteratorRef* a, Native.NodePointer* _Pnode, Native.ListNodePointer* _Plist)
@@ -487,7 +487,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool EqualTree(Native.TreeRef* a, Native.TreeRef* _Right)
     {
-        return (*(void**)a == *(void**)_Right) ? true : false;
+        return *(void**)a == *(void**)_Right;
     }
 
     internal static Native.TreeRef* AdvanceTree(Native.TreeRef* a)
@@ -516,13 +516,13 @@ internal unsafe partial class Module1
     internal static bool NotEqualIterator(Native.IteratorRef* a, Native.IteratorRef* _Right)
     {
         // Compares only the stored list pointer, not any container identity.
-        return (!(*(Native.ListReference**)a == *(Native.ListReference**)_Right)) ? true : false;
+        return !(*(Native.ListReference**)a == *(Native.ListReference**)_Right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool EqualIterator(Native.IteratorRef* a, Native.IteratorRef* _Right)
     {
-        return (*(Native.ListReference**)a == *(Native.ListReference**)_Right) ? true : false;
+        return *(Native.ListReference**)a == *(Native.ListReference**)_Right;
     }
 
     internal static Native.MapValueRef* PairValueOffset(Native.TreeRef* a)
@@ -782,7 +782,7 @@ internal unsafe partial class Module1
     {
         // Counts as "less" only when CompareKeys returns a negative value. An equal result returns false,
         // so two keys that compare equal are never ordered before one another.
-        return (CompareKeys(_Left, _Right) < 0) ? true : false;
+        return CompareKeys(_Left, _Right) < 0;
     }
 
     internal static Native.KeyRef* KeyFromTree(Native.TreeHead* a)
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
     internal static bool LessKeyAlt(Native.KeyPointer* _Left, Native.KeyPointer* _Right)
     {
         // Uses the same strict ordering as LessKey, without the tree argument.
-        return (CompareKeys(_Left, _Right) < 0) ? true : false;
+        return CompareKeys(_Left, _Right) < 0;
     }
 
     internal static Native.NodePointer* AllocateNodes(Native.NodeAllocator* a, ulong _Count)
@@ -1029,19 +1029,19 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static mi.Core.IInterface* GetInterface(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
+    internal static mi.Core.IInterface* GetInterface(mi.Core.CanvasParametersInterfaceImpl* a, mi.Core.InterfaceId* interface_id)
     {
         // The block is viewed as an interface and the lookup is delegated to CanvasParametersGetInterface.
         return CanvasParametersGetInterface((mi.Core.IInterface*)a, interface_id);
     }
 
-    internal static mi.Core.IInterface* GetInterfaceAlt(mi.Core.NativeBlock16_01* a, mi.Core.InterfaceId* interface_id)
+    internal static mi.Core.IInterface* GetInterfaceAlt(mi.Core.CanvasParametersInterfaceImpl* a, mi.Core.InterfaceId* interface_id)
     {
         // Same cast as GetInterface, but the lookup is delegated to CanvasParametersGetInterfaceConst instead.
         return CanvasParametersGetInterfaceConst((mi.Core.IInterface*)a, interface_id);
     }
 
-    internal static mi.neuraylib.ICanvas_parameters* ReadCanvasParameters(mi.Core.NativeBlock8_01* a)
+    internal static mi.neuraylib.ICanvas_parameters* ReadCanvasParameters(mi.Core.CanvasParametersHandleAlt* a)
     {
         return *(mi.neuraylib.ICanvas_parameters**)a;
     }
@@ -1100,7 +1100,7 @@ internal unsafe partial class Module1
     internal static bool IsNullStringPointer(rf* a, sbyte** ptr)
     {
         // Tests the pointed-to string pointer, not ptr itself, so ptr must not be null.
-        return (*(sbyte**)ptr == null) ? true : false;
+        return *(sbyte**)ptr == null;
     }
 
     internal static void SwapDataHandles(mi.Core.DataRef* a, mi.Core.DataRef* other)
@@ -1125,7 +1125,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasNumberHandle(mi.Core.NumberRef* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     internal static mi.Core.NumberRef* WriteNumber(mi.Core.NumberRef* a, mi.INumber* ptr)
@@ -1134,21 +1134,21 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static mi.neuraylib.IFactory* ReadFactory(mi.Core.NativeBlock8_23* a)
+    internal static mi.neuraylib.IFactory* ReadFactory(mi.Core.FactoryHandle* a)
     {
         return *(mi.neuraylib.IFactory**)a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasFactoryHandle(mi.Core.NativeBlock8_23* a)
+    internal static bool HasFactoryHandle(mi.Core.FactoryHandle* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStringSlot(mi.Core.StringSlot* a)
     {
-        return ((*(mi.Core.IInterface**)a != null) ? 1 : 0) != 0;
+        return *(mi.Core.IInterface**)a != null;
     }
 
     internal static mi.IString* ReadStringSlot(mi.Core.StringSlot* a)

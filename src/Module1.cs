@@ -8,13 +8,13 @@ using mi.neuraylib;
 internal unsafe partial class Module1
 {
     #region Cluster Manager
-    internal static NativeBlock8_04* AssignClusterConnection(NativeBlock8_04* handle, ICluster_manager_connection* ptr)
+    internal static ClusterConnectionHandle* AssignClusterConnection(ClusterConnectionHandle* handle, ICluster_manager_connection* ptr)
     {
         *(ICluster_manager_connection**)handle = ptr;
         return handle;
     }
 
-    internal static void SwapClusterConfigurations(NativeBlock8_03* handle, NativeBlock8_03* other)
+    internal static void SwapClusterConfigurations(ClusterConfigurationHandle* handle, ClusterConfigurationHandle* other)
     {
         // Swaps the stored pointers only, so neither configuration is released or copied.
         ICluster_manager_configuration* ptr = *(ICluster_manager_configuration**)handle;
@@ -22,7 +22,7 @@ internal unsafe partial class Module1
         *(ICluster_manager_configuration**)other = ptr;
     }
 
-    internal static NativeBlock8_03* AssignClusterConfiguration(NativeBlock8_03* handle, ICluster_manager_configuration* ptr)
+    internal static ClusterConfigurationHandle* AssignClusterConfiguration(ClusterConfigurationHandle* handle, ICluster_manager_configuration* ptr)
     {
         *(ICluster_manager_configuration**)handle = ptr;
         return handle;
@@ -99,19 +99,19 @@ internal unsafe partial class Module1
         return *(byte*)cudaCheck != 0;
     }
 
-    internal static NativeBlock8_54* ClearRenderingConfigurationPointer(NativeBlock8_54* handle)
+    internal static RenderingConfigurationHandle* ClearRenderingConfigurationPointer(RenderingConfigurationHandle* handle)
     {
         *(IRendering_configuration**)handle = null;
         return handle;
     }
 
-    internal static INeuray* ReadNeurayPointer(NativeBlock8_47* handle)
+    internal static INeuray* ReadNeurayPointer(NeurayHandle* handle)
     {
         return *(INeuray**)handle;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasNeurayPointer(NativeBlock8_47* handle)
+    internal static bool HasNeurayPointer(NeurayHandle* handle)
     {
         // Null means no INeuray has been stored. ReadNeurayPointer does not check this itself.
         return *(INeuray**)handle != null;
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
         FreeDevicePropertiesVector(slot);
     }
 
-    internal static void SwapRenderingConfigurations(NativeBlock8_54* handle, NativeBlock8_54* other)
+    internal static void SwapRenderingConfigurations(RenderingConfigurationHandle* handle, RenderingConfigurationHandle* other)
     {
         // A pointer-only swap, the same as SwapClusterConfigurations.
         IRendering_configuration* ptr = *(IRendering_configuration**)handle;
@@ -1000,57 +1000,57 @@ internal unsafe partial class Module1
         return *(ITransaction**)handle;
     }
 
-    internal static IImage* ReadImagePointer(NativeBlock8_32* handle)
+    internal static IImage* ReadImagePointer(ImageHandle* handle)
     {
         return *(IImage**)handle;
     }
 
-    internal static NativeBlock8_32* AssignImagePointer(NativeBlock8_32* handle, IImage* ptr)
+    internal static ImageHandle* AssignImagePointer(ImageHandle* handle, IImage* ptr)
     {
         *(IImage**)handle = ptr;
         return handle;
     }
 
-    internal static ITexture* ReadTexturePointer(NativeBlock8_60* handle)
+    internal static ITexture* ReadTexturePointer(TextureHandle* handle)
     {
         return *(ITexture**)handle;
     }
 
-    internal static NativeBlock8_60* AssignTexturePointer(NativeBlock8_60* handle, ITexture* ptr)
+    internal static TextureHandle* AssignTexturePointer(TextureHandle* handle, ITexture* ptr)
     {
         *(ITexture**)handle = ptr;
         return handle;
     }
 
-    internal static IType_resource* ReadTypeResourcePointer(NativeBlock8_71* handle)
+    internal static IType_resource* ReadTypeResourcePointer(ResourceTypeHandle* handle)
     {
         return *(IType_resource**)handle;
     }
 
-    internal static NativeBlock8_71* AssignTypeResourcePointer(NativeBlock8_71* handle, IType_resource* ptr)
+    internal static ResourceTypeHandle* AssignTypeResourcePointer(ResourceTypeHandle* handle, IType_resource* ptr)
     {
         *(IType_resource**)handle = ptr;
         return handle;
     }
 
-    internal static IModule* ReadModulePointer(NativeBlock8_46* handle)
+    internal static IModule* ReadModulePointer(MdlModuleHandle* handle)
     {
         return *(IModule**)handle;
     }
 
-    internal static IModule* ReadModuleHandle(NativeBlock8_46* handle)
+    internal static IModule* ReadModuleHandle(MdlModuleHandle* handle)
     {
         return *(IModule**)handle;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasModulePointer(NativeBlock8_46* handle)
+    internal static bool HasModulePointer(MdlModuleHandle* handle)
     {
         // Null means no module is stored.
         return *(IModule**)handle != null;
     }
 
-    internal static NativeBlock8_46* AssignModulePointer(NativeBlock8_46* handle, IModule* ptr)
+    internal static MdlModuleHandle* AssignModulePointer(MdlModuleHandle* handle, IModule* ptr)
     {
         *(IModule**)handle = ptr;
         return handle;
@@ -1088,78 +1088,78 @@ internal unsafe partial class Module1
         return handle;
     }
 
-    internal static IValue_int* ReadIntValuePointer(NativeBlock8_90* handle)
+    internal static IValue_int* ReadIntValuePointer(IntValueHandle* handle)
     {
         return *(IValue_int**)handle;
     }
 
-    internal static NativeBlock8_90* AssignIntValuePointer(NativeBlock8_90* handle, IValue_int* ptr)
+    internal static IntValueHandle* AssignIntValuePointer(IntValueHandle* handle, IValue_int* ptr)
     {
         *(IValue_int**)handle = ptr;
         return handle;
     }
 
-    internal static IType_enum* ReadEnumTypePointer(NativeBlock8_69* handle)
+    internal static IType_enum* ReadEnumTypePointer(EnumTypeHandle* handle)
     {
         return *(IType_enum**)handle;
     }
 
-    internal static NativeBlock8_69* AssignEnumTypePointer(NativeBlock8_69* handle, IType_enum* ptr)
+    internal static EnumTypeHandle* AssignEnumTypePointer(EnumTypeHandle* handle, IType_enum* ptr)
     {
         *(IType_enum**)handle = ptr;
         return handle;
     }
 
-    internal static IValue_atomic* ReadAtomicValuePointer(NativeBlock8_77* handle)
+    internal static IValue_atomic* ReadAtomicValuePointer(AtomicValueHandle* handle)
     {
         return *(IValue_atomic**)handle;
     }
 
-    internal static NativeBlock8_77* AssignAtomicValuePointer(NativeBlock8_77* handle, IValue_atomic* ptr)
+    internal static AtomicValueHandle* AssignAtomicValuePointer(AtomicValueHandle* handle, IValue_atomic* ptr)
     {
         *(IValue_atomic**)handle = ptr;
         return handle;
     }
 
-    internal static IType_atomic* ReadAtomicTypePointer(NativeBlock8_68* handle)
+    internal static IType_atomic* ReadAtomicTypePointer(AtomicTypeHandle* handle)
     {
         return *(IType_atomic**)handle;
     }
 
-    internal static NativeBlock8_68* AssignAtomicTypePointer(NativeBlock8_68* handle, IType_atomic* ptr)
+    internal static AtomicTypeHandle* AssignAtomicTypePointer(AtomicTypeHandle* handle, IType_atomic* ptr)
     {
         *(IType_atomic**)handle = ptr;
         return handle;
     }
 
-    internal static IType_vector* ReadVectorTypePointer(NativeBlock8_72* handle)
+    internal static IType_vector* ReadVectorTypePointer(VectorTypeHandle* handle)
     {
         return *(IType_vector**)handle;
     }
 
-    internal static NativeBlock8_72* AssignVectorTypePointer(NativeBlock8_72* handle, IType_vector* ptr)
+    internal static VectorTypeHandle* AssignVectorTypePointer(VectorTypeHandle* handle, IType_vector* ptr)
     {
         *(IType_vector**)handle = ptr;
         return handle;
     }
 
-    internal static IValue_vector* ReadVectorValuePointer(NativeBlock8_98* handle)
+    internal static IValue_vector* ReadVectorValuePointer(VectorValueHandle* handle)
     {
         return *(IValue_vector**)handle;
     }
 
-    internal static NativeBlock8_98* AssignVectorValuePointer(NativeBlock8_98* handle, IValue_vector* ptr)
+    internal static VectorValueHandle* AssignVectorValuePointer(VectorValueHandle* handle, IValue_vector* ptr)
     {
         *(IValue_vector**)handle = ptr;
         return handle;
     }
 
-    internal static IValue_texture* ReadTextureValuePointer(NativeBlock8_97* handle)
+    internal static IValue_texture* ReadTextureValuePointer(TextureValueHandle* handle)
     {
         return *(IValue_texture**)handle;
     }
 
-    internal static NativeBlock8_97* AssignTextureValuePointer(NativeBlock8_97* handle, IValue_texture* ptr)
+    internal static TextureValueHandle* AssignTextureValuePointer(TextureValueHandle* handle, IValue_texture* ptr)
     {
         *(IValue_texture**)handle = ptr;
         return handle;

@@ -25,12 +25,12 @@ unsafe partial class VcaCluster
         Disconnect();
         int errors;
         ICluster_manager_connection* connection = ICluster_manager_configuration.connect(*(ICluster_manager_configuration**)um, *(sbyte**)((byte*)um + 16), *(sbyte**)((byte*)um + 24), *(sbyte**)((byte*)um + 32), &errors);
-        Module1.AssignClusterConnection((NativeBlock8_04*)((byte*)um + 8), connection);
+        Module1.AssignClusterConnection((ClusterConnectionHandle*)((byte*)um + 8), connection);
         return (uint)errors;
     }
 
     private void Disconnect()
     {
-        Module1.ReleaseClusterConnection((NativeBlock8_04*)((byte*)um + 8));
+        Module1.ReleaseClusterConnection((ClusterConnectionHandle*)((byte*)um + 8));
     }
 }
