@@ -201,7 +201,7 @@ internal unsafe partial class Module1
             *(int*)(record + 4) = properties.minor;
             *(int*)(record + 8) = properties.multiProcessorCount;
             *(ulong*)(record + 16) = properties.totalGlobalMem;
-            PushDeviceProperties((Native.NativeSlot*)(block + 16), (CudaDeviceProperties*)record);
+            PushDeviceProperties((Native.DevicePropertiesVector*)(block + 16), (CudaDeviceProperties*)record);
         }
         *block = (byte)(ReadCudaDeviceCount(self) > 0 && ReadCudaDriverVersion(self) >= ReadCudaRuntimeVersion(self) ? 1 : 0);
         return self;
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
 
     internal static byte* CudaDeviceRecord(CudaCheck* self, int device)
     {
-        return (uint)device < (uint)ReadCudaDeviceCount(self) ? (byte*)GetDevicePropertiesAt((Native.NativeSlot*)((byte*)self + 16), (ulong)device) : null;
+        return (uint)device < (uint)ReadCudaDeviceCount(self) ? (byte*)GetDevicePropertiesAt((Native.DevicePropertiesVector*)((byte*)self + 16), (ulong)device) : null;
     }
 
     internal static GpuInfo* ConstructGpuInfo(GpuInfo* self)

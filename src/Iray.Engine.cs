@@ -47,14 +47,14 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocator(Native.NativeCursor* self) {
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocator(Native.CanvasInfoVector* self) {
         return (Native.CanvasInfoAllocator*)self;
     }
 
     /// <summary>
     /// Performs no work, so the records are left untouched.
     /// </summary>
-    internal static unsafe void NoOpRangeFill(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last) {}
+    internal static unsafe void NoOpRangeFill(Native.CanvasInfoVector* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last) {}
 
     internal static unsafe void SwapCanvasImplHandles(mi.Core.CanvasImplHandle* self, mi.Core.CanvasImplHandle* other) {
         // Exchanges only the stored pointers, so no reference count changes and each slot keeps
@@ -127,7 +127,7 @@ internal partial class Module1
     /// Copy-constructs [_First, _Last) into uninitialized storage starting at _Dest. The
     /// destination must hold at least _Last - _First records.
     /// </summary>
-    internal static unsafe void UninitCopyCanvasRange(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
+    internal static unsafe void UninitCopyCanvasRange(Native.CanvasInfoVector* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
         MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
@@ -135,7 +135,7 @@ internal partial class Module1
     /// Same copy as UninitCopyCanvasRange but through CopyConstructCanvasInfos, returning the end of the written
     /// destination range.
     /// </summary>
-    internal static unsafe Render_target.Canvas_info* UninitCopyCanvasRangeResult(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
+    internal static unsafe Render_target.Canvas_info* UninitCopyCanvasRangeResult(Native.CanvasInfoVector* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest) {
         return CopyConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
@@ -143,7 +143,7 @@ internal partial class Module1
     /// Largest canvas count whose byte size at 48 bytes per record still fits in an unsigned 64-bit
     /// value. It matches the limit checked in AllocateCanvases.
     /// </summary>
-    internal static unsafe ulong MaxCanvasCount(Native.NativeCursor* self) {
+    internal static unsafe ulong MaxCanvasCount(Native.CanvasInfoVector* self) {
         return 384307168202282325UL;
     }
 
@@ -182,7 +182,7 @@ internal partial class Module1
         return *(Canvas**)self;
     }
 
-    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocatorAlt(Native.NativeCursor* self) {
+    internal static unsafe Native.CanvasInfoAllocator* ToCanvasInfoAllocatorAlt(Native.CanvasInfoVector* self) {
         return (Native.CanvasInfoAllocator*)self;
     }
 
@@ -190,7 +190,7 @@ internal partial class Module1
     /// The allocator tag only selects this overload. The copy itself is the same as
     /// UninitCopyCanvasRange.
     /// </summary>
-    internal static unsafe void UninitCopyCanvasRangeAlloc(Native.NativeCursor* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, Native.CxAllocTag tag) {
+    internal static unsafe void UninitCopyCanvasRangeAlloc(Native.CanvasInfoVector* self, Render_target.Canvas_info* _First, Render_target.Canvas_info* _Last, Render_target.Canvas_info* _Dest, Native.CxAllocTag tag) {
         MoveConstructCanvasInfos(_First, _Last, _Dest, (Native.CanvasInfoAllocator*)self);
     }
 
@@ -490,15 +490,15 @@ internal partial class Module1
     /// Returns the address of the _Pos-th 8-byte pointer slot in the array whose base address is
     /// stored in the token. No bounds check is made, so _Pos must be below the current slot count.
     /// </summary>
-    internal static unsafe sbyte** GetStringSlot(Native.NativeToken* self, ulong _Pos) {
+    internal static unsafe sbyte** GetStringSlot(Native.CStringVector* self, ulong _Pos) {
         return (sbyte**)(*(long*)self + (long)(_Pos * 8UL));
     }
 
-    internal static unsafe void AppendStringSlot(Native.NativeToken* self, sbyte** _Val) {
+    internal static unsafe void AppendStringSlot(Native.CStringVector* self, sbyte** _Val) {
         PushBackStringPointer(self, _Val);
     }
 
-    internal static unsafe void ClearStringSlots(Native.NativeToken* self) {
+    internal static unsafe void ClearStringSlots(Native.CStringVector* self) {
         FreeStringPointerVector(self);
     }
 
@@ -935,11 +935,11 @@ internal partial class Module1
         *(mi.neuraylib.IProjector**)other = temp;
     }
 
-    internal static unsafe Native.CStringVectorAllocator* ToCStringVectorAllocator(Native.NativeToken* self) {
+    internal static unsafe Native.CStringVectorAllocator* ToCStringVectorAllocator(Native.CStringVector* self) {
         return (Native.CStringVectorAllocator*)self;
     }
 
-    internal static unsafe void NoOpStringRange(Native.NativeToken* self, sbyte** _First, sbyte** _Last) {}
+    internal static unsafe void NoOpStringRange(Native.CStringVector* self, sbyte** _First, sbyte** _Last) {}
 
     internal static unsafe float* GetFloatData(mi.Maths.FloatData* self) {
         return (float*)self;

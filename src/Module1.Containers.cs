@@ -54,7 +54,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static void PushBackDeviceProperties(NativeSlot* slot, CudaDeviceProperties* _Val)
+    internal static void PushBackDeviceProperties(DevicePropertiesVector* slot, CudaDeviceProperties* _Val)
     {
         byte** v = (byte**)slot;
         if (v[1] == v[2])
@@ -75,7 +75,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the storage and leaves the vector empty.
     /// </summary>
-    internal static void FreeDevicePropertiesVector(NativeSlot* slot)
+    internal static void FreeDevicePropertiesVector(DevicePropertiesVector* slot)
     {
         FreeVector((byte**)slot);
     }
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void PushBackStringPointer(NativeToken* self, sbyte** _Val)
+    internal static void PushBackStringPointer(CStringVector* self, sbyte** _Val)
     {
         byte** v = (byte**)self;
         GrowVector(v, 8);
@@ -118,7 +118,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Frees the storage; the strings it points to belong to their owners.
     /// </summary>
-    internal static void FreeStringPointerVector(NativeToken* self)
+    internal static void FreeStringPointerVector(CStringVector* self)
     {
         FreeVector((byte**)self);
     }
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void PushBackCanvasInfo(NativeCursor* a, Render_target.Canvas_info* _Val)
+    internal static void PushBackCanvasInfo(CanvasInfoVector* a, Render_target.Canvas_info* _Val)
     {
         byte** v = (byte**)a;
         if (v[1] == v[2])
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Destroys every record and frees the storage.
     /// </summary>
-    internal static void DestroyCanvasInfoVector(NativeCursor* a)
+    internal static void DestroyCanvasInfoVector(CanvasInfoVector* a)
     {
         byte** v = (byte**)a;
         DestroyCanvasInfoRange((Render_target.Canvas_info*)v[0], (Render_target.Canvas_info*)v[1]);
@@ -232,7 +232,7 @@ internal unsafe partial class Module1
         CopyConstructElementRange(_First, _Last, _Dest, allocator);
     }
 
-    internal static void FreeElementVector(NativeMarker* a)
+    internal static void FreeElementVector(Element144Vector* a)
     {
         FreeVector((byte**)a);
     }

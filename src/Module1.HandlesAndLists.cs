@@ -114,19 +114,19 @@ internal partial class Module1
 		EraseKeyTree((Map72TreeVal*)a, (Map72NodeAllocator*)a);
 	}
 
-	internal static unsafe Element144* ElementAt(NativeMarker* a, ulong _Pos)
+	internal static unsafe Element144* ElementAt(Element144Vector* a, ulong _Pos)
 	{
 		// Elements are 144 bytes apart, counted from the data pointer held in the first word.
 		// Position 3 lies at base + 432. _Pos is not checked against the size.
 		return (Element144*)((long)(_Pos * 144UL) + *(long*)a);
 	}
 
-	internal static unsafe Element144* ElementAtConst(NativeMarker* a, ulong _Pos)
+	internal static unsafe Element144* ElementAtConst(Element144Vector* a, ulong _Pos)
 	{
 		return (Element144*)((long)(_Pos * 144UL) + *(long*)a);
 	}
 
-	internal static unsafe void DestroyVector(NativeMarker* a)
+	internal static unsafe void DestroyVector(Element144Vector* a)
 	{
 		FreeElementVector(a);
 	}
@@ -189,12 +189,12 @@ internal partial class Module1
 		return (Map72NodeAllocator*)a;
 	}
 
-	internal static unsafe Element144Allocator* GetVectorAllocator(NativeMarker* a)
+	internal static unsafe Element144Allocator* GetVectorAllocator(Element144Vector* a)
 	{
 		return (Element144Allocator*)a;
 	}
 
-	internal static unsafe void DestroyRange(NativeMarker* a, Element144* _First, Element144* _Last)
+	internal static unsafe void DestroyRange(Element144Vector* a, Element144* _First, Element144* _Last)
 	{
 	}
 
@@ -290,17 +290,17 @@ internal partial class Module1
 		return (Map72Node*)result;
 	}
 
-	internal static unsafe void MoveElements(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest)
+	internal static unsafe void MoveElements(Element144Vector* a, Element144* _First, Element144* _Last, Element144* _Dest)
 	{
 		MoveConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
 
-	internal static unsafe Element144* CopyElements(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest)
+	internal static unsafe Element144* CopyElements(Element144Vector* a, Element144* _First, Element144* _Last, Element144* _Dest)
 	{
 		return CopyConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
 
-	internal static unsafe ulong VectorMaxSize(NativeMarker* a)
+	internal static unsafe ulong VectorMaxSize(Element144Vector* a)
 	{
 		return 128102389400760775UL;
 	}
@@ -347,12 +347,12 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe Element144Allocator* GetVectorAllocatorConst(NativeMarker* a)
+	internal static unsafe Element144Allocator* GetVectorAllocatorConst(Element144Vector* a)
 	{
 		return (Element144Allocator*)a;
 	}
 
-	internal static unsafe void MoveElementsTagged(NativeMarker* a, Element144* _First, Element144* _Last, Element144* _Dest, CxAllocTag __unnamed003)
+	internal static unsafe void MoveElementsTagged(Element144Vector* a, Element144* _First, Element144* _Last, Element144* _Dest, CxAllocTag __unnamed003)
 	{
 		MoveConstructElementRange(_First, _Last, _Dest, (Element144Allocator*)a);
 	}
@@ -990,7 +990,7 @@ internal partial class Module1
 		return (KeyPointer*)(*(long*)a);
 	}
 
-	internal static unsafe KeyVectorIterator* GetKeyBegin(NativeLease* a, KeyVectorIterator* b)
+	internal static unsafe KeyVectorIterator* GetKeyBegin(KeyVector* a, KeyVectorIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
@@ -1243,35 +1243,35 @@ internal partial class Module1
 		return *(long*)a != *(long*)_Right;
 	}
 
-	internal static unsafe Render_target.Canvas_info* CanvasInfoAt(NativeCursor* a, ulong _Pos)
+	internal static unsafe Render_target.Canvas_info* CanvasInfoAt(CanvasInfoVector* a, ulong _Pos)
 	{
 		// Canvas_info entries are 48 bytes apart, so position 2 lies at base + 96. There is no
 		// bounds check.
 		return (Render_target.Canvas_info*)((long)(_Pos * 48UL) + *(long*)a);
 	}
 
-	internal static unsafe Render_target.Canvas_info* CanvasInfoAtConst(NativeCursor* a, ulong _Pos)
+	internal static unsafe Render_target.Canvas_info* CanvasInfoAtConst(CanvasInfoVector* a, ulong _Pos)
 	{
 		return (Render_target.Canvas_info*)((long)(_Pos * 48UL) + *(long*)a);
 	}
 
-	internal static unsafe Render_target.Canvas_info* GetCanvasInfoData(NativeCursor* a)
+	internal static unsafe Render_target.Canvas_info* GetCanvasInfoData(CanvasInfoVector* a)
 	{
 		return (Render_target.Canvas_info*)(*(long*)a);
 	}
 
-	internal static unsafe CanvasInfoIterator* GetCanvasInfoBegin(NativeCursor* a, CanvasInfoIterator* b)
+	internal static unsafe CanvasInfoIterator* GetCanvasInfoBegin(CanvasInfoVector* a, CanvasInfoIterator* b)
 	{
 		*(long*)b = *(long*)a;
 		return b;
 	}
 
-	internal static unsafe void AddCanvasInfo(NativeCursor* a, Render_target.Canvas_info* _Val)
+	internal static unsafe void AddCanvasInfo(CanvasInfoVector* a, Render_target.Canvas_info* _Val)
 	{
 		PushBackCanvasInfo(a, _Val);
 	}
 
-	internal static unsafe void ClearCanvasInfos(NativeCursor* a)
+	internal static unsafe void ClearCanvasInfos(CanvasInfoVector* a)
 	{
 		DestroyCanvasInfoVector(a);
 	}

@@ -193,9 +193,9 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static Native.NativeCursor* CanvasInfos(Render_target* self)
+    internal static Native.CanvasInfoVector* CanvasInfos(Render_target* self)
     {
-        return (Native.NativeCursor*)((byte*)self + 16);
+        return (Native.CanvasInfoVector*)((byte*)self + 16);
     }
 
     internal static uint RenderTargetRetain(Render_target* self)

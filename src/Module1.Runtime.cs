@@ -185,7 +185,7 @@ internal unsafe partial class Module1
     {
         if (CudaCheckInstance != null)
         {
-            ClearDeviceProperties((Native.NativeSlot*)((byte*)CudaCheckInstance + 16));
+            ClearDeviceProperties((Native.DevicePropertiesVector*)((byte*)CudaCheckInstance + 16));
             delete(CudaCheckInstance, 40uL);
             CudaCheckInstance = null;
         }

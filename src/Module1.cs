@@ -117,19 +117,19 @@ internal unsafe partial class Module1
         return *(INeuray**)handle != null;
     }
 
-    internal static CudaDeviceProperties* GetDevicePropertiesAt(Native.NativeSlot* slot, ulong _Pos)
+    internal static CudaDeviceProperties* GetDevicePropertiesAt(Native.DevicePropertiesVector* slot, ulong _Pos)
     {
         // This is pointer arithmetic on the first stored pointer, so _Pos steps in whole
         // CudaDeviceProperties elements, not bytes. No bounds check is made.
         return *(CudaDeviceProperties**)slot + _Pos;
     }
 
-    internal static void PushDeviceProperties(Native.NativeSlot* slot, CudaDeviceProperties* _Val)
+    internal static void PushDeviceProperties(Native.DevicePropertiesVector* slot, CudaDeviceProperties* _Val)
     {
         PushBackDeviceProperties(slot, _Val);
     }
 
-    internal static void ClearDeviceProperties(Native.NativeSlot* slot)
+    internal static void ClearDeviceProperties(Native.DevicePropertiesVector* slot)
     {
         FreeDevicePropertiesVector(slot);
     }
@@ -142,7 +142,7 @@ internal unsafe partial class Module1
         *(IRendering_configuration**)other = ptr;
     }
 
-    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesIterator(Native.NativeSlot* slot)
+    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesIterator(Native.DevicePropertiesVector* slot)
     {
         return (Native.DevicePropertiesAllocator*)slot;
     }
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
     /// Intentionally empty: nothing in these elements needs destruction, so erasing a range does
     /// nothing.
     /// </summary>
-    internal static void NoOpEraseDevicePropertyRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last)
+    internal static void NoOpEraseDevicePropertyRange(Native.DevicePropertiesVector* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last)
     {
     }
 
@@ -175,19 +175,19 @@ internal unsafe partial class Module1
         CopyConstructDeviceProperties(_Ptr, _Val);
     }
 
-    internal static void CopyDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
+    internal static void CopyDevicePropertiesRange(Native.DevicePropertiesVector* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
     {
         // Copies elements from the range into _Dest through CopyConstructDevicePropertiesRange, which uses the slot as its
         // allocator.
         CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }
 
-    internal static CudaDeviceProperties* CopyDevicePropertiesRangeTo(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
+    internal static CudaDeviceProperties* CopyDevicePropertiesRangeTo(Native.DevicePropertiesVector* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest)
     {
         return CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }
 
-    internal static ulong MaxDevicePropertiesCount(Native.NativeSlot* slot)
+    internal static ulong MaxDevicePropertiesCount(Native.DevicePropertiesVector* slot)
     {
         // The same cap as AllocateDeviceProperties, so a caller that sizes against this limit
         // never trips the overflow path there.
@@ -225,7 +225,7 @@ internal unsafe partial class Module1
         return allocator;
     }
 
-    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesAllocator(Native.NativeSlot* slot)
+    internal static Native.DevicePropertiesAllocator* ToDevicePropertiesAllocator(Native.DevicePropertiesVector* slot)
     {
         return (Native.DevicePropertiesAllocator*)slot;
     }
@@ -233,7 +233,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The move uses the same CopyConstructDevicePropertiesRange copy as the copy helpers, and the tag argument is ignored.
     /// </summary>
-    internal static void MoveDevicePropertiesRange(Native.NativeSlot* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, Native.DevicePropertiesMoveTag tag)
+    internal static void MoveDevicePropertiesRange(Native.DevicePropertiesVector* slot, CudaDeviceProperties* _First, CudaDeviceProperties* _Last, CudaDeviceProperties* _Dest, Native.DevicePropertiesMoveTag tag)
     {
         CopyConstructDevicePropertiesRange(_First, _Last, _Dest, (Native.DevicePropertiesAllocator*)slot);
     }

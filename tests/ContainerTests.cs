@@ -12,13 +12,13 @@ public unsafe class ContainerTests
         for (int i = 0; i < 5; i++)
         {
             *(int*)record = i;
-            Module1.PushDeviceProperties((Native.NativeSlot*)list, (CudaDeviceProperties*)record);
+            Module1.PushDeviceProperties((Native.DevicePropertiesVector*)list, (CudaDeviceProperties*)record);
         }
         for (int i = 0; i < 5; i++)
         {
-            Assert.Equal(i, *(int*)Module1.GetDevicePropertiesAt((Native.NativeSlot*)list, (ulong)i));
+            Assert.Equal(i, *(int*)Module1.GetDevicePropertiesAt((Native.DevicePropertiesVector*)list, (ulong)i));
         }
-        Module1.ClearDeviceProperties((Native.NativeSlot*)list);
+        Module1.ClearDeviceProperties((Native.DevicePropertiesVector*)list);
         Assert.True(*(void**)list == null);
     }
 
@@ -34,16 +34,16 @@ public unsafe class ContainerTests
         for (int i = 0; i < 3; i++)
         {
             *(int*)(record + 16) = i;
-            Module1.AddCanvasInfo((Native.NativeCursor*)list, (Render_target.Canvas_info*)record);
+            Module1.AddCanvasInfo((Native.CanvasInfoVector*)list, (Render_target.Canvas_info*)record);
         }
         Marshal.FreeHGlobal((System.IntPtr)name);
         for (int i = 0; i < 3; i++)
         {
-            byte* info = (byte*)Module1.CanvasInfoAt((Native.NativeCursor*)list, (ulong)i);
+            byte* info = (byte*)Module1.CanvasInfoAt((Native.CanvasInfoVector*)list, (ulong)i);
             Assert.Equal("result", new string(*(sbyte**)info));
             Assert.Equal(i, *(int*)(info + 16));
         }
-        Module1.ClearCanvasInfos((Native.NativeCursor*)list);
+        Module1.ClearCanvasInfos((Native.CanvasInfoVector*)list);
         Assert.True(*(void**)list == null);
     }
 }

@@ -182,35 +182,35 @@ namespace Native
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct NativeCursor
+    internal struct CanvasInfoVector
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct NativeLease
+    internal struct KeyVector
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct NativeMarker
+    internal struct Element144Vector
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct NativeSlot
+    internal struct DevicePropertiesVector
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct NativeToken
+    internal struct CStringVector
     {
         private long data;
     }
