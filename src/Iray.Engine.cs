@@ -334,7 +334,7 @@ internal partial class Module1
     internal static unsafe void DestroySet40(Native.Set40* self) {
         // Tears down the list by passing the same address as both list and head, so the handle's
         // storage must start with the list header.
-        EraseEngineTree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
+        EraseSet40Tree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
     }
 
     /// <summary>
@@ -725,7 +725,7 @@ internal partial class Module1
     internal static unsafe Native.Set40Iterator* AdvanceSet40Iterator(Native.Set40Iterator* self) {
         // Advances through the node-level helper, so this iterator type must share its leading
         // layout with the node type.
-        IncrementEngineTreeIterator((Native.Set40UncheckedIterator*)self);
+        IncrementSet40Iterator((Native.Set40UncheckedIterator*)self);
         return self;
     }
 
@@ -744,7 +744,7 @@ internal partial class Module1
 
     internal static unsafe Native.Set40ConstIterator* AdvanceSet40ConstIterator(Native.Set40ConstIterator* self) {
         // Same step as AdvanceSet40Iterator, relying on the same layout.
-        IncrementEngineTreeIterator((Native.Set40UncheckedIterator*)self);
+        IncrementSet40Iterator((Native.Set40UncheckedIterator*)self);
         return self;
     }
 
@@ -775,7 +775,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySet40Tree(Native.Set40Tree* self) {
         // Same teardown as DestroySet40, which relies on the same list-header-first layout.
-        EraseEngineTree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
+        EraseSet40Tree((Native.Set40TreeVal*)self, (Native.Set40NodeAllocator*)self);
     }
 
     internal static unsafe mi.IFloat32* GetFloat32Handle(mi.Core.Float32HandleAlt* self) {

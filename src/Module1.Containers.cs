@@ -335,7 +335,7 @@ internal unsafe partial class Module1
         TreeIncrement((byte**)a);
     }
 
-    internal static void IncrementEngineTreeIterator(Set40UncheckedIterator* a)
+    internal static void IncrementSet40Iterator(Set40UncheckedIterator* a)
     {
         TreeIncrement((byte**)a);
     }
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
         TreeTidy((byte**)a, 40, false);
     }
 
-    internal static void EraseEngineTree(Set40TreeVal* a, Set40NodeAllocator* head)
+    internal static void EraseSet40Tree(Set40TreeVal* a, Set40NodeAllocator* head)
     {
         TreeTidy((byte**)a, 40, false);
     }

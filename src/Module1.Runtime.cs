@@ -224,7 +224,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsAppDomainStartPending()
+    internal static bool IsPerProcessStartPending()
     {
         return CurrentDomainInitializedPerProcess == Progress.NotStarted;
     }

@@ -74,7 +74,7 @@ internal partial class Module1
     {
 
         // Initialization is needed if either path is pending and its flag is not yet set.
-        return IsAppDomainStartPending() && !DefaultDomainInitializedPerProcess
+        return IsPerProcessStartPending() && !DefaultDomainInitializedPerProcess
             || IsNativeStartPending() && !DefaultDomainInitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
